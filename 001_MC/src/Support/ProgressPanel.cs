@@ -1,0 +1,27 @@
+using System.Windows.Forms;
+
+namespace Support
+{
+    internal partial class ProgressPanel : UserControl
+    {
+        internal ProgressPanel()
+        {
+            InitializeComponent();
+        }
+        internal ProgressPanel(string Error,int Position,int Length ) : this()
+        {
+            // Clamps the position into the bar's range, so Value never exceeds Maximum; anything
+            // below 20 is raised to 23, just above the Minimum.
+            if (Position > Length)
+                Position = Length;
+            if (Position < 20)
+                Position = 23;
+            label1.Text = Error;
+            // Minimum is set before Maximum and Value so the clamped position always lies inside
+            // the range; a Length below 20 is not handled here.
+            progressBar1.Minimum = 20;
+            progressBar1.Maximum = Length;
+            progressBar1.Value = Position;
+        }
+    }
+}

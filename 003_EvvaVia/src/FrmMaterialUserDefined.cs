@@ -1,0 +1,283 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using DalbeTec;
+using DalbeTec.Material;
+using ZedGraph;
+using Calculation;
+using MCCalc;
+using MCGEO;
+using Singletons;
+
+namespace EvvaVia
+{
+    public partial class FrmMaterialUserDefined : FrmMaterialBase
+    {
+        ///单位系统.
+        private Dictionary<string, UnitSystemWidthNexuiz> unitSystems = new Dictionary<string, UnitSystemWidthNexuiz>();
+        private UnitSystemWidthNexuiz UnitSystem;
+
+        private readonly List<MaterialUserDefined> sourceMaterials = new List<MaterialUserDefined>();
+        private bool saveOnClose = true;
+        private FrmTips TipsForm = new FrmTips();
+        private string TrailingLabel = StringPool.ReadString(24418);
+
+        private readonly List<MaterialUserDefined> materials = new List<MaterialUserDefined>();
+        private readonly string headerText = "FrmMaterialUserDefined";
+        private bool ContinueAdding;
+        /// <summary>
+        /// 是否进行过修改，用于判定是否需要后续操作判定
+        /// </summary>
+        private bool isModified;
+
+        private IContainer components;
+        private SplitContainer mainSplitter;
+        private SplitContainer detailSplitter;
+        private GroupBox materialGroupBox;
+        private Button exportButton;
+        private ListBox materialListBox;
+        private Button importButton;
+        private Label groupLabel;
+        private Button addButton;
+        private GroupBox detailsGroupBox;
+        private Button deleteButton;
+        private Label nameLabel;
+        private TextBox nameTextBox;
+        private Label typeLabel;
+        private Label unitLabel;
+        private Button editButton;
+        private Button copyButton;
+        private Button moveUpButton;
+        private Button moveDownButton;
+        private DataGridView dataGrid;
+        private OpenFileDialog openFileDialog;
+        private SaveFileDialog saveFileDialog;
+        private ZedGraphControl chartControl;
+
+        public FrmMaterialUserDefined()
+        {
+            InitializeComponent();
+            InitializeUnitSystems();
+            Global.ModifyZedGraphControlPrintForI(this, chartControl);
+        }
+
+        //关联单位系统添加数据.
+        private void InitializeUnitSystems()
+        {
+            unitSystems.Clear();
+            unitSystems.Add(StringPool.ReadString(7145), UnitSystemWidthNexuiz.SI);
+            unitSystems.Add(StringPool.ReadString(7162), UnitSystemWidthNexuiz.SIMM);
+            unitSystems.Add(StringPool.ReadString(7179), UnitSystemWidthNexuiz.CGS);
+            unitSystems.Add(StringPool.ReadString(7188), UnitSystemWidthNexuiz.MMKS);
+            unitSystems.Add(StringPool.ReadString(7199), UnitSystemWidthNexuiz.MMNS);
+            unitSystems.Add(StringPool.ReadString(7214), UnitSystemWidthNexuiz.UMKS);
+            unitSystems.Add(StringPool.ReadString(7229), UnitSystemWidthNexuiz.FPS);
+            unitSystems.Add(StringPool.ReadString(7236), UnitSystemWidthNexuiz.IPS);
+            unitSystems.Add(StringPool.ReadString(7245), UnitSystemWidthNexuiz.USCS);
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+        }
+
+        public void ClearData()
+        {
+            Materials.Clear();
+        }
+       
+        /// <summary>
+        /// 初始化表格
+        /// </summary>
+        private void BindMaterialTable()
+        {
+            DataTable table = new DataTable();
+
+            DataColumn DataColumnTemperature = table.Columns.Add("Temperature");
+
+            DataColumn DataColumnEnthalpy = table.Columns.Add("enthalpy");
+
+            // One empty row gives the user a line to type the first temperature and enthalpy pair.
+            table.Rows.Add(table.NewRow());
+
+            dataGrid.DataSource = table;
+            foreach (DataGridViewColumn item in dataGrid.Columns)
+            {
+                // Sorting is turned off, so the rows stay in the order in which they were entered.
+                item.SortMode = DataGridViewColumnSortMode.NotSortable;
+            }
+        }
+
+        private void OnApplyClicked(object sender, EventArgs e)
+        {
+            // Clear the flag before Close, because OnClosing restores the snapshot whenever
+            // saveOnClose is still true.
+            saveOnClose = false;
+            // With no changes, close without passing any names to the parent.
+            if (!isModified)
+            {
+                Close();
+                return;
+            }
+            List<string> names = new List<string>();
+            foreach (MaterialUserDefined material in materials)
+            {
+                names.Add(material.Name);
+            }
+            if (ParentMaterialForm != null)
+            {
+                ParentMaterialForm.FilterMaterials(ParentMaterialForm.MaterialsTypeUD, names);
+            }
+            Close();
+            // ContinueAdding is set only by ApplyUnitSystem, so the parent is flagged only after a
+            // unit conversion happened while the dialog was shown.
+            if (ContinueAdding)
+            {
+                ParentMaterialForm.UpdateChecked = true;
+            }
+        }
+
+        private void OnToggleChanged(object sender, EventArgs e)
+        {
+            // Closing this way keeps saveOnClose true, so the materials are rolled back to the
+            // state they had when the dialog opened.
+            saveOnClose = true;
+            Close();
+        }
+
+        /// <summary>
+        /// 关闭时还原材料
+        /// </summary>
+        private void SyncMaterialsOnClose()
+        {
+            // When saveOnClose is true, every edit made since the dialog was shown is discarded.
+            // The snapshot is cloned again so it stays separate from the live list.
+            if (saveOnClose)
+            {
+                materials.Clear();
+                foreach (MaterialUserDefined material in sourceMaterials)
+                {
+                    materials.Add(material.Clone());
+                }
+            }
+        }
+
+        /// <summary>
+        /// 关闭窗体
+        /// </summary>
+        /// <param name="e"></param>
+        protected override void OnClosing(CancelEventArgs e)
+        {
+            // The restore runs even if a Closing handler cancelled the close.
+            base.OnClosing(e);
+            SyncMaterialsOnClose();
+        }
+
+        /// <summary>
+        /// 窗体显示时保存数据
+        /// </summary>
+        /// <param name="e"></param>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Visible)
+            {
+                if (ParentMaterialForm != null)
+                {
+                    // Capture the previous unit system before it is overwritten, because
+                    // ApplyUnitSystem converts from this value to the new UnitSystem.
+                    UnitSystemWidthNexuiz oldUnitSystem = UnitSystem;
+                    UnitSystem = ParentMaterialForm.UnitSystem;
+
+                    ApplyUnitSystem(oldUnitSystem);
+                }
+
+                // Reset the flags and take the snapshot after the unit conversion, so that Cancel
+                // restores the converted values and not the values in the old units.
+                isModified = false;
+                ContinueAdding = false;
+                sourceMaterials.Clear();
+                foreach (MaterialUserDefined material in materials)
+                {
+                    // Clones keep the snapshot separate from edits made to the live materials
+                    // while the dialog is open.
+                    sourceMaterials.Add(material.Clone());//初始值赋值为了后续操作中点击取消还原为初始值
+                }
+
+                RefreshMaterialView();
+            }
+        }
+
+        private void RefreshMaterialView()
+        {
+            dataGrid.DataSource = null;
+            nameTextBox.Text = "";
+            BindMaterialTable();
+            ResetChart(chartControl);
+            // The selection is made before RefreshMaterialList runs, so an empty list leaves
+            // nothing selected.
+            if (materialListBox.Items.Count > 0)
+            {
+                materialListBox.SelectedIndex = 0;
+            }
+            RefreshMaterialList();
+        }
+
+        private void ReloadMaterials()
+        {
+            nameTextBox.Text = "";
+            // Clears both the list box and the backing list so they stay in step. The snapshot in
+            // sourceMaterials is not touched.
+            materialListBox.Items.Clear();
+            materials.Clear();
+            BindMaterialTable();
+            ResetChart(chartControl);
+        }
+
+        /// <summary>
+        /// Returns the live list. Callers that change it change what this dialog edits and
+        /// restores.
+        /// </summary>
+        public List<MaterialUserDefined> Materials
+        {
+            get { return materials; }
+        }
+
+        private void ApplyUnitSystem(UnitSystemWidthNexuiz newUnitSystem)
+        {
+            // The converter is built from the previous system (the argument) to the current
+            // UnitSystem field, so UnitSystem must already hold the new value when this runs.
+            Calculation.UnitConvert unitconvert = Calculation.Product.GetUnitConvert((int)newUnitSystem, (int)UnitSystem);
+
+            foreach (var item in materials)
+            {
+                // Only the Y values (enthalpy) are converted. The X values (temperature) keep
+                // their numbers.
+                List<ChartItem> chartItems = item.TempAndEnthalpyChartitems;
+                int chartCount = chartItems.Count;
+
+                for (int i = 0; i < chartCount; i++)
+                {
+                    chartItems[i].X = chartItems[i].X;
+                    chartItems[i].Y = unitconvert.iConvert(chartItems[i].Y);
+                }
+            }
+            materialListBox.Items.Clear();
+            // Rebuild the list box from the converted materials so it shows the current values.
+            foreach (var item in materials)
+            {
+                int n1 = materialListBox.Items.Add(item);
+            }
+            if (materialListBox.Items.Count > 0)
+            {
+                materialListBox.SelectedIndex = 0;
+            }  
+            // A unit change counts as a modification, so Apply then passes the material names back
+            // to the parent.
+            isModified = true;
+            ContinueAdding = true;
+        }
+    }
+}

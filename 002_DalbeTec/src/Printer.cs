@@ -12,14 +12,12 @@ namespace DalbeTec
     /// </summary>
     public class Printer
     {
-        [DllImport("winspool.drv", EntryPoint = "SetPrinter")]
-        public static extern bool SetPrinter(IntPtr hPrinter, int level, IntPtr lpBytes, int command);
+        // The winspool.drv calls go to its stand-in, Winspool.Spooler (stubs/Winspool).
+        public static bool SetPrinter(IntPtr hPrinter, int level, IntPtr lpBytes, int command) { return Winspool.Spooler.SetPrinter(hPrinter, level, lpBytes, command); }
 
-        [DllImport("winspool.drv", EntryPoint = "OpenPrinter")]
-        public static extern bool OpenPrinter(string lpszPrinterName, ref IntPtr hPrinter, int pDefault);
+        public static bool OpenPrinter(string lpszPrinterName, ref IntPtr hPrinter, int pDefault) { return Winspool.Spooler.OpenPrinter(lpszPrinterName, ref hPrinter, pDefault); }
 
-        [DllImport("winspool.drv", EntryPoint = "ClosePrinter")]
-        public static extern bool ClosePrinter(IntPtr hPrinter);
+        public static bool ClosePrinter(IntPtr hPrinter) { return Winspool.Spooler.ClosePrinter(hPrinter); }
 
         /// <summary>
         /// Size is in pixels, so caption height on paper depends on the page's graphics unit.
@@ -55,7 +53,7 @@ namespace DalbeTec
                     IntPtr intPtr = System.IntPtr.Zero;
                     // Stops quietly if the chosen printer cannot be opened.
                     if (!OpenPrinter(pd.PrinterSettings.PrinterName, ref intPtr, 0)) { return; }
-                    IntPtr dm = pdm.PrinterSettings.GetHdevmode(pdm.DefaultPageSettings);
+                    IntPtr dm = Winspool.Spooler.GetHdevmode(pdm.PrinterSettings, pdm.DefaultPageSettings);
                     // Level 9 sets the per-user default DEVMODE, so the chosen orientation goes to
                     // the driver before printing.
                     bool setPrinterRel = SetPrinter(intPtr, 9, dm, 0);

@@ -9,7 +9,8 @@ using ZedGraph;
 
 using DalbeTec;
 using DalbeTec.Material;
-using Calculation;
+using MC;
+using Singletons;
 
 namespace EvvaVia
 {
@@ -21,15 +22,15 @@ namespace EvvaVia
             DataTable oDataTable = new DataTable();
 
             // Add column to DataTable
-            oDataTable.Columns.Add(A.ResourceText.ReadString(431));
-            oDataTable.Columns.Add(A.ResourceText.ReadString(48));
-            oDataTable.Columns.Add(A.ResourceText.ReadString(61));
+            oDataTable.Columns.Add(ResourceText.ReadString(431));
+            oDataTable.Columns.Add(ResourceText.ReadString(48));
+            oDataTable.Columns.Add(ResourceText.ReadString(61));
 
             int iSequenceNo = 0;
 
             // Stress values are stored in internal units and converted to the display unit system
             // only for showing. Strain has no unit and is shown as stored.
-            Calculation.UnitConvert cConverter = UnitConvert.GetInstance(Convert.ToString((UnitSystemWidthNexuiz)A.AppSettings.ReadInt(7700)), Convert.ToString(unitSystem));
+            MC.UnitConvert cConverter = new MC.UnitConvert(UnitKey((UnitSystemWidthNexuiz)AppSettings.ReadInt(7700)), UnitKey(unitSystem));
 
             foreach (KeyValuePair<double, double> oKeyValuePair in lstStrainStress)
             {
@@ -37,15 +38,15 @@ namespace EvvaVia
                 iSequenceNo += 1;
                 DataRow oDataRow = oDataTable.NewRow();
                 oDataRow[0] = iSequenceNo.ToString();
-                oDataRow[1] = Math.Round(oKeyValuePair.Key, A.AppSettings.ReadInt(7716));
-                oDataRow[2] = Math.Round(cConverter.Do(oKeyValuePair.Value), A.AppSettings.ReadInt(7724));
+                oDataRow[1] = Math.Round(oKeyValuePair.Key, AppSettings.ReadInt(7716));
+                oDataRow[2] = Math.Round(cConverter.Stress(oKeyValuePair.Value), AppSettings.ReadInt(7724));
 
                 oDataTable.Rows.Add(oDataRow);
             }
 
             gridRebarTable.DataSource = oDataTable;
 
-            gridRebarTable.Columns[A.AppSettings.ReadInt(7728)].Width = A.AppSettings.ReadInt(7732);
+            gridRebarTable.Columns[AppSettings.ReadInt(7728)].Width = AppSettings.ReadInt(7732);
 
             IEnumerator oEnumerator = gridRebarTable.Columns.GetEnumerator();
 
@@ -63,24 +64,24 @@ namespace EvvaVia
             {
                 // The chart is cleared first so an earlier curve does not remain under the new
                 // one.
-                Global.ZedGraphControlClear(this, chartControl);
+                ClearChartGraph(chartControl);
 
                 PointPairList oPointPairList = new ZedGraph.PointPairList();
 
-                Calculation.UnitConvert cConverter = UnitConvert.GetInstance(Convert.ToString((UnitSystemWidthNexuiz)A.AppSettings.ReadInt(7740)), Convert.ToString(unitSystem));
+                MC.UnitConvert cConverter = new MC.UnitConvert(UnitKey((UnitSystemWidthNexuiz)AppSettings.ReadInt(7740)), UnitKey(unitSystem));
 
                 foreach (KeyValuePair<double, double> oKeyValuePair in lstStrainStress)
                 {
                     double dStrain = oKeyValuePair.Key;
-                    double dStress = cConverter.Do(oKeyValuePair.Value);
+                    double dStress = cConverter.Stress(oKeyValuePair.Value);
 
                     oPointPairList.Add(dStrain, dStress);
                 }
 
-                string sLabelX = A.ResourceText.ReadString(48);
-                string sLabelY = A.ResourceText.ReadString(61);
+                string sLabelX = ResourceText.ReadString(48);
+                string sLabelY = ResourceText.ReadString(61);
 
-                Global.ZedGraphControlSet(this, chartControl, oPointPairList, Color.Blue, string.Empty, sLabelX, sLabelY);
+                CreateGraph(chartControl, oPointPairList, Color.Blue, string.Empty, sLabelX, sLabelY);
             }
             catch
             {
@@ -97,25 +98,25 @@ namespace EvvaVia
 
                 if (string.IsNullOrEmpty(sName))
                 {
-                    MessageBox.Show(A.ResourceText.ReadString(436), A.ResourceText.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(ResourceText.ReadString(436), ResourceText.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
 
                 // A name is refused if it matches a material already added in this dialog
-                // (ordinal, case-sensitive comparison of ToString) or one isMaterialExsited
+                // (ordinal, case-sensitive comparison of ToString) or one the main window
                 // reports, so names stay unique across both sets.
                 foreach (MaterialConfinedConcreteRect oSamplingMaterial in materials)
                 {
                     if (oSamplingMaterial.ToString() == sName)
                     {
-                        MessageBox.Show(A.ResourceText.ReadString(491), A.ResourceText.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show(ResourceText.ReadString(491), ResourceText.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
                     }
                 }
 
-                if (isMaterialExsited(sName))
+                if (BuddyFrm.GetMaterialNames().Contains(sName))
                 {
-                    MessageBox.Show(A.ResourceText.ReadString(491), A.ResourceText.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(ResourceText.ReadString(491), ResourceText.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
 
@@ -140,7 +141,7 @@ namespace EvvaVia
 
                 // Shape index 0 reads only the density. Other shapes read the four section values
                 // instead. Whichever fields are not read stay 0 and are still passed to
-                // ValidateRanges and GetInstance.
+                // ValidateRanges and the constructor.
                 if (shapeComboBox.SelectedIndex == 0)
                 {
                     bKNA = true;
@@ -161,11 +162,11 @@ namespace EvvaVia
                 // add no bar size.
                 foreach (DataRow oDataRow in oDataTable.Rows)
                 {
-                    if (oDataRow[A.AppSettings.ReadInt(7820)] != DBNull.Value)
+                    if (oDataRow[AppSettings.ReadInt(7820)] != DBNull.Value)
                     {
-                        if (Convert.ToString(oDataRow[A.AppSettings.ReadInt(7824)]) != "")
+                        if (Convert.ToString(oDataRow[AppSettings.ReadInt(7824)]) != "")
                         {
-                            lstBarSize.Add(double.Parse(Convert.ToString(oDataRow[A.AppSettings.ReadInt(7828)])));
+                            lstBarSize.Add(double.Parse(Convert.ToString(oDataRow[AppSettings.ReadInt(7828)])));
                         }
                     }
                 }
@@ -180,20 +181,20 @@ namespace EvvaVia
                 // This converts from the display units to the stored units, the reverse of the
                 // grid and chart. Cover, spacing, bar diameter and density are passed on
                 // unconverted.
-                Calculation.UnitConvert cConverter = UnitConvert.GetInstance(Convert.ToString(unitSystem), Convert.ToString((UnitSystemWidthNexuiz)A.AppSettings.ReadInt(7832)));
-                double dUnitWidth = cConverter.Do(dWidth);
-                double dUnitArea = cConverter.Do(dArea);
-                double dUnitBarSpacing = cConverter.Do(dBarSpacing);
-                double dUnitDepth = cConverter.DoLength(dDepth);
-                double dUnitFirstValue = cConverter.DoArea(dFirstValue);
-                double dUnitElasticModulus = cConverter.DoArea(dElasticModulus);
-                double dUnitCornerRadius = cConverter.DoArea(dCornerRadius);
+                MC.UnitConvert cConverter = new MC.UnitConvert(UnitKey(unitSystem), UnitKey((UnitSystemWidthNexuiz)AppSettings.ReadInt(7832)));
+                double dUnitWidth = cConverter.Stress(dWidth);
+                double dUnitArea = cConverter.Stress(dArea);
+                double dUnitBarSpacing = cConverter.Stress(dBarSpacing);
+                double dUnitDepth = cConverter.Area(dDepth);
+                double dUnitFirstValue = cConverter.Length(dFirstValue);
+                double dUnitElasticModulus = cConverter.Length(dElasticModulus);
+                double dUnitCornerRadius = cConverter.Length(dCornerRadius);
                 List<double> lstUnitBarSize = new List<double>();
                 foreach (double dBarSize in lstBarSize)
                 {
-                    lstUnitBarSize.Add(cConverter.DoArea(dBarSize));
+                    lstUnitBarSize.Add(cConverter.Length(dBarSize));
                 }
-                MaterialConfinedConcreteRect oMaterialConfinedConcreteRect = MaterialConfinedConcreteRect.GetInstance(sName, dUnitWidth, dUnitArea, dUnitBarSpacing, dCover, dSpacing, dBarDiameter, bKNA, dDensity, dUnitFirstValue, dUnitElasticModulus, dUnitDepth, dUnitCornerRadius, lstUnitBarSize);
+                MaterialConfinedConcreteRect oMaterialConfinedConcreteRect = new MaterialConfinedConcreteRect(sName, dUnitWidth, dUnitArea, dUnitBarSpacing, dCover, dSpacing, dBarDiameter, bKNA, dDensity, dUnitFirstValue, dUnitElasticModulus, dUnitDepth, dUnitCornerRadius, lstUnitBarSize);
                 // The material is stored first, then listed. Selecting the new list item makes it
                 // the current one.
                 materials.Add(oMaterialConfinedConcreteRect);
@@ -207,7 +208,7 @@ namespace EvvaVia
             {
                 // Any failure above, including a parse error, ends here before materials is
                 // changed.
-                MessageBox.Show(oException.Message, A.ResourceText.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(oException.Message, ResourceText.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 

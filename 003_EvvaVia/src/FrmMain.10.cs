@@ -21,11 +21,9 @@ using System.Xml.Serialization;
 
 
 
-using Calculation;
+using MC;
 
-using MCCalc;
 
-using MCGEO;
 
 
 
@@ -54,60 +52,60 @@ namespace EvvaVia
             string columnUnit1 = "";
             string columnUnit2 = "";
             string columnUnit3 = "";
-            DalbeTec.UnitSystemWidthNexuiz unitCalc = UnitCalc;
-            // Each unit system and its "_Width" variant share the title and the first two unit
+            DalbeTec.UnitSystemWidthNexuiz unitCalc = Unit;
+            // Each force unit and the other force unit with the same length unit share the title and the first two unit
             // labels and differ only in the third unit label.
             switch (unitCalc)
             {
-                case UnitSystemWidthNexuiz.N_MM:
+                case UnitSystemWidthNexuiz.Kip_Inch:
                     columnTitle = Singletons.ResourceText.ReadString(18892);
                     columnUnit1 = Singletons.ResourceText.ReadString(11279);
                     columnUnit2 = Singletons.ResourceText.ReadString(18911);
                     columnUnit3 = Singletons.ResourceText.ReadString(11292);
                     break;
-                case UnitSystemWidthNexuiz.KN_M:
+                case UnitSystemWidthNexuiz.Kip_Feet:
                     columnTitle = Singletons.ResourceText.ReadString(18928);
                     columnUnit1 = Singletons.ResourceText.ReadString(11343);
                     columnUnit2 = Singletons.ResourceText.ReadString(18947);
                     columnUnit3 = Singletons.ResourceText.ReadString(11356);
                     break;
-                case UnitSystemWidthNexuiz.KGF_CM:
+                case UnitSystemWidthNexuiz.KN_MM:
                     columnTitle = Singletons.ResourceText.ReadString(18964);
                     columnUnit1 = Singletons.ResourceText.ReadString(11407);
                     columnUnit2 = Singletons.ResourceText.ReadString(18979);
                     columnUnit3 = Singletons.ResourceText.ReadString(11418);
                     break;
-                case UnitSystemWidthNexuiz.TF_M:
+                case UnitSystemWidthNexuiz.KN_M:
                     columnTitle = Singletons.ResourceText.ReadString(18994);
                     columnUnit1 = Singletons.ResourceText.ReadString(11454);
                     columnUnit2 = Singletons.ResourceText.ReadString(19013);
                     columnUnit3 = Singletons.ResourceText.ReadString(11467);
                     break;
-                case UnitSystemWidthNexuiz.N_MM_Width:
+                case UnitSystemWidthNexuiz.LB_Inch:
                     columnTitle = Singletons.ResourceText.ReadString(18892);
                     columnUnit1 = Singletons.ResourceText.ReadString(11279);
                     columnUnit2 = Singletons.ResourceText.ReadString(18911);
                     columnUnit3 = Singletons.ResourceText.ReadString(11499);
                     break;
-                case UnitSystemWidthNexuiz.KN_M_Width:
+                case UnitSystemWidthNexuiz.LB_Feet:
                     columnTitle = Singletons.ResourceText.ReadString(18928);
                     columnUnit1 = Singletons.ResourceText.ReadString(11343);
                     columnUnit2 = Singletons.ResourceText.ReadString(18947);
                     columnUnit3 = Singletons.ResourceText.ReadString(11518);
                     break;
-                case UnitSystemWidthNexuiz.KGF_CM_Width:
+                case UnitSystemWidthNexuiz.N_MM:
                     columnTitle = Singletons.ResourceText.ReadString(18964);
                     columnUnit1 = Singletons.ResourceText.ReadString(11407);
                     columnUnit2 = Singletons.ResourceText.ReadString(18979);
                     columnUnit3 = Singletons.ResourceText.ReadString(11548);
                     break;
-                case UnitSystemWidthNexuiz.TF_M_Width:
+                case UnitSystemWidthNexuiz.N_M:
                     columnTitle = Singletons.ResourceText.ReadString(18994);
                     columnUnit1 = Singletons.ResourceText.ReadString(11454);
                     columnUnit2 = Singletons.ResourceText.ReadString(19013);
                     columnUnit3 = Singletons.ResourceText.ReadString(11563);
                     break;
-                // Any unit system not listed falls back to the KN_M labels, so the table always
+                // Any unit system not listed falls back to the Kip_Feet labels, so the table always
                 // gets full headings.
                 default:
                     columnTitle = Singletons.ResourceText.ReadString(18928);
@@ -137,44 +135,44 @@ namespace EvvaVia
         {
             string columnTitle = "";
             string columnUnit1 = "";
-            DalbeTec.UnitSystemWidthNexuiz unitCalc = UnitCalc;
-            // Each unit system and its "_Width" variant share the title and differ only in the
+            DalbeTec.UnitSystemWidthNexuiz unitCalc = Unit;
+            // Each force unit and the other force unit with the same length unit share the title and differ only in the
             // unit label.
             switch (unitCalc)
             {
-                case UnitSystemWidthNexuiz.N_MM:
+                case UnitSystemWidthNexuiz.Kip_Inch:
                     columnTitle = Singletons.ResourceText.ReadString(18892);
                     columnUnit1 = Singletons.ResourceText.ReadString(19118);
                     break;
-                case UnitSystemWidthNexuiz.KN_M:
+                case UnitSystemWidthNexuiz.Kip_Feet:
                     columnTitle = Singletons.ResourceText.ReadString(18928);
                     columnUnit1 = Singletons.ResourceText.ReadString(19133);
                     break;
-                case UnitSystemWidthNexuiz.KGF_CM:
+                case UnitSystemWidthNexuiz.KN_MM:
                     columnTitle = Singletons.ResourceText.ReadString(18964);
                     columnUnit1 = Singletons.ResourceText.ReadString(19148);
                     break;
-                case UnitSystemWidthNexuiz.TF_M:
+                case UnitSystemWidthNexuiz.KN_M:
                     columnTitle = Singletons.ResourceText.ReadString(18994);
                     columnUnit1 = Singletons.ResourceText.ReadString(19163);
                     break;
-                case UnitSystemWidthNexuiz.N_MM_Width:
+                case UnitSystemWidthNexuiz.LB_Inch:
                     columnTitle = Singletons.ResourceText.ReadString(18892);
                     columnUnit1 = Singletons.ResourceText.ReadString(19178);
                     break;
-                case UnitSystemWidthNexuiz.KN_M_Width:
+                case UnitSystemWidthNexuiz.LB_Feet:
                     columnTitle = Singletons.ResourceText.ReadString(18928);
                     columnUnit1 = Singletons.ResourceText.ReadString(19193);
                     break;
-                case UnitSystemWidthNexuiz.KGF_CM_Width:
+                case UnitSystemWidthNexuiz.N_MM:
                     columnTitle = Singletons.ResourceText.ReadString(18964);
                     columnUnit1 = Singletons.ResourceText.ReadString(19208);
                     break;
-                case UnitSystemWidthNexuiz.TF_M_Width:
+                case UnitSystemWidthNexuiz.N_M:
                     columnTitle = Singletons.ResourceText.ReadString(18994);
                     columnUnit1 = Singletons.ResourceText.ReadString(19221);
                     break;
-                // Any unit system not listed falls back to the KN_M labels.
+                // Any unit system not listed falls back to the Kip_Feet labels.
                 default:
                     columnTitle = Singletons.ResourceText.ReadString(18928);
                     columnUnit1 = Singletons.ResourceText.ReadString(19133);
@@ -199,40 +197,40 @@ namespace EvvaVia
         {
             string columnTitle = "";
             string columnUnit1 = "";
-            DalbeTec.UnitSystemWidthNexuiz unitCalc = UnitCalc;
+            DalbeTec.UnitSystemWidthNexuiz unitCalc = Unit;
             // The title and unit choices match those in BuildLayoutTable, so both tables show the
             // same units for the same unit system.
             switch (unitCalc)
             {
-                case UnitSystemWidthNexuiz.N_MM:
+                case UnitSystemWidthNexuiz.Kip_Inch:
                     columnTitle = Singletons.ResourceText.ReadString(18892);
                     columnUnit1 = Singletons.ResourceText.ReadString(19118);
                     break;
-                case UnitSystemWidthNexuiz.KN_M:
+                case UnitSystemWidthNexuiz.Kip_Feet:
                     columnTitle = Singletons.ResourceText.ReadString(18928);
                     columnUnit1 = Singletons.ResourceText.ReadString(19133);
                     break;
-                case UnitSystemWidthNexuiz.KGF_CM:
+                case UnitSystemWidthNexuiz.KN_MM:
                     columnTitle = Singletons.ResourceText.ReadString(18964);
                     columnUnit1 = Singletons.ResourceText.ReadString(19148);
                     break;
-                case UnitSystemWidthNexuiz.TF_M:
+                case UnitSystemWidthNexuiz.KN_M:
                     columnTitle = Singletons.ResourceText.ReadString(18994);
                     columnUnit1 = Singletons.ResourceText.ReadString(19163);
                     break;
-                case UnitSystemWidthNexuiz.N_MM_Width:
+                case UnitSystemWidthNexuiz.LB_Inch:
                     columnTitle = Singletons.ResourceText.ReadString(18892);
                     columnUnit1 = Singletons.ResourceText.ReadString(19178);
                     break;
-                case UnitSystemWidthNexuiz.KN_M_Width:
+                case UnitSystemWidthNexuiz.LB_Feet:
                     columnTitle = Singletons.ResourceText.ReadString(18928);
                     columnUnit1 = Singletons.ResourceText.ReadString(19193);
                     break;
-                case UnitSystemWidthNexuiz.KGF_CM_Width:
+                case UnitSystemWidthNexuiz.N_MM:
                     columnTitle = Singletons.ResourceText.ReadString(18964);
                     columnUnit1 = Singletons.ResourceText.ReadString(19208);
                     break;
-                case UnitSystemWidthNexuiz.TF_M_Width:
+                case UnitSystemWidthNexuiz.N_M:
                     columnTitle = Singletons.ResourceText.ReadString(18994);
                     columnUnit1 = Singletons.ResourceText.ReadString(19221);
                     break;
@@ -276,7 +274,7 @@ namespace EvvaVia
             // passed to the export.
             dts.Add(stt);
 
-            excel.ExportDataTableToExcel(dts, Singletons.ResourceText.ReadString(19310), m, r);
+            excel.ToExcelOneSheet(dts, Singletons.ResourceText.ReadString(19310), m, r);
 
         }
             
@@ -351,7 +349,7 @@ namespace EvvaVia
                 if ((object)McOutput == null)
                     return null;
                 List<SectionOutput> structures = McOutput.secOutput;
-                UnitSystemWidthNexuiz u = UnitCalc;
+                UnitSystemWidthNexuiz u = Unit;
                 // On success this call replaces all four out values with those built from the
                 // sections.
                 return BuildResultTables(structures, u, out mergeFlag, out resultTitle1, out mergeCellNumber, out resultTitle2);

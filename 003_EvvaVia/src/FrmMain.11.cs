@@ -1,7 +1,7 @@
 using DalbeTec;
 using DalbeTec.Shape;
 using DalbeTec.UI;
-using Calculation;
+using MC;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -144,25 +144,23 @@ namespace EvvaVia {
 
         private bool HasSelectedShape()
         {
-            List<CadShape> shapes = cadControl1.GetCadShapeList();
+            List<CadShape> shapes = cadControl1.GetAllShapes();
             bool isSelected = false;
             for (int i = Constant.INIT_NUMBER; i < shapes.Count; i++)
             {
                 // Every shape is first marked selected. Matching shapes are then unmarked, even
                 // though they are the ones that set the result to true.
                 shapes[i].IsSelected = true;
-                if (CommonMethod.GetParentShapeType(shapes[i]) != default(ShapeType))
+                if (shapes[i].Type != default(ShapeType))
                 {
-                    // The cast assumes every shape with a parent type other than the default is a
-                    // CadShapeWithMaterialTable; any other shape here would throw.
-                    if ("岔骨".Equals(((CadShapeWithMaterialTable)shapes[i]).Material.Type))
+                    if ("岔骨".Equals(shapes[i].MaterialType))
                     {
                         shapes[i].IsSelected = false;
                         isSelected = true;
                     }
                 }
             }
-            POSSplitmerge.POSSPLITMERGE.TraverseShape(this);
+            cadControl1.Invalidate();
             return isSelected;
         }
 
@@ -170,8 +168,8 @@ namespace EvvaVia {
         {
             Function.DisableDoubleBuffering(this.cadControl2.PropertyGridControl);
             string text = this.Text + Language.Resource.PROPERTY + Constant.CHINESE_COLON;
-            this.cadControl1.PropertyGridLabelControl = text;
-            this.cadControl2.PropertyGridLabelControl = text;
+            this.cadControl1.PropertyGridControl.Title = text;
+            this.cadControl2.PropertyGridControl.Title = text;
             this.cadControl2.CurrentTool = CurrentTool.SelectTool;
             this.cadControl2.SelectAll();
             LoadSettings();
@@ -209,12 +207,12 @@ namespace EvvaVia {
 
         private string FindShapeAttribute(string materialType)
         {
-            List<CadShape> cadShapeList = cadControl2.GetCadShapeList();
+            List<CadShape> cadShapeList = cadControl2.GetAllShapes();
             foreach (CadShape shape in cadShapeList)
             {
                 // Returns the name of the first shape found whose parent type matches, or the
                 // undefined label when none match.
-                if (CommonMethod.GetParentShapeType(shape).Equals(materialType))
+                if (shape.Type.Equals(materialType))
                 {
                     return shape.Name;
                 }

@@ -89,7 +89,7 @@ namespace EvvaVia
 			dataRow[EmbeddedDataReader.ReadInt(13560)] = dataTable.Columns[EmbeddedDataReader.ReadInt(13564)].ColumnName;
 			dataTable.Rows.Add(dataRow);
 			List<DalbeTec.Shape.CadSingleBar> list = new List<DalbeTec.Shape.CadSingleBar>();
-			List<DalbeTec.Shape.CadShape> list2 = cadControl2.AllShapes();
+			List<DalbeTec.Shape.CadShape> list2 = cadControl2.GetAllShapes();
 			foreach (DalbeTec.Shape.CadShape item in list2)
 			{
 				if (item is DalbeTec.Shape.CadSingleBar)
@@ -98,32 +98,31 @@ namespace EvvaVia
 				}
 			}
 			// When the canvas holds fewer single bars than this threshold, one bar is rebuilt from
-			// cadControl2.Csb so the report still has a data row.
+			// a default bar so the report still has a data row.
 			if (list.Count < EmbeddedDataReader.ReadInt(13568))
 			{
-				list.Add(DalbeTec.Shape.CadSingleBar.DeserializeFrom(cadControl2.Csb));
+				list.Add(new DalbeTec.Shape.CadSingleBar());
 			}
 			foreach (DalbeTec.Shape.CadSingleBar item2 in list)
 			{
 				DataRow dataRow2 = dataTable.NewRow();
 				DalbeTec.Shape.CadSingleBar cadSingleBar = item2;
-				string text = cadSingleBar.Id.ToString();
-				PointF removePoint = cadSingleBar.RemovePoint;
-				DalbeTec.MapPoint mapPoint = cadControl2.DisplayTransform(removePoint);
+				string text = cadSingleBar.Index.ToString();
+				PointF removePoint = cadSingleBar.Location;
+				DalbeTec.MapPoint mapPoint = cadControl2.FromScreenPoint2MapPoint(removePoint);
 				string str = mapPoint.X.ToString();
 				string str2 = mapPoint.Y.ToString();
-				// Width is the bar's paint width scaled by CommonPixels over a divisor, floored by
-				// Math.Max at a minimum, multiplied by a factor, then converted through
-				// ShapeWidthPixels.
-				double num = (double)cadControl2.ShapeWidthPixels(Math.Max(cadControl2.CommonPixels * cadSingleBar.PaintRect.Width / EmbeddedDataReader.ReadDouble(13572), EmbeddedDataReader.ReadDouble(13580)) * EmbeddedDataReader.ReadDouble(13588));
-				double num2 = (double)cadControl2.ShapeWidthPixels(cadSingleBar.PaintLength);
+				// Width is the bar's drawn width over a divisor, floored by Math.Max at a minimum,
+				// multiplied by a factor, then converted from pixels to model units.
+				double num = (double)cadControl2.RoundNumber(cadControl2.ZoomScale * Math.Max(cadSingleBar.GetExtent().Width / EmbeddedDataReader.ReadDouble(13572), EmbeddedDataReader.ReadDouble(13580)) * EmbeddedDataReader.ReadDouble(13588));
+				double num2 = (double)cadControl2.RoundNumber(cadControl2.ZoomScale * cadSingleBar.Radius);
 				dataRow2[EmbeddedDataReader.ReadInt(13596)] = text;
 				dataRow2[EmbeddedDataReader.ReadInt(13600)] = str;
 				dataRow2[EmbeddedDataReader.ReadInt(13604)] = str2;
 				dataRow2[EmbeddedDataReader.ReadInt(13608)] = num;
 				dataRow2[EmbeddedDataReader.ReadInt(13612)] = num2;
-				dataRow2[EmbeddedDataReader.ReadInt(13616)] = cadSingleBar.P0P;
-				dataRow2[EmbeddedDataReader.ReadInt(13620)] = cadSingleBar.P0L;
+				dataRow2[EmbeddedDataReader.ReadInt(13616)] = cadSingleBar.Prestrain;
+				dataRow2[EmbeddedDataReader.ReadInt(13620)] = cadSingleBar.MaterialName;
 				dataTable.Rows.Add(dataRow2);
 			}
 			return dataTable;
@@ -161,15 +160,15 @@ namespace EvvaVia
 
 		private void PromptSaveOutput()
 		{
-			if (McOutput != null && WallAuto)
+			if (McOutput != null && isDirty)
 			{
 				ResetForm();
 				MessageBoxButtons button = (MessageBoxButtons)EmbeddedDataReader.ReadInt(13664);
 				MessageBoxIcon icon = (MessageBoxIcon)EmbeddedDataReader.ReadInt(13668);
 				MessageBox.Show(StringPool.ReadString(20125), StringPool.ReadString(18869), button, icon);
-				// WallAuto is cleared after the message, so the prompt appears only once per
+				// The changed flag is cleared after the message, so the prompt appears only once per
 				// output until it is set again.
-				WallAuto = (EmbeddedDataReader.ReadInt(13672) != 0);
+				isDirty = (EmbeddedDataReader.ReadInt(13672) != 0);
 				documentTabs.SelectedIndex = EmbeddedDataReader.ReadInt(13676);
 			}
 		}
@@ -181,7 +180,7 @@ namespace EvvaVia
 
 		private void OnCadFlagToggled(object sender, EventArgs e)
 		{
-			cadControl2.KeepColor = ((cadControl2.ColorMode ? 1 : 0) == EmbeddedDataReader.ReadInt(13684));
+			cadControl2.IsShowAxisLine = ((cadControl2.IsShowAxisLine ? 1 : 0) == EmbeddedDataReader.ReadInt(13684));
 		}
 	}
 }

@@ -3,10 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.IO;
-using DalbeTec.DataCls;
 using DalbeTec.Shape;
 using DalbeTec;
-using DalbeTec.Cls.Bims;
 using DalbeTec.UI;
 
 namespace EvvaVia
@@ -30,16 +28,16 @@ namespace EvvaVia
                 {
                     return;
                 }
-                // DataInit runs only after confirmation; a cancel leaves the current drawing
+                // ClearModel runs only after confirmation; a cancel leaves the current drawing
                 // untouched.
-                DataInit();
-                cadControl1.Refresh();
-                FormCtrl.HaveEdit(this, Res.Strings.NewFile);
+                ClearModel();
+                cadControl1.New();
+                OpenedFilePath = Res.Strings.NewFile;
                 // The unit box changes only when the control's unit system has a label; otherwise
                 // it keeps its previous text.
-                if (unitLabels.ContainsKey(cadControl1.curUnitSystem))
+                if (unitLabels.ContainsKey(cadControl1.PrestrainUnitSystem))
                 {
-                    dropDownUnits.Text = unitLabels[cadControl1.curUnitSystem];
+                    dropDownUnits.Text = unitLabels[cadControl1.PrestrainUnitSystem];
                 }
                 // Set after every successful new, open or save, so the next replacing action
                 // prompts again.
@@ -69,23 +67,23 @@ namespace EvvaVia
                 {
                     // The current data is cleared only after a file has been chosen, just before
                     // loading it.
-                    DataInit();
+                    ClearModel();
                     string path = openDialog.FileName;
-                    cadControl1.OpenFile(path);
-                    if (unitLabels.ContainsKey(cadControl1.curUnitSystem))
+                    cadControl1.Open(path);
+                    if (unitLabels.ContainsKey(cadControl1.PrestrainUnitSystem))
                     {
-                        dropDownUnits.Text = unitLabels[cadControl1.curUnitSystem];
+                        dropDownUnits.Text = unitLabels[cadControl1.PrestrainUnitSystem];
                     }
 
                     confirmChanges = true;
-                    FormCtrl.HaveEdit(this, path);
+                    OpenedFilePath = path;
                 }
             }
             catch (System.Exception ex)
             {
                 // After a failed open the window title reverts to the new-file name, because
-                // DataInit may already have cleared the old drawing.
-                FormCtrl.HaveEdit(this, Res.Strings.NewFile);
+                // ClearModel may already have cleared the old drawing.
+                OpenedFilePath = Res.Strings.NewFile;
                 DialogResult result = MessageBox.Show(ex.Message, Res.Strings.Remind, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
 
@@ -100,18 +98,18 @@ namespace EvvaVia
             try
             {
                 bool flag = true;
-                if (string.IsNullOrEmpty(FormCtrl.GetFilePath(this)))
+                if (string.IsNullOrEmpty(OpenedFilePath))
                 {
                     flag = false;
                 }
-                else if (!File.Exists(FormCtrl.GetFilePath(this)))
+                else if (!File.Exists(OpenedFilePath))
                 {
                     flag = false;
                 }
                 string filrpath = "";
                 if (flag)
                 {
-                    filrpath = FormCtrl.GetFilePath(this);
+                    filrpath = OpenedFilePath;
                 }
                 else
                 {
@@ -124,11 +122,11 @@ namespace EvvaVia
                 // An empty path means the save dialog was cancelled, so nothing is written.
                 if (!string.IsNullOrEmpty(filrpath))
                 {
-                    // PrepareSave runs before every Save call in this form, both here and when
+                    // UpdateMaterialForms runs before every Save call in this form, both here and when
                     // saving a copy.
-                    PrepareSave();
+                    UpdateMaterialForms();
                     cadControl1.Save(filrpath);
-                    FormCtrl.HaveEdit(this, filrpath);
+                    OpenedFilePath = filrpath;
                     confirmChanges = true;
                 }
             }
@@ -149,9 +147,9 @@ namespace EvvaVia
                 if (saveFileDialog.ShowDialog() == DialogResult.OK)
                 {
                     string path = saveFileDialog.FileName;
-                    PrepareSave();
+                    UpdateMaterialForms();
                     cadControl1.Save(path);
-                    FormCtrl.HaveEdit(this, path);
+                    OpenedFilePath = path;
                     confirmChanges = true;
                 }
             }
@@ -169,7 +167,7 @@ namespace EvvaVia
             try
             {
                 historyList.Clear();
-                string path = FormCtrl.GetFilePath(this);
+                string path = OpenedFilePath;
                 string fileName = Res.Strings.NewFile;
                 if (File.Exists(path))
                 {
@@ -186,9 +184,9 @@ namespace EvvaVia
                 {
                     // Print mode is entered only for the first tab's control and must be paired
                     // with the EndPrint call that follows.
-                    cadControl1.BeginPrint();
+                    cadControl1.BeforePrint();
                     printer.Print(cadControl1, historyList);
-                    cadControl1.EndPrint();
+                    cadControl1.AfterPrint();
                 }
                 else
                 {
@@ -199,7 +197,7 @@ namespace EvvaVia
             {
                 // Any failure during printing still ends print mode on the first control, so the
                 // drawing is not left in its print state; the error itself is swallowed.
-                cadControl1.EndPrint();
+                cadControl1.AfterPrint();
             }
         }
         /// <summary>
@@ -210,64 +208,64 @@ namespace EvvaVia
         {
             if (documentTabs.SelectedIndex == 0)
             {
-                cadControl1.ZoomExtents();
+                cadControl1.ZoomAll();
                 return;
             }
-            cadControl2.ZoomExtents();
+            cadControl2.ZoomAll();
         }
         private void PanView()
         {
             if (documentTabs.SelectedIndex == 0)
             {
-                cadControl1.Pan();
+                cadControl1.CurrentTool = CurrentTool.FreedomTool;
                 return;
             }
-            cadControl2.Pan();
+            cadControl2.CurrentTool = CurrentTool.FreedomTool;
         }
         private void RotateView()
         {
             if (documentTabs.SelectedIndex == 0)
             {
-                cadControl1.Rotate();
+                cadControl1.MoveRotation(cadControl1.FromScreenPoint2MapPoint(cadControl1.GetSelectedShapesCenter()), 90);
                 return;
             }
-            cadControl2.Rotate();
+            cadControl2.MoveRotation(cadControl2.FromScreenPoint2MapPoint(cadControl2.GetSelectedShapesCenter()), 90);
         }
         private void MirrorView()
         {
             if (documentTabs.SelectedIndex == 0)
             {
-                cadControl1.Mirror();
+                cadControl1.MoveMirror(cadControl1.FromScreenPoint2MapPoint(cadControl1.GetSelectedShapesCenter()), cadControl1.FromScreenPoint2MapPoint(cadControl1.GetSelectedShapesCenter() + new SizeF(0, 1)));
                 return;
             }
-            cadControl2.Mirror();
+            cadControl2.MoveMirror(cadControl2.FromScreenPoint2MapPoint(cadControl2.GetSelectedShapesCenter()), cadControl2.FromScreenPoint2MapPoint(cadControl2.GetSelectedShapesCenter() + new SizeF(0, 1)));
         }
         private void SelectFirstTool()
         {
             if (documentTabs.SelectedIndex == 0)
             {
-                cadControl1.CurrentTool = CurrentTool.Select;
+                cadControl1.CurrentTool = CurrentTool.SelectTool;
                 return;
             }
-            cadControl2.CurrentTool = CurrentTool.Select;
+            cadControl2.CurrentTool = CurrentTool.SelectTool;
         }
         private void SelectSecondTool()
         {
             if (documentTabs.SelectedIndex == 0)
             {
-                cadControl1.CurrentTool = CurrentTool.Edit;
+                cadControl1.CurrentTool = CurrentTool.FreedomTool;
                 return;
             }
-            cadControl2.CurrentTool = CurrentTool.Edit;
+            cadControl2.CurrentTool = CurrentTool.FreedomTool;
         }
         private void ResetView()
         {
             if (documentTabs.SelectedIndex == 0)
             {
-                cadControl1.ResetView();
+                cadControl1.FullView();
                 return;
             }
-            cadControl2.ResetView();
+            cadControl2.FullView();
         }
         /// <summary>
         /// Undo, redo, drawing modes, rebuild and regenerate always act on the first tab's control,
@@ -301,7 +299,7 @@ namespace EvvaVia
         /// </summary>
         private void ShowMoveShapes(bool isCopy)
         {
-            List<CadShape> shapes = cadControl1.SelectedShapes;
+            List<CadShape> shapes = cadControl1.GetSelectedShapes();
             if (shapes.Count > 0)
             {
                 moveShapesForm.IsCopy = isCopy;
@@ -312,11 +310,11 @@ namespace EvvaVia
         }
         private void RebuildDrawing()
         {
-            cadControl1.Rebuild();
+            cadControl1.Refresh();
         }
         private void RegenerateDrawing()
         {
-            cadControl1.Regenerate();
+            cadControl1.RefreshEdit();
         }
         /// <summary>
         /// Each drawing mode sets the Draw tool first and then the shape type that tool will
@@ -324,48 +322,48 @@ namespace EvvaVia
         /// </summary>
         private void DrawLineMode()
         {
-            cadControl1.CurrentTool = CurrentTool.Draw;
-            cadControl1.CurrentShapeType = ShapeType.Line;
+            cadControl1.CurrentTool = CurrentTool.DrawTool;
+            cadControl1.DrawType = ShapeType.Point;
         }
         private void DrawArcMode()
         {
-            cadControl1.CurrentTool = CurrentTool.Draw;
-            cadControl1.CurrentShapeType = ShapeType.Arc;
+            cadControl1.CurrentTool = CurrentTool.DrawTool;
+            cadControl1.DrawType = ShapeType.Ellipse;
         }
         private void DrawCircleMode()
         {
-            cadControl1.CurrentTool = CurrentTool.Draw;
-            cadControl1.CurrentShapeType = ShapeType.Circle;
+            cadControl1.CurrentTool = CurrentTool.DrawTool;
+            cadControl1.DrawType = ShapeType.Circle;
         }
         private void DrawRectangleMode()
         {
-            cadControl1.CurrentTool = CurrentTool.Draw;
-            cadControl1.CurrentShapeType = ShapeType.Rectangle;
+            cadControl1.CurrentTool = CurrentTool.DrawTool;
+            cadControl1.DrawType = ShapeType.Rectangle;
         }
         private void DrawPolylineMode()
         {
-            cadControl1.CurrentTool = CurrentTool.Draw;
-            cadControl1.CurrentShapeType = ShapeType.Polyline;
+            cadControl1.CurrentTool = CurrentTool.DrawTool;
+            cadControl1.DrawType = ShapeType.IrregularPolygon;
         }
         private void DrawTextMode()
         {
-            cadControl1.CurrentTool = CurrentTool.Draw;
-            cadControl1.CurrentShapeType = ShapeType.Text;
+            cadControl1.CurrentTool = CurrentTool.DrawTool;
+            cadControl1.DrawType = ShapeType.RegularPolygon;
         }
         private void DrawDimensionMode()
         {
-            cadControl1.CurrentTool = CurrentTool.Draw;
-            cadControl1.CurrentShapeType = ShapeType.Dimension;
+            cadControl1.CurrentTool = CurrentTool.DrawTool;
+            cadControl1.DrawType = ShapeType.Bar;
         }
         private void DrawHatchMode()
         {
-            cadControl1.CurrentTool = CurrentTool.Draw;
-            cadControl1.CurrentShapeType = ShapeType.Hatch;
+            cadControl1.CurrentTool = CurrentTool.DrawTool;
+            cadControl1.DrawType = ShapeType.CircularPatternBarGroup;
         }
         private void DrawBlockMode()
         {
-            cadControl1.CurrentTool = CurrentTool.Draw;
-            cadControl1.CurrentShapeType = ShapeType.Block;
+            cadControl1.CurrentTool = CurrentTool.DrawTool;
+            cadControl1.DrawType = ShapeType.RectangularPatternBarGroup;
         }
         private void OnNewClicked(object sender, EventArgs e)
         {

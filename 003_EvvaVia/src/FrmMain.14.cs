@@ -3,6 +3,7 @@ namespace EvvaVia {
     using System.Windows.Forms;
     using DalbeTec.UI;
     using Singletons;
+    using A = Singletons;
     
     
     /// <summary>
@@ -17,10 +18,10 @@ namespace EvvaVia {
         /// <summary>
         /// Initialize the materials and the settings.
         /// </summary>
-        private void InitializeSettings(object sender, EventArgs e) {
+        internal void InitializeSettings(object sender, EventArgs e) {
             // Materials are refreshed against this form first, and the settings routine runs after
             // them.
-            A.MaterialRefresher.Run(this);
+            this.LoadMaterialLists();
             SingletonHolder082.Run();
         }
         
@@ -104,7 +105,7 @@ namespace EvvaVia {
         private void OnGridSettingsClick(object sender, EventArgs e) {
             // The grid settings form is handed the main drawing control and this form as owner
             // before it is shown modally.
-            this.gridSettingsForm.Show(this.cadControl1.MainCadControl(), this);
+            this.gridSettingsForm.Show(this.cadControl1, this);
             DialogResult result = this.gridSettingsForm.ShowDialog();
         }
         
@@ -400,7 +401,7 @@ namespace EvvaVia {
                 if ((this.saveFileDialog.ShowDialog() == (DialogResult)A.AppSettings.ReadInt(13916))) {
                     string shapeFilesTobeSaved = this.saveFileDialog.FileName;
                     SingletonHolder036.Invoke(this, Token67.Run());
-                    this.cadControl1.SaveDataToFile(shapeFilesTobeSaved);
+                    this.cadControl1.ExportSelectedShapes(shapeFilesTobeSaved);
                     // Unlike the export path, the confirmation is shown while the busy cursor is
                     // still set; the cursor is restored only after the message box is closed.
                     MessageBox.Show(A.ResourceText.ReadString(20559), A.ResourceText.ReadString(18869), (MessageBoxButtons)A.AppSettings.ReadInt(13920), (MessageBoxIcon)A.AppSettings.ReadInt(13924));
@@ -408,7 +409,7 @@ namespace EvvaVia {
                 }
             }
             catch (Exception exc) {
-                // Restores the cursor when SaveDataToFile throws, since the restore in the try
+                // Restores the cursor when ExportSelectedShapes throws, since the restore in the try
                 // block is skipped in that case.
                 SingletonHolder036.Invoke(this, SingletonHolder1332.Run());
                 MessageBox.Show(exc.Message, A.ResourceText.ReadString(420), (MessageBoxButtons)A.AppSettings.ReadInt(13928), (MessageBoxIcon)A.AppSettings.ReadInt(13932));

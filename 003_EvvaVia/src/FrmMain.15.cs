@@ -14,11 +14,7 @@ using System.Windows.Forms;
 
 using System.Diagnostics;
 
-using ZENMEVIA;
-using MCCalc;
-using MCCalc.Parser;
 
-using MCGEO;
 
 namespace EvvaVia
 {
@@ -30,14 +26,14 @@ namespace EvvaVia
 			
 			try{
 				// The help folder is resolved as <DirBin>\Res\Help and handed to the shell; any
-				// failure is reported in a copyable error box.
-				String f = MCPrg.DirBin(false);
+				// failure is reported in an error box.
+				String f = Application.StartupPath;
 	            			f = System.IO.Path.Combine(f,"Res");
 	            			f = System.IO.Path.Combine(f,"Help");
-	            			Process p = MCPrg.StartProcess(f);
+	            			Process p = Process.Start(f);
 			}catch(Exception er){
 				
-				DialogResult r = ZENMEVIA.Err.MsgWithCopy(er.ToMsg(), Str.M_MsgErr, MessageBoxButtons.OK, MessageBoxIcon.Error );
+				DialogResult r = MessageBox.Show(er.ToString(), Str.M_MsgErr, MessageBoxButtons.OK, MessageBoxIcon.Error );
 
 			}
 		}
@@ -45,7 +41,7 @@ namespace EvvaVia
 		void OpenDocumentFile(Object sender, EventArgs e){
 			
 			try{
-				String Folder =  MCPrg.DirBin(false);
+				String Folder =  Application.StartupPath;
 				
 		           	Folder = System.IO.Path.Combine(Folder,"Res");
 		           	Folder = System.IO.Path.Combine(Folder,"Help");	
@@ -54,7 +50,7 @@ namespace EvvaVia
 		           	// A missing contact file gets a warning instead of an error, and Notepad is
 		           	// never started.
 		           	if (!File.Exists(fp)){
-		           		DialogResult r = ZENMEVIA.Err.MsgWithCopy(Str.M_NoConnInfo, Str.M_MsgErr, MessageBoxButtons.OK, MessageBoxIcon.Warning );
+		           		DialogResult r = MessageBox.Show(Str.M_NoConnInfo, Str.M_MsgErr, MessageBoxButtons.OK, MessageBoxIcon.Warning );
 		           		return;
 		           	}
 		           	
@@ -64,7 +60,7 @@ namespace EvvaVia
 				
 			}catch(Exception er){
 				
-				DialogResult r = ZENMEVIA.Err.MsgWithCopy(er.ToMsg(), Str.M_MsgErr, MessageBoxButtons.OK, MessageBoxIcon.Error );
+				DialogResult r = MessageBox.Show(er.ToString(), Str.M_MsgErr, MessageBoxButtons.OK, MessageBoxIcon.Error );
 			}
 		}
 		
@@ -73,7 +69,7 @@ namespace EvvaVia
 			FrmAbout f = new FrmAbout(); 
 
 			// The dialog is modal, so this handler returns only after About closes.
-			DialogResult r = ZENMEVIA.Legacy.FormEx.ShowDialog(f);
+			DialogResult r = f.ShowDialog(this);
 			
 		}
 	}

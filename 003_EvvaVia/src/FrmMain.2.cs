@@ -3,14 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DalbeTec;
-using MCCalc.Section;
-using MCCalc.SectionCode.SectionCode;
 using DalbeTec.WinformChar;
-using DalbeTec.Core;
-using ShapeFrameworkObject = MCCalc.Section.ShapeFrameworkObject;
 using DalbeTec.UI;
 using DalbeTec.Shape;
-using MCCalc.DataTypes;
 using Singletons;
 
 namespace EvvaVia
@@ -85,23 +80,23 @@ namespace EvvaVia
             // cadControl1 carries the drawing canvas events (clicks, snapping, unit changes,
             // opening and editing), while cadControl2 below gets its own, smaller set of handlers.
             cadControl1.MouseClick += new MouseEventHandler(OnPrimaryCanvasMouse);
-            cadControl1.ModelPointSnaped += new DalbeTec.UI.CadControl.SnapeOn(ShowCursorPosition);
-            cadControl1.ClearDataChange += new EventHandler(OnPrimaryCanvasChanged);
-            cadControl1.MoveOrCopyShapesClick += new DalbeTec.UI.CadControl.MoveOrCopyShapesClick(ApplySetting);
+            cadControl1.Snaped += new DalbeTec.UI.CadControl.SnapeOn(ShowCursorPosition);
+            cadControl1.Newed += new DalbeTec.UI.CadControl.OpenEvent(OnPrimaryCanvasChanged);
+            cadControl1.MoveOrCopyShapesClicked += new DalbeTec.UI.CadControl.MoveOrCopyShapesClick(ApplySetting);
             cadControl1.UnitChanged += new DalbeTec.UI.CadControl.UnitChange(SetUnitValue);
-            cadControl1.Open += new DalbeTec.UI.CadControl.OpenEvent(InitializeFormState);
-            cadControl1.EditShape += new DalbeTec.UI.CadControl.EditShapeEvent(ApplyEditingSettings);
-            cadControl1.PropertyGridControl.BeforeExpandChange += new DalbeTec.UI.PropertyGridControl.PropertyChangedEvent(EnableEditing);
-            cadControl2.SelectedShapesChangeEvent += new DalbeTec.UI.CadControl.SelectedShapesChange(RefreshShapeNames);
+            cadControl1.Opened += new DalbeTec.UI.CadControl.OpenEvent(InitializeFormState);
+            cadControl1.ShapeEdited += new DalbeTec.UI.CadControl.EditShapeEvent(ApplyEditingSettings);
+            cadControl1.PropertyGridControl.PropertyChanged += new DalbeTec.UI.PropertyGridControl.PropertyChangedEvent(EnableEditing);
+            cadControl2.SelectedShapesChanged += new DalbeTec.UI.CadControl.SelectedShapesChange(RefreshShapeNames);
             cadControl2.MouseClick += new MouseEventHandler(OnSecondaryMouse);
-            cadControl2.OnShapeCadShapesLoad += new DalbeTec.UI.CadControl.CadShapesLoad(ReloadLayout);
+            cadControl2.CadShapesLoaded += new DalbeTec.UI.CadControl.CadShapesLoad(ReloadLayout);
             cadControl2.UnitChanged += new DalbeTec.UI.CadControl.UnitChange(OnUnitChanged);
             // Applied after the cadControl2 handlers are attached, so any event these assignments
             // raise already reaches ReloadLayout, RefreshShapeNames or OnUnitChanged.
-            cadControl2.IsUsedShapeFramework = EmbeddedDataReader.ReadInt(13980) != 0;
-            cadControl2.EnabledAddTrigger = EmbeddedDataReader.ReadInt(13984) != 0;
+            cadControl2.IsEnableDelectShortCut = EmbeddedDataReader.ReadInt(13980) != 0;
+            cadControl2.IsEnableContextMenue = EmbeddedDataReader.ReadInt(13984) != 0;
             cadControl2.PropertyGridControl.Visible = EmbeddedDataReader.ReadInt(13988) != 0;
-            cadControl2.NowTool = (DalbeTec.CurrentTool)EmbeddedDataReader.ReadInt(13992);
+            cadControl2.CurrentTool = (DalbeTec.CurrentTool)EmbeddedDataReader.ReadInt(13992);
 
             // The OK buttons of the grid and snap dialogs are hooked once here; the dialogs are
             // kept for the lifetime of the window, so the handlers are not added again when they

@@ -8,14 +8,8 @@ using System.Windows.Forms;
 using System.ComponentModel; 
 
 using DalbeTec;
-using DalbeTec.Analysis;
 using DalbeTec.Shape;
 using DalbeTec.UI;
-using DalbeTec.Utility;
-using DalbeTec.Rebar;
-using DalbeTec.ReinEval;
-using DalbeTec.ReinforceConcrete;
-using DalbeTec.Prestressing;
 using ZedGraph;
 
 namespace EvvaVia
@@ -31,14 +25,14 @@ namespace EvvaVia
 		public List<string> GetMaterialNames()
 		{
 			List<string> rst = new List<string>();
-			List<string> list = this.apiPipeSteelForm.GetNames();
-			List<string> list2 = this.bilinearSteelForm.GetNames();
-			List<string> list3 = this.confinedCircularForm.GetNames();
-			List<string> list4 = this.confinedRectangularForm.GetNames();
-			List<string> list5 = this.mildSteelForm.GetNames();
-			List<string> list6 = this.unconfinedConcreteForm.GetNames();
-			List<string> list7 = this.userDefinedForm.GetNames();
-			List<string> list8 = this.prestressingSteelForm.GetNames();
+			List<string> list = this.apiPipeSteelForm.GetMaterialNames();
+			List<string> list2 = this.bilinearSteelForm.GetMaterialNames();
+			List<string> list3 = this.confinedCircularForm.GetMaterialNames();
+			List<string> list4 = this.confinedRectangularForm.GetMaterialNames();
+			List<string> list5 = this.mildSteelForm.GetMaterialNames();
+			List<string> list6 = this.unconfinedConcreteForm.GetMaterialNames();
+			List<string> list7 = this.userDefinedForm.GetMaterialNames();
+			List<string> list8 = this.prestressingSteelForm.GetMaterialNames();
 			// Names are appended in a fixed order of material kinds. Duplicates across kinds are
 			// kept.
 			if (list.Count > 0)
@@ -149,7 +143,7 @@ namespace EvvaVia
 					// been created for the chosen file.
 					if (sheetData.Count > 0)
 					{
-						this.excelOperation.WriteQDataToEXCEL(sheetData, sheetName.ToArray());
+						this.excelOperation.ToExcelMultiSheets(sheetData, sheetName.ToArray());
 					}
 				}
 				this.Cursor = Cursors.Default;
@@ -165,11 +159,11 @@ namespace EvvaVia
         public bool IsMaterialBeUsed(string materialName)
         {
             bool result = false;
-            List<CadShape> list = (this.cadControl1).ChildShapes;
+            List<CadShape> list = (this.cadControl1).GetAllShapes();
             foreach (CadShape current in list)
             {
                 // Exact, case-sensitive match; the first hit ends the scan.
-                if (current.Material == materialName)
+                if (current.MaterialName == materialName)
                 {
                     result = true;
                     break;
@@ -210,12 +204,12 @@ namespace EvvaVia
                 cadControl1.Dispose();
                 cadControl2.Dispose();
                 // An empty path skips deletion. Otherwise the working folder and all its contents
-                // are removed recursively.
+                // are removed recursively; only this window's own folder, not the parent shared by all.
                 if (currentFilePath != "")
                 {
-                    if (Directory.Exists(currentFilePath))
+                    if (Directory.Exists(CadFolderPath))
                     {
-                        Directory.Delete(currentFilePath, true);
+                        Directory.Delete(CadFolderPath, true);
                     }
                 }
             }
@@ -233,7 +227,7 @@ namespace EvvaVia
 				documentTabs.SelectedIndex = 0;
 				analyzeForm.BringToFront();
 				// Without any shape the analysis ends silently, with no message.
-				if (!(cadControl1).HaveShape())
+				if ((cadControl1).GetAllShapes().Count == 0)
 				{
 					return;
 				}
@@ -250,7 +244,7 @@ namespace EvvaVia
 				}
 				bool isTest = false;
 				isTest = TryInitialize();
-				if (!isTest)
+				if (isTest)
 				{
 					return;
 				}
@@ -275,14 +269,14 @@ namespace EvvaVia
 				{
 					return;
 				}
-				// If the output reloads, the third tab is shown; otherwise the second.
+				// If the output reloads, the results tab is shown; otherwise the model tab.
 				isTest = TryReloadOutput();
-				if (isTest)
+				if (!isTest)
 				{
-					documentTabs.SelectedIndex = 2;
+					documentTabs.SelectedIndex = 1;
 					return;
 				}
-				documentTabs.SelectedIndex = 1;
+				documentTabs.SelectedIndex = 0;
 			}
 			catch (Exception ex)
 			{

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using DalbeTec;
-using DalbeTec.Code;
 using DalbeTec.Material;
-using DalbeTec.MCCOM;
 using MC;
-using McStd;
 using Singletons;
 
 namespace EvvaVia
@@ -16,10 +13,10 @@ namespace EvvaVia
     {
         /// <summary>
         /// Builds the calculation input from every material form, the drawing control's shapes and
-        /// bars, and the axial load, all expressed in SI regardless of the display unit.
+        /// bars, and the axial load, all expressed in kip and inch (the canvas exports its shapes in those) regardless of the display unit.
         /// </summary>
         private MCInput CreateMcInput() {
-            MCShapesInput mcInput = Util.initMCInput(cadControl2);
+            MCShapesInput mcInput = cadControl2.GetOutputData();
 
             List<MaterialPrestressingSteel> list = prestressingSteelForm.Materials;
             List<MaterialUserDefined>       list2 = userDefinedForm.Materials;
@@ -41,35 +38,35 @@ namespace EvvaVia
             List<APISteel>                    list16 = new List<APISteel>();
 
             foreach (MaterialPrestressingSteel materialPrestressingSteel in list) {
-                list12.Add(materialPrestressingSteel.AsArchmat());
+                list12.Add(OutputDataBridge.Convert(materialPrestressingSteel));
             }
 
             foreach (MaterialUserDefined materialUserDefined in list2) {
-                list14.Add(materialUserDefined.AsArchmat());
+                list14.Add(OutputDataBridge.Convert(materialUserDefined));
             }
 
             foreach (MaterialUnconfinedConcrete materialUnconfinedConcrete in list3) {
-                list9.Add(materialUnconfinedConcrete.AsArchmat());
+                list9.Add(OutputDataBridge.Convert(materialUnconfinedConcrete));
             }
 
             foreach (MaterialMildSteel materialMildSteel in list4) {
-                list13.Add(materialMildSteel.AsArchmat());
+                list13.Add(OutputDataBridge.Convert(materialMildSteel));
             }
 
             foreach (MaterialConfinedConcreteRect materialConfinedConcreteRect in list5) {
-                list10.Add(materialConfinedConcreteRect.AsArchmat());
+                list10.Add(OutputDataBridge.Convert(materialConfinedConcreteRect));
             }
 
             foreach (MaterialConfinedConcreteCir materialConfinedConcreteCir in list6) {
-                list11.Add(materialConfinedConcreteCir.AsArchmat());
+                list11.Add(OutputDataBridge.Convert(materialConfinedConcreteCir));
             }
 
             foreach (MaterialBilinearSteel materialBilinearSteel in list7) {
-                list15.Add(materialBilinearSteel.AsArchmat());
+                list15.Add(OutputDataBridge.Convert(materialBilinearSteel));
             }
 
             foreach (MaterialAPIPipeSteel materialAPIPipeSteel in list8) {
-                list16.Add(materialAPIPipeSteel.AsArchmat());
+                list16.Add(OutputDataBridge.Convert(materialAPIPipeSteel));
             }
 
             MCInput result = new MCInput();
@@ -82,31 +79,31 @@ namespace EvvaVia
                 num = EmbeddedDataReader.ReadDouble(12440);
             }
 
-            // The typed load is in the current display unit; converting it to SI matches the unit
+            // The typed load is in the current display unit; converting it to kip matches the unit
             // system stamped on the input below.
-            MC.UnitConvert unitConvert = new MC.UnitConvert((MC.UnitFormat.UnitSystem)Unit.GetHashCode(), (MC.UnitFormat.UnitSystem)UnitSystemWidthNexuiz.SI.GetHashCode());
+            MC.UnitConvert unitConvert = new MC.UnitConvert(FrmMaterialBase.UnitKey(Unit), FrmMaterialBase.UnitKey(UnitSystemWidthNexuiz.Kip_Inch));
             result.api = list16;
             result.axial = unitConvert.Force(num);
-            result.bl = list15;
-            result.ccc = list11;
-            result.ccr = list10;
-            result.ms = list13;
-            result.ps = list12;
-            result.ucc = list9;
-            result.ud = list14;
-            // The input is always marked SI, since the load is converted and shapes, bars and
+            result.BiLinearCurveList = list15;
+            result.CircularConfinedConcreteList = list11;
+            result.RectangularConfinedConcreteList = list10;
+            result.MildSteelList = list13;
+            result.PrestressingSteelList = list12;
+            result.UnconfinedConcreteList = list9;
+            result.UserDefinedCurveList = list14;
+            // The input is always marked kip-inch, since the load is converted and shapes, bars and
             // materials are passed on as they are.
-            result.unitSystem = UnitSystemWidthNexuiz.SI.GetHashCode();
-            result.bars = new List<ShapeInput.Bar>();
+            result.unitSystem = FrmMaterialBase.UnitKey(UnitSystemWidthNexuiz.Kip_Inch);
+            result.bars = new List<BarInput>();
             result.bars.Clear();
             foreach (CadBarInput bar in mcInput.bars) {
-                result.bars.Add(bar.AsArchmat());
+                result.bars.Add(OutputDataBridge.Convert(bar));
             }
-            result.shapes = new List<ShapeInput.Shape>();
+            result.shapes = new List<ShapeInput>();
             result.shapes.Clear();
             foreach (CadShapeInput shape in mcInput.shapes)
             {
-                result.shapes.Add((shape.AsArchmat()));
+                result.shapes.Add((OutputDataBridge.Convert(shape)));
             }
 
             return result;
@@ -126,14 +123,14 @@ namespace EvvaVia
         }
 
         /// <summary>
-        /// Stored output is kept in SI, so it is converted from SI to the new unit each time rather
+        /// Stored output is kept in kip-inch, so it is converted from kip-inch to the new unit each time rather
         /// than from the old unit, which avoids compounding conversions.
         /// </summary>
         private void OnUnitChanged(UnitSystemWidthNexuiz oldUnit, UnitSystemWidthNexuiz newUnit) {
             unitSystem = newUnit;
             // With no output yet there is nothing to convert; only the unit is stored.
             if (McOutput != null) {
-                McOutput = Util.ConvertOutput((MC.UnitFormat.UnitSystem)UnitSystemWidthNexuiz.SI.GetHashCode(), (MC.UnitFormat.UnitSystem)newUnit.GetHashCode(), Handle);
+                McOutput = MC.Analyze.UnitConvert(FrmMaterialBase.UnitKey(UnitSystemWidthNexuiz.Kip_Inch), FrmMaterialBase.UnitKey(newUnit), Mo_Internal);
                 UpdateOutputView(EmbeddedDataReader.ReadInt(12460) != 0);
                 PlotSeries(dataMode, chartSelector.Text.Trim());
                 idealizedCurveForm.Refresh();
@@ -144,14 +141,14 @@ namespace EvvaVia
             string s = "";
             try {
                 // The first command-line argument is used as the base when present, otherwise the
-                // program path, otherwise an embedded default.
+                // program's folder, otherwise an embedded default.
                 string[] commandLineArgs = Environment.GetCommandLineArgs();
                 string src = StringPool.ReadString(18305);
                 if (commandLineArgs != null) {
                     if (commandLineArgs.Length > 1) {
-                        src = commandLineArgs[1];
+                        src = Path.GetDirectoryName(Path.GetFullPath(commandLineArgs[1]));
                     } else if (commandLineArgs.Length > 0) {
-                        src = commandLineArgs[0];
+                        src = Path.GetDirectoryName(Path.GetFullPath(commandLineArgs[0]));
                     }
                 }
 
@@ -175,7 +172,7 @@ namespace EvvaVia
                 CadFolderPath = StringPool.ReadString(18328);
             }
 
-            cadControl1.SendCommand(CadFolderPath);
+            cadControl1.CadFolderPath = CadFolderPath;
             // The current file path is set to the parent folder without the GUID part; it is left
             // empty if an exception occurs before it is assigned.
             currentFilePath = s;
@@ -238,7 +235,7 @@ namespace EvvaVia
             if (cadShapes.Count < 4) {
                 list.Add(dataTypeName1);
             } else if (cadShapes.Count == 4) {
-                if ((int)cadShapes[0].ShapeType == EmbeddedDataReader.ReadInt(12552)) {
+                if ((int)cadShapes[0].Type == EmbeddedDataReader.ReadInt(12552)) {
                     list.Add(dataTypeName7);
                     list.Add(authorName);
                 } else {

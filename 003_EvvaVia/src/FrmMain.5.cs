@@ -7,16 +7,11 @@ using System.IO;
 
 using ZedGraph;
 
-using Calculation;
-using Calculation.Geo.FEA;
-using MCGEO;
+using MC;
 using DalbeTec;
 using DalbeTec.UI;
 using DalbeTec.Shape;
-using DalbeTec.Base;
 using DalbeTec.Material;
-using DalbeTec.Math;
-using Calculation.Math;
 
 namespace EvvaVia
 {
@@ -31,7 +26,7 @@ namespace EvvaVia
         public void RefreshMaterialTypeAndNames(string type, List<string> names)
         {
             List<string> materialTypes = new List<string>();
-            foreach (KeyValuePair<string, List<string>> res in cadControl1.PropertyGridControl.MaterialNames)
+            foreach (KeyValuePair<string, List<string>> res in cadControl1.PropertyGridControl.Materials)
             {
                 if (res.Key == type)
                 {
@@ -47,7 +42,7 @@ namespace EvvaVia
                     materialTypes.Add(res.Key);
                 }
             }
-            CommonFunction.SetAvailableMaterialTypes(materialTypes.ToArray());
+            ShapeMaterialTypeCombolBox.LoadItems(materialTypes.ToArray());
             //刷新Grid里的下拉选择
             cadControl1.PropertyGridControl.Refresh();
         }
@@ -62,74 +57,74 @@ namespace EvvaVia
         {
             Dictionary<string, List<string>> dicMaterials = new Dictionary<string, List<string>>();
             FrmMaterialUnconfinedConcrete frm = unconfinedConcreteForm;
-            frm.LoadMaterials();
+            frm.Open();
             List<string> materialUC = new List<string>();
-            foreach (MaterialUnconfinedConcrete matUC in frm.myMaterialUnconfinedConcretes)
+            foreach (MaterialUnconfinedConcrete matUC in frm.Materials)
             {
-                materialUC.Add(matUC.SYS_Name_of_Material);
+                materialUC.Add(matUC.Name);
             }
             dicMaterials.Add(MaterialsTypeUC, materialUC);
 
             FrmMaterialConfinedConcreteCir frm2 = confinedCircularForm;
-            frm2.LoadMaterials();
+            frm2.Open();
             List<string> materialCR = new List<string>();
-            foreach (MaterialConfinedConcreteCir matCR in frm2.myMaterialConfinedConcreteCirs)
+            foreach (MaterialConfinedConcreteCir matCR in frm2.Materials)
             {
-                materialCR.Add(matCR.SYS_Name_of_Material);
+                materialCR.Add(matCR.Name);
             }
             dicMaterials.Add(MaterialsTypeCCC, materialCR);
 
             FrmMaterialConfinedConcreteRect frm3 = confinedRectangularForm;
-            frm3.LoadMaterials();
+            frm3.Open();
             List<string> materialCC = new List<string>();
-            foreach (MaterialConfinedConcreteRect matCC in frm3.myMaterialConfinedConcreteRects)
+            foreach (MaterialConfinedConcreteRect matCC in frm3.Materials)
             {
-                materialCC.Add(matCC.SYS_Name_of_Material);
+                materialCC.Add(matCC.Name);
             }
             dicMaterials.Add(MaterialsTypeCCR, materialCC);
 
             FrmMaterialMildSteel frm4 = mildSteelForm;
-            frm4.LoadMaterials();
+            frm4.Open();
             List<string> materialMS = new List<string>();
-            foreach (MaterialMildSteel matMS in frm4.myMaterialMildSteels)
+            foreach (MaterialMildSteel matMS in frm4.Materials)
             {
-                materialMS.Add(matMS.SYS_Name_of_Material);
+                materialMS.Add(matMS.Name);
             }
             dicMaterials.Add(MaterialsTypeMS, materialMS);
 
             FrmMateriaPrestressingSteel frm5 = prestressingSteelForm;
-            frm5.LoadMaterials();
+            frm5.Open();
             List<string> materialPS = new List<string>();
-            foreach (MaterialPrestressingSteel matPS in frm5.myMaterialPrestressingSteels)
+            foreach (MaterialPrestressingSteel matPS in frm5.Materials)
             {
-                materialPS.Add(matPS.SYS_Name_of_Material);
+                materialPS.Add(matPS.Name);
             }
             dicMaterials.Add(MaterialsTypePS, materialPS);
 
             FrmMaterialBilinearSteel frm6 = bilinearSteelForm;
-            frm6.LoadMaterials();
+            frm6.Open();
             List<string> materialBS = new List<string>();
-            foreach (MaterialBilinearSteel matBS in frm6.myMaterialBilinearSteels)
+            foreach (MaterialBilinearSteel matBS in frm6.Materials)
             {
-                materialBS.Add(matBS.SYS_Name_of_Material);
+                materialBS.Add(matBS.Name);
             }
             dicMaterials.Add(MaterialsTypeBS, materialBS);
 
             FrmMateriaAPIPipeSteel frm7 = apiPipeSteelForm;
-            frm7.LoadMaterials();
+            frm7.Open();
             List<string> materialAS = new List<string>();
-            foreach (MaterialAPIPipeSteel matAS in frm7.myMaterialAPIPipeSteels)
+            foreach (MaterialAPIPipeSteel matAS in frm7.Materials)
             {
-                materialAS.Add(matAS.SYS_Name_of_Material);
+                materialAS.Add(matAS.Name);
             }
             dicMaterials.Add(MaterialsTypeAS, materialAS);
 
             FrmMaterialUserDefined frm8 = userDefinedForm;
-            frm8.LoadMaterials();
+            frm8.Open();
             List<string> materialUD = new List<string>();
-            foreach (MaterialUserDefined matUD in frm8.myMaterialUserDefineds)
+            foreach (MaterialUserDefined matUD in frm8.Materials)
             {
-                materialUD.Add(matUD.SYS_Name_of_Material);
+                materialUD.Add(matUD.Name);
             }
             dicMaterials.Add(MaterialsTypeUD, materialUD);
 
@@ -150,7 +145,7 @@ namespace EvvaVia
             List<string> materialNames = new List<string>();
             // Clears the grid's map before refilling it, because Add would throw on a key left
             // over from an earlier load.
-            cadControl1.PropertyGridControl.MaterialNames.Clear();
+            cadControl1.PropertyGridControl.Materials.Clear();
             foreach (KeyValuePair<string, List<string>> res in dicMaterials)
             {
                 // The threshold here comes from a different settings key than the one used on
@@ -159,14 +154,14 @@ namespace EvvaVia
                 {
                     materialNames.Add(res.Key);
                 }
-                cadControl1.PropertyGridControl.MaterialNames.Add(res.Key, res.Value);
+                cadControl1.PropertyGridControl.Materials.Add(res.Key, res.Value);
             }
-            CommonFunction.SetAvailableMaterialTypes(materialNames.ToArray());
+            ShapeMaterialTypeCombolBox.LoadItems(materialNames.ToArray());
 
             // The material file is loaded only after the categories are registered. It is skipped
             // quietly when the file is absent. The second argument is true when the setting is
             // nonzero.
-            string materialFile = Path.Combine(CommonFunction.GetDataFolder(this), Singletons.ResourceText.ReadString(1461));
+            string materialFile = Path.Combine(this.CadFolderPath, Singletons.ResourceText.ReadString(1461));
             if (File.Exists(materialFile))
             {
                 CommonFunction.LoadMaterialFile(materialFile, Singletons.AppSettings.ReadInt(12568) != 0);
@@ -199,16 +194,16 @@ namespace EvvaVia
             dicMaterials.Add(secondExtraType, materialSecondExtra);
 
             List<string> materialNames = new List<string>();
-            cadControl1.PropertyGridControl.MaterialNames.Clear();
+            cadControl1.PropertyGridControl.Materials.Clear();
             foreach (KeyValuePair<string, List<string>> res in dicMaterials)
             {
                 if (res.Value.Count > Singletons.AppSettings.ReadInt(12572))
                 {
                     materialNames.Add(res.Key);
                 }
-                cadControl1.PropertyGridControl.MaterialNames.Add(res.Key, res.Value);
+                cadControl1.PropertyGridControl.Materials.Add(res.Key, res.Value);
             }
-            CommonFunction.SetAvailableMaterialTypes(materialNames.ToArray());
+            ShapeMaterialTypeCombolBox.LoadItems(materialNames.ToArray());
         }
         #endregion
 
@@ -227,10 +222,10 @@ namespace EvvaVia
                 // The list is cleared and then replaced by the returned list. The clear affects
                 // the old list object, not the returned one.
                 cadShapes.Clear();
-                cadShapes = cadControl2.GetCadShapeUnderMouse();
+                cadShapes = cadControl2.GetPureSelectedShape();
                 for (int i = 0; i < cadShapes.Count; i++)
                 {
-                    columnNames.Add(cadShapes[i].CName);
+                    columnNames.Add(cadShapes[i].Name);
                 }
                 RefreshOutputView();
                 BuildEntryList();
@@ -246,8 +241,8 @@ namespace EvvaVia
         /// </summary>
         private void ShowCursorPosition(PointF mousePos)
         {
-            MapPoint vt1 = cadControl1.TransformPlaneToMap(mousePos);
-            this.statusLabel.Text = "x:" + cadControl1.TransformMapToPlane(vt1.X) + ", y:" + cadControl1.TransformMapToPlane(vt1.Y);
+            MapPoint vt1 = cadControl1.FromScreenPoint2MapPoint(mousePos);
+            this.statusLabel.Text = "x:" + cadControl1.RoundNumberStr(vt1.X) + ", y:" + cadControl1.RoundNumberStr(vt1.Y);
         }
         #endregion
 
@@ -255,12 +250,12 @@ namespace EvvaVia
         {
             // Assigns the dialog's current setting object, so the canvas takes whatever the
             // settings form holds at the moment of the event.
-            cadControl1.GridSetting = gridSettingsForm.GridSetting;
+            cadControl1.GridSettings = gridSettingsForm.GridSetting;
         }
 
         private void ApplySnapSettings(object sender, EventArgs e)
         {
-            cadControl1.SnapSetting = snapSettingsForm.SnapSetting;
+            cadControl1.SnapObject = snapSettingsForm.SnapSettings;
         }
     }
 }

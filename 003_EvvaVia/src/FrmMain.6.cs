@@ -16,7 +16,7 @@ namespace EvvaVia
         {
             // The base load handling runs first, so the controls set up below already exist when
             // their settings are applied.
-            SingletonHolder12.Call(this, e);
+            base.OnLoad(e);
             // The tab control is given a configured value twice, once before and once after the
             // auto-save flag is read.
             Holder114.Invoke(documentTabs, EmbeddedDataReader.ReadInt(12576));
@@ -89,7 +89,7 @@ namespace EvvaVia
                             int index = ScrollValueReader.Invoke(horizontalScrollBar);
                             // The result is looked up by the point's Y coordinate alone, so the X
                             // position of the cursor does not affect the deltaY and strain shown.
-                            Calculation.MouseResult mouseResult = SingletonHolder005.Call(SlotHolder145.Invoke(McOutput.secOutput, index), SingletonHolder25.Invoke(mapPoint));
+                            MC.MouseResult mouseResult = SingletonHolder005.Call(SlotHolder145.Invoke(McOutput.secOutput, index), SingletonHolder25.Invoke(mapPoint));
                             string text = "";
                             text = Marker098.Call(text, StringPool.ReadString(18396), Marker082.Call(this, SingletonHolder25.Invoke(mapPoint)), StringPool.ReadString(18445));
                             text = Marker098.Call(text, StringPool.ReadString(18448), Marker082.Call(this, mouseResult.deltaY), StringPool.ReadString(18445));
@@ -113,7 +113,7 @@ namespace EvvaVia
             }
         }
 
-        private void OnPrimaryCanvasChanged(object sender, EventArgs e)
+        private void OnPrimaryCanvasChanged()
         {
         }
 

@@ -5,9 +5,8 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Calculation;
+using MC;
 
-using MakeCAD;
 
 
 namespace EvvaVia
@@ -24,8 +23,9 @@ namespace EvvaVia
                 }else if(ret == DialogResult.No){
                     SaveDocument();
                 }
+                return false;
             }
-            return false;
+            return true;
         }
 
         private void UpdateOutputView(Boolean viewUpdate) {
@@ -45,18 +45,18 @@ namespace EvvaVia
                 horizontalScrollBar.SmallChange = 1;
             }
             labelScale.Text = "" + McOutput.secOutput.Count;
-            dgvGenaral.DataSource = MCUstil.GenerateSectionGeneral(McOutput);
+            dgvGenaral.DataSource = MCOutputBridge.MCOutput2DataTable(McOutput);
             // The scroll position selects which section step fills the data grid.
             int treeIndex = horizontalScrollBar.Value;
-            dataGridView.DataSource = MCUstil.GenerateSectionData(McOutput.secOutput[treeIndex], columnNames, out selectedIndices);
+            dataGridView.DataSource = MCOutputBridge.Interactive2DataTable(McOutput.secOutput[treeIndex], columnNames, out selectedIndices);
             RefreshGrid();
             LoadSectionChart();
             RefreshOutputView();
             // The drawing is centred on the section's centre of gravity, converting from map to
             // view coordinates.
-            DalbeTec.MapPoint duanCenter = CadUtil.CreateMapPoint(McOutput.cgx, McOutput.cgy);
-            PointF center_Map = this.cadControl2.MapPointToRTPoint(duanCenter);
-            cadControl2.ViewTop(cadControl2.RTPointToRTPoint(center_Map));
+            DalbeTec.MapPoint duanCenter = new DalbeTec.MapPoint(McOutput.cgx, McOutput.cgy);
+            PointF center_Map = this.cadControl2.FromMapPoint2ScreenPoint(duanCenter);
+            cadControl2.ZoomAll();
             }catch{
             }
         }
@@ -75,8 +75,8 @@ namespace EvvaVia
         }
 
         private void ResetForm() {
-            dataMode = DataEnum.sect;
-            cadControl2.Clear();
+            dataMode = DataEnum.None;
+            cadControl2.Clear(false);
             cadControl2.Enabled = false;
             dgvGenaral.DataSource = null;
             dataGridView.DataSource = null;
@@ -104,8 +104,8 @@ namespace EvvaVia
             DataColumn column2 = idealTable.Columns.Add("彎矩MX-DL");
             foreach (DalbeTec.WinformChar.ChartData chartData in idealData) {
                 DataRow row = idealTable.NewRow();
-                row[column1] = chartData.curv.ToString();
-                row[column2] = chartData.moment.ToString();
+                row[column1] = chartData.X.ToString();
+                row[column2] = chartData.Y.ToString();
 
                 idealTable.Rows.Add(row);
             }
@@ -143,8 +143,8 @@ namespace EvvaVia
             ZedGraph.PointPairList list2 = new ZedGraph.PointPairList();
             foreach (DalbeTec.WinformChar.ChartData chartData in cachedChartData)
             {
-                double curv = chartData.curv;
-                double moment = chartData.moment;
+                double curv = chartData.X;
+                double moment = chartData.Y;
 
                 list2.Add(curv, moment);
             }
@@ -176,8 +176,8 @@ namespace EvvaVia
             ZedGraph.PointPairList list = new ZedGraph.PointPairList();
             foreach (DalbeTec.WinformChar.ChartData chartData in idealData)
             {
-                double curv = chartData.curv;
-                double moment = chartData.moment;
+                double curv = chartData.X;
+                double moment = chartData.Y;
 
                 list.Add(curv, moment);
             }

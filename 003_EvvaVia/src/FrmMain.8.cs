@@ -3,7 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using ZedGraph;
-using Calculation;
+using MC;
 using Singletons;
 
 
@@ -241,12 +241,12 @@ namespace EvvaVia
                 foreach (PointPair pPair in pArr)
                 {
                     DataRow row = SummaryTable.NewRow();
-                    // Values go through this.Convert before being stored, so the table may show
+                    // Values go through this.ValidateNum before being stored, so the table may show
                     // them differently from the chart's raw doubles.
                     row[0] =
-                        this.Convert(pPair.X); //store the curvature under the first column
+                        this.ValidateNum(pPair.X); //store the curvature under the first column
                     row[1] =
-                        this.Convert(pPair.Y); //store the value under the second column
+                        this.ValidateNum(pPair.Y); //store the value under the second column
 
                     //Add the row to the table
                     SummaryTable.Rows.Add(row);

@@ -10,7 +10,7 @@ using DalbeTec.UI;
 using DalbeTec.Shape;
 using DalbeTec;
 using EvvaVia;
-using Calculation;
+using MC;
 using Singletons;
 
 namespace EvvaVia
@@ -114,17 +114,17 @@ namespace EvvaVia
                 // match the length of secOutput.
                 int sectionindex = horizontalScrollBar.Value;
 
-                dataGridView.DataSource = PublicTool.InvertTableRowColumn(McOutput.secOutput[sectionindex], columnNames, out selectedIndices);
+                dataGridView.DataSource = MCOutputBridge.Interactive2DataTable(McOutput.secOutput[sectionindex], columnNames, out selectedIndices);
 
                 RefreshGrid();
                 // The drawing is first refreshed with no marker so that FirstShape and its world
                 // points are current before the marker position is computed.
-                cadControl2.Refresh(null);
+                cadControl2.LineY = null;
 
-                CadShape SR = cadControl2.FirstShape;
+                CadShape SR = cadControl2.GetOutSideShape();
                 if (SR != null)
                 {
-                    List<PointF> listPntF = SR.listPntWCS;
+                    List<PointF> listPntF = SR.ToPoints();
                     // Half of double.MaxValue acts as a "not found" sentinel; it stays unchanged
                     // only when the shape has no points.
                     double maxY = double.MaxValue * 0.5;
@@ -145,12 +145,12 @@ namespace EvvaVia
                         double VertHeight = McOutput.secOutput[sectionindex].na;
                         // The section value na is divided by the display scale to turn it into a
                         // drawing offset, e.g. na = 2.0 at scale 0.5 gives an offset of 4.
-                        float L = (float)(VertHeight / cadControl2.DispScale);
+                        float L = (float)(VertHeight / cadControl2.ZoomScale);
                         float X = pntCenter.X;
                         // The marker sits straight above or below the chosen point, offset along Y
                         // only.
                         float Y = pntCenter.Y + L;
-                        cadControl2.Refresh(new PointF(X, Y));
+                        cadControl2.LineY = new CadPoint(new PointF(X, Y));
                     }
                 }
             }
@@ -166,41 +166,41 @@ namespace EvvaVia
         {
             if (Equals(chartSelector.SelectedItem, dataTypeName1))
             {
-                dataMode = DataEnum.Envelope;
+                dataMode = DataEnum.None;
             }
             else if (Equals(chartSelector.SelectedItem, dataTypeName2))
             {
-                dataMode = DataEnum.SectionA1;
+                dataMode = DataEnum.None;
             }
             else if (Equals(chartSelector.SelectedItem, dataTypeName3))
             {
-                dataMode = DataEnum.SectionA2;
+                dataMode = DataEnum.ShapeStrainTop;
             }
             else if (Equals(chartSelector.SelectedItem, dataTypeName4))
             {
-                dataMode = DataEnum.XAction;
+                dataMode = DataEnum.ShapeStressTop;
             }
             else if (Equals(chartSelector.SelectedItem, analysisType))
             {
-                dataMode = DataEnum.YAction;
+                dataMode = DataEnum.ShapeStrainBottom;
             }
             else if (Equals(chartSelector.SelectedItem, dataTypeName6))
             {
-                dataMode = DataEnum.ComAction;
+                dataMode = DataEnum.ShapeStressBottom;
             }
             else if (Equals(chartSelector.SelectedItem, dataTypeName7))
             {
-                dataMode = DataEnum.Sup1;
+                dataMode = DataEnum.BarStrain;
             }
             else if (Equals(chartSelector.SelectedItem, authorName))
             {
-                dataMode = DataEnum.Sup2;
+                dataMode = DataEnum.BarStress;
             }
             else
             {
                 // Any item that matches none of the names above, including a null selection, falls
-                // through to the support reaction mode.
-                dataMode = DataEnum.SupReaction;
+                // through to None, which plots nothing.
+                dataMode = DataEnum.None;
             }
             // SelectedItem is dereferenced here, so this throws if nothing is selected.
             PlotSeries(dataMode, chartSelector.SelectedItem.ToString());
@@ -219,27 +219,27 @@ namespace EvvaVia
         {
             try
             {
-                dataMode = DataEnum.Envelope;
+                dataMode = DataEnum.None;
                 ResetForm();
                 InitializeCadControls();
 
-                cadControl2.InitIndex();
+                cadControl1.CopyTo(cadControl2);
 
                 MCInput mi = CreateMcInput();
                 mi.Title = StringPool.ReadString(18654);
                 ClearMaterials(mi);
 
                 // Assigning through Mo_Internal rather than the field also updates the menu state.
-                Mo_Internal = MCCalc.MC.MastInternalCalc(mi);
+                Mo_Internal = MC.Analyze.Run(mi);
                 Mo_Internal.Title = StringPool.ReadString(18719);
 
-                // Results are computed in metric and converted to the current unit system before
+                // Results are computed in kip-inch and converted to the current unit system before
                 // display.
-                McOutput = OutputUnitConverter.Convert(UnitSystemWidthNexuiz.Metric, CurrentUnitSystem, Mo_Internal);
+                McOutput = MC.Analyze.UnitConvert(FrmMaterialBase.UnitKey(UnitSystemWidthNexuiz.Kip_Inch), FrmMaterialBase.UnitKey(Unit), Mo_Internal);
 
                 // A result with no sections cannot drive the scroll bar or the grid, so it is
                 // reported as an error.
-                if (McOutput.secOutput.Length < 1)
+                if (McOutput.secOutput.Count < 1)
                 {
                     Exception ex = new Exception(StringPool.ReadString(18786));
                     return ShowError(ex);
@@ -247,7 +247,7 @@ namespace EvvaVia
 
                 UpdateOutputView(true);
 
-                CadShape shape = cadControl2.FirstShape;
+                CadShape shape = cadControl2.GetOutSideShape();
                 if (shape != null)
                 {
                     shape.IsBadShape = false;
@@ -273,21 +273,23 @@ namespace EvvaVia
             {
                 // Runs on the background thread, so the result is only stored here and displayed
                 // later by TryReloadOutput.
-                LastOutput = MCCalc.MC.MastInternalCalc(inputData);
+                LastOutput = MC.Analyze.Run(inputData);
 
                 if (LastOutput != null)
                 {
-                    // The running flag is cleared only when a result was produced; after an
-                    // exception it keeps its value.
-                    isBackgroundRunning = false;
+                    // The flag is set only when a result was produced; after an exception it
+                    // keeps its cleared value.
+                    isBackgroundRunning = true;
                 }
             }
             catch (Exception ex)
             {
                 // This handler runs on the background thread, so the message box and ResetForm
-                // execute off the UI thread.
-                DialogResult result = MessageBox.Show(PublicMethod.getExceptionDetailInfo(ex));
+                // are handed to the UI thread.
+                this.Invoke((MethodInvoker)delegate {
+                DialogResult result = MessageBox.Show(ex.ToString());
                 ResetForm();
+                });
             }
         }
 
@@ -299,7 +301,7 @@ namespace EvvaVia
             {
                 if (tipsForm.Created)
                 {
-                    Common.FrmWindowCommon.CloseForm(tipsForm);
+                    tipsForm.Close();
                 }
             }
         }
@@ -315,9 +317,9 @@ namespace EvvaVia
                 // Uses whatever the background worker last stored; if the calculation failed this
                 // is null and the conversion below ends in ShowError.
                 Mo_Internal = LastOutput;
-                McOutput = OutputUnitConverter.Convert(UnitSystemWidthNexuiz.Metric, CurrentUnitSystem, Mo_Internal);
+                McOutput = MC.Analyze.UnitConvert(FrmMaterialBase.UnitKey(UnitSystemWidthNexuiz.Kip_Inch), FrmMaterialBase.UnitKey(Unit), Mo_Internal);
 
-                if (McOutput.secOutput.Length < 1)
+                if (McOutput.secOutput.Count < 1)
                 {
                     Exception ex = new Exception(StringPool.ReadString(18786));
                     return ShowError(ex);
@@ -325,7 +327,7 @@ namespace EvvaVia
 
                 UpdateOutputView(true);
 
-                CadShape shape = cadControl2.FirstShape;
+                CadShape shape = cadControl2.GetOutSideShape();
                 if (shape != null)
                 {
                     shape.IsBadShape = false;
@@ -351,10 +353,10 @@ namespace EvvaVia
         {
             try
             {
-                dataMode = DataEnum.Envelope;
+                dataMode = DataEnum.None;
                 ResetForm();
                 InitializeCadControls();
-                cadControl2.InitIndex();
+                cadControl1.CopyTo(cadControl2);
 
                 // Only prepares inputData for the background worker; the calculation itself runs
                 // in OnLoadWorkerDoWork.
@@ -374,7 +376,7 @@ namespace EvvaVia
             // The form is reset before the message box so the user sees a cleared view behind the
             // error.
             ResetForm();
-            DialogResult result = MessageBox.Show(PublicMethod.getExceptionDetailInfo(ex), StringPool.ReadString(18869), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            DialogResult result = MessageBox.Show(ex.ToString(), StringPool.ReadString(18869), MessageBoxButtons.OK, MessageBoxIcon.Error);
             // Always returns true so callers can write "return ShowError(ex);" to report failure.
             return true;
         }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -8,7 +9,7 @@ using DalbeTec.UI;
 using DalbeTec.WinformChar;
 using DalbeTec;
 using System.Xml.Serialization;
-using Calculation;
+using MC;
 
 namespace EvvaVia
 {
@@ -311,7 +312,7 @@ namespace EvvaVia
         /// </summary>
         private List<DalbeTec.WinformChar.ChartData> cachedChartData = new List<DalbeTec.WinformChar.ChartData>(1)
         {
-            new DalbeTec.WinformChar.ChartData("M-Phi")
+            new DalbeTec.WinformChar.ChartData()
         };
         private string chartTitle;
         /// <summary>
@@ -351,5 +352,316 @@ namespace EvvaVia
 
         #endregion
 
+        /// <summary>
+        /// Creates and places the window's controls and wires each menu item, button and control
+        /// event to the handler whose body does the job its text names.
+        /// </summary>
+        private void SetupLayout()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.SuspendLayout();
+
+            // Menus: every declared item is created; those with a job are placed and wired.
+            this.mainMenuStrip = new System.Windows.Forms.MenuStrip();
+            foreach (System.Reflection.FieldInfo field in typeof(FrmMain).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+            {
+                if (field.FieldType == typeof(ToolStripMenuItem))
+                {
+                    field.SetValue(this, new ToolStripMenuItem());
+                }
+                else if (field.FieldType == typeof(ToolStripSeparator))
+                {
+                    field.SetValue(this, new ToolStripSeparator());
+                }
+                else if (field.FieldType == typeof(ToolStripButton))
+                {
+                    field.SetValue(this, new ToolStripButton());
+                }
+            }
+
+            SetupItem(menuFile, "&File", null);
+            menuFile.DropDownItems.AddRange(new ToolStripItem[] {
+                SetupItem(menuNewProject, "&New", OnNewClicked),
+                SetupItem(menuOpenProject, "&Open...", OnOpenClicked),
+                SetupItem(menuSaveProject, "&Save", OnSaveClicked),
+                SetupItem(menuSaveAs, "Save &As...", OnImportClicked),
+                separatorFileTop,
+                SetupItem(menuProject, "Project &Information...", OnProjectInfoClick),
+                SetupItem(menuExport, "&Export", null),
+                separatorPrint,
+                SetupItem(menuPrint, "&Print", OnNewMenuClick) });
+            menuExport.DropDownItems.AddRange(new ToolStripItem[] {
+                SetupItem(menuExcel, "Results to &Excel...", OnOpenProjectClick),
+                SetupItem(menuAbout, "Selected &Shapes...", OnSaveResultClick) });
+
+            SetupItem(menuEdit, "&Edit", null);
+            menuEdit.DropDownItems.AddRange(new ToolStripItem[] {
+                SetupItem(menuUndo, "&Undo", OnRotateClick),
+                SetupItem(menuRedo, "&Redo", OnZoomInClick),
+                separatorRedo,
+                SetupItem(menuCut, "&Move Shapes...", OnZoomOutClick),
+                SetupItem(menuCopy, "&Copy Shapes...", OnFitViewClick),
+                separatorEdit,
+                SetupItem(menuRotate, "R&otate 90°", OnImportClick),
+                SetupItem(menuMirror, "M&irror", OnUndoClick) });
+
+            SetupItem(menuView, "&View", null);
+            menuView.DropDownItems.AddRange(new ToolStripItem[] {
+                SetupItem(menuZoomFit, "Zoom &All", OnPrintClick),
+                SetupItem(menuZoomOut, "&Full View", OnPasteClick),
+                SetupItem(menuZoomIn, "&Pan", OnExportClick),
+                SetupItem(menuPrintPreview, "Full View (Canvas)", OnPanClick),
+                SetupItem(menuScale, "Zoom All (Canvas)", OnZoomWindowClick),
+                separatorPreview,
+                SetupItem(menuLayers, "Re&fresh", OnRefreshViewClick),
+                SetupItem(menuSettings, "Refresh &Views", OnSaveAllClick),
+                SetupItem(menuDelete, "Re&generate", OnDeleteClick),
+                SetupItem(menuSelectAll, "Re&draw", OnSelectAllClick),
+                separatorAdvancedOne,
+                SetupItem(menuGrid, "Show &Grid", OnGridToggleChanged),
+                SetupItem(menuAdvanced, "Result &Hints", null),
+                SetupItem(menuProperties, "&Keep Colors", OnCadFlagToggled) });
+            menuAdvanced.CheckOnClick = true;
+            menuAdvanced.CheckedChanged += new EventHandler(OnHintToggleChanged);
+
+            SetupItem(menuDraw, "&Draw", null);
+            menuDraw.DropDownItems.AddRange(new ToolStripItem[] {
+                SetupItem(menuText, "&Point", OnWallClick),
+                SetupItem(menuLabel, "&Circle", OnSlabClick),
+                SetupItem(menuHatch, "&Rectangle", OnColumnClick),
+                SetupItem(menuBlock, "&Ellipse", OnRebarClick),
+                SetupItem(menuAlign, "Re&gular Polygon", OnFootingClick),
+                SetupItem(menuGroup, "&Irregular Polygon", OnBeamClick),
+                separatorBlockFirst,
+                SetupItem(menuUngroup, "&Bar", OnSectionClick),
+                SetupItem(menuImport, "Circular Bar &Pattern", OnDetailClick),
+                SetupItem(menuRecent, "Rectangular Bar P&attern", OnImportDataClick) });
+
+            SetupItem(menuDimension, "&Materials", null);
+            menuDimension.DropDownItems.AddRange(new ToolStripItem[] {
+                SetupItem(menuRun, "&Unconfined Concrete...", OnUnconfinedConcreteClick),
+                SetupItem(menuStop, "Confined Concrete (&Circular)...", OnConfinedCircularClick),
+                SetupItem(menuCalculate, "Confined Concrete (&Rectangular)...", OnConfinedRectangularClick),
+                separatorBlockSecond,
+                SetupItem(menuCompare, "&Mild Steel...", OnMildSteelClick),
+                SetupItem(menuOptimize, "&Prestressing Steel...", OnPrestressingSteelClick),
+                SetupItem(menuGraph, "&Bilinear Steel...", OnBilinearSteelClick),
+                SetupItem(menuTable, "&API Pipe Steel...", OnPipeSteelClick),
+                separatorBlockThird,
+                SetupItem(menuExportPdf, "User &Defined...", OnUserDefinedClick) });
+
+            SetupItem(menuModify, "&Analysis", null);
+            menuModify.DropDownItems.AddRange(new ToolStripItem[] {
+                SetupItem(menuExportImage, "&Run Analysis...", OnToolModeClick),
+                separatorExport,
+                SetupItem(menuHelpTopics, "&Idealized Curve...", OnIdealizedCurveClick),
+                SetupItem(menuItemEdit, "Re&port...", OnReportClick) });
+
+            SetupItem(menuTools, "&Tools", null);
+            menuTools.DropDownItems.AddRange(new ToolStripItem[] {
+                SetupItem(menuPaste, "&Select", OnRedoClick),
+                SetupItem(menuWindow, "&Pan", OnCopyClick),
+                separatorAdvancedTwo,
+                SetupItem(menuUnits, "&Grid Settings...", OnGridSettingsClick),
+                SetupItem(menuSnap, "S&nap Settings...", OnSnapSettingsClick) });
+
+            SetupItem(menuHelp, "&Help", null);
+            menuHelp.DropDownItems.AddRange(new ToolStripItem[] {
+                SetupItem(menuTutorial, "&User Guide", OpenUserGuide),
+                SetupItem(menuSupport, "&Contact", OpenDocumentFile),
+                separatorHelpOne,
+                SetupItem(menuCheckUpdates, "&About", ShowAboutDialog) });
+
+            this.mainMenuStrip.Items.AddRange(new ToolStripItem[] { menuFile, menuEdit, menuView, menuDraw, menuDimension, menuModify, menuTools, menuHelp });
+
+            // Toolbars.
+            this.toolStripMain = new System.Windows.Forms.ToolStrip();
+            this.toolStripMain.Items.AddRange(new ToolStripItem[] {
+                SetupItem(buttonNew, "New", OnResetViewClick),
+                SetupItem(buttonOpen, "Open", OnClearSelectionClick),
+                SetupItem(buttonSave, "Save", OnHelpClick),
+                SetupItem(buttonPrint, "Print", OnPanMenuClick),
+                separatorChartOne,
+                SetupItem(buttonUndo, "Undo", OnRotateClick),
+                SetupItem(buttonRedo, "Redo", OnMoveToolClick),
+                separatorChartTwo,
+                SetupItem(buttonSelect, "Select", OnMaterialOptionsClick),
+                SetupItem(buttonZoomIn, "Pan", OnStyleClick),
+                SetupItem(buttonCopy, "Pan", OnSaveViewClick),
+                SetupItem(buttonZoomFit, "Zoom All", OnLayerClick),
+                SetupItem(buttonPaste, "Full View", OnLoadViewClick),
+                SetupItem(buttonZoomOut, "Refresh", OnSelectToolClick),
+                separatorChartThree,
+                SetupItem(buttonErase, "Regenerate", OnZoomFitClick),
+                SetupItem(buttonExtend, "Redraw", OnDrawToolClick),
+                SetupItem(buttonTrim, "Grid", OnWireframeToggleChanged),
+                separatorChartFour,
+                SetupItem(buttonMove, "Analyze", OnShowToolbarClick) });
+            this.toolStripDraw = new System.Windows.Forms.ToolStrip();
+            this.toolStripDraw.Items.AddRange(new ToolStripItem[] {
+                SetupItem(buttonLine, "Point", OnStepBackClick),
+                SetupItem(buttonCircle, "Circle", OnStepForwardClick),
+                SetupItem(buttonRectangle, "Rectangle", OnLoadCurrentClick),
+                SetupItem(buttonText, "Regular Polygon", OnShowResultsClick),
+                SetupItem(buttonPolyline, "Irregular Polygon", OnAnalyzeClick),
+                SetupItem(buttonHatch, "Ellipse", OnCheckClick),
+                separatorChartFive,
+                SetupItem(buttonDimension, "Bar", OnCalculateClick),
+                SetupItem(new ToolStripButton(), "Circular Bar Pattern", OnExportResultsClick),
+                SetupItem(new ToolStripButton(), "Rectangular Bar Pattern", OnCloseProjectClick),
+                separatorChartSix,
+                SetupItem(buttonRotate, "Rotate 90°", OnLineStyleClick),
+                SetupItem(buttonMirror, "Mirror", OnPatternClick) });
+            this.panelToolbar = new System.Windows.Forms.Panel();
+            this.panelToolbar.Dock = DockStyle.Top;
+            this.panelToolbar.Height = this.toolStripMain.Height + this.toolStripDraw.Height;
+            this.toolStripDraw.Dock = DockStyle.Top;
+            this.toolStripMain.Dock = DockStyle.Top;
+            this.panelToolbar.Controls.Add(this.toolStripDraw);
+            this.panelToolbar.Controls.Add(this.toolStripMain);
+
+            // Status bar, with the unit switch: each unit item sets its unit on both canvases.
+            this.statusStrip = new System.Windows.Forms.StatusStrip();
+            this.statusLabelLeft = new System.Windows.Forms.ToolStripStatusLabel();
+            this.statusLabel = new System.Windows.Forms.ToolStripStatusLabel();
+            this.statusLabelExtraOne = new System.Windows.Forms.ToolStripStatusLabel();
+            this.statusLabelExtraTwo = new System.Windows.Forms.ToolStripStatusLabel();
+            this.statusLabelExtraOne.Spring = true;
+            this.dropDownUnits = new System.Windows.Forms.ToolStripDropDownButton();
+            this.dropDownUnits.DropDownItems.AddRange(new ToolStripItem[] {
+                SetupItem(menuReport, "kip, in", OnMenuReportClick),
+                SetupItem(menuCheck, "kip, ft", OnMenuCheckClick),
+                SetupItem(menuLoads, "kN, mm", OnMenuLoadsClick),
+                SetupItem(menuResults, "kN, m", OnMenuResultsClick),
+                SetupItem(menuMaterials, "lb, in", OnMenuMaterialsClick),
+                SetupItem(menuSection, "lb, ft", OnMenuSectionClick),
+                SetupItem(menuAnalysis, "N, mm", OnMenuAnalysisClick),
+                SetupItem(menuDesign, "N, m", OnMenuDesignClick) });
+            this.statusStrip.Items.AddRange(new ToolStripItem[] { statusLabelLeft, statusLabel, statusLabelExtraOne, statusLabelExtraTwo, dropDownUnits });
+
+            this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
+            this.openDialog = new System.Windows.Forms.OpenFileDialog();
+
+            // Model tab: the drawing canvas.
+            this.cadControl1 = new DalbeTec.UI.CadControl();
+            this.cadControl1.Dock = DockStyle.Fill;
+            this.cadControl1.KeyDown += new KeyEventHandler(OnPrimaryCanvasKeyDown);
+            this.tabPageModel = new System.Windows.Forms.TabPage("Model");
+            this.tabPageModel.Controls.Add(this.cadControl1);
+
+            // Results tab: the result canvas with its step scroll bar, the result tables, the
+            // moment-curvature chart with the idealized curve grid, and the per-shape chart.
+            this.cadControl2 = new DalbeTec.UI.CadControl();
+            this.cadControl2.Dock = DockStyle.Fill;
+            this.hintLabel = new System.Windows.Forms.Label();
+            this.hintLabel.AutoSize = true;
+            this.hintLabel.BackColor = SystemColors.Info;
+            this.hintLabel.Visible = false;
+            this.horizontalScrollBar = new System.Windows.Forms.HScrollBar();
+            this.horizontalScrollBar.Dock = DockStyle.Bottom;
+            this.horizontalScrollBar.Scroll += new ScrollEventHandler(OnPositionScroll);
+            this.horizontalScrollBar.ValueChanged += new EventHandler(OnMainViewRefresh);
+            this.panelCanvas = new System.Windows.Forms.Panel();
+            this.panelCanvas.Dock = DockStyle.Fill;
+            this.panelCanvas.Controls.Add(this.hintLabel);
+            this.panelCanvas.Controls.Add(this.cadControl2);
+            this.panelCanvas.Controls.Add(this.horizontalScrollBar);
+
+            this.dgvGenaral = new System.Windows.Forms.DataGridView();
+            this.dataGridView = new System.Windows.Forms.DataGridView();
+            this.gridResults = new System.Windows.Forms.DataGridView();
+            foreach (DataGridView grid in new DataGridView[] { dgvGenaral, dataGridView, gridResults })
+            {
+                grid.Dock = DockStyle.Fill;
+                grid.AllowUserToAddRows = false;
+                grid.ReadOnly = true;
+            }
+            this.dataGridView.Scroll += new ScrollEventHandler(OnGridScrolled);
+            this.tabOutputData = new System.Windows.Forms.TabControl();
+            this.tabOutputData.Dock = DockStyle.Fill;
+            this.tabPageGeneral = new System.Windows.Forms.TabPage("General");
+            this.tabPageGeneral.Controls.Add(this.dgvGenaral);
+            this.tabPageTable = new System.Windows.Forms.TabPage("Step");
+            this.tabPageTable.Controls.Add(this.dataGridView);
+            this.tabPageChart = new System.Windows.Forms.TabPage("Idealized Curve");
+            this.tabPageChart.Controls.Add(this.gridResults);
+            this.tabOutputData.TabPages.AddRange(new TabPage[] { tabPageGeneral, tabPageTable, tabPageChart });
+            this.tabOutputData.SelectedIndexChanged += new EventHandler(OnTabOutputSelectedIndexChanged);
+
+            this.captionLabel = new System.Windows.Forms.Label();
+            this.labelScale = new System.Windows.Forms.Label();
+            this.labelZoom = new System.Windows.Forms.Label();
+            this.labelPosition = new System.Windows.Forms.Label();
+            this.labelZoom.Text = "/";
+            foreach (Label label in new Label[] { labelPosition, labelScale, labelZoom, captionLabel })
+            {
+                label.AutoSize = true;
+                label.Dock = DockStyle.Left;
+            }
+            this.chartSelector = new System.Windows.Forms.ComboBox();
+            this.chartSelector.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.chartSelector.Dock = DockStyle.Right;
+            this.chartSelector.Width = 200;
+            this.chartSelector.SelectedIndexChanged += new EventHandler(OnComboDataTypeChanged);
+            this.panelChartSide = new System.Windows.Forms.Panel();
+            this.panelChartSide.Dock = DockStyle.Fill;
+            this.panelChartSide.Controls.AddRange(new Control[] { labelPosition, labelScale, labelZoom, captionLabel, chartSelector });
+
+            this.chartStress = new ZedGraph.ZedGraphControl();
+            this.chartStress.Dock = DockStyle.Fill;
+            this.chartControl = new ZedGraph.ZedGraphControl();
+            this.chartControl.Dock = DockStyle.Fill;
+
+            this.splitContainerBottom = NewSplit(Orientation.Horizontal, this.panelCanvas, this.tabOutputData);
+            this.splitContainerLeft = NewSplit(Orientation.Horizontal, this.splitContainerBottom, null);
+            this.splitContainerChart = NewSplit(Orientation.Horizontal, this.panelChartSide, this.chartControl);
+            this.splitContainerChart.FixedPanel = FixedPanel.Panel1;
+            this.splitContainerRight = NewSplit(Orientation.Horizontal, this.chartStress, this.splitContainerChart);
+            this.splitContainerMain = NewSplit(Orientation.Vertical, this.splitContainerLeft, this.splitContainerRight);
+            this.splitContainerLeft.Panel2Collapsed = true;
+            this.secondTabPage = new System.Windows.Forms.TabPage("Results");
+            this.secondTabPage.Controls.Add(this.splitContainerMain);
+
+            this.documentTabs = new System.Windows.Forms.TabControl();
+            this.documentTabs.Dock = DockStyle.Fill;
+            this.documentTabs.TabPages.AddRange(new TabPage[] { tabPageModel, secondTabPage });
+            this.documentTabs.SelectedIndexChanged += new EventHandler(OnTabSelectedIndexChanged);
+
+            this.Controls.Add(this.documentTabs);
+            this.Controls.Add(this.panelToolbar);
+            this.Controls.Add(this.statusStrip);
+            this.Controls.Add(this.mainMenuStrip);
+            this.MainMenuStrip = this.mainMenuStrip;
+            this.ClientSize = new Size(1200, 800);
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private static ToolStripItem SetupItem(ToolStripItem item, string text, EventHandler click)
+        {
+            item.Text = text;
+            if (click != null)
+            {
+                item.Click += click;
+            }
+            return item;
+        }
+
+        private static SplitContainer NewSplit(Orientation orientation, Control first, Control second)
+        {
+            SplitContainer split = new SplitContainer();
+            split.Dock = DockStyle.Fill;
+            split.Orientation = orientation;
+            if (first != null)
+            {
+                split.Panel1.Controls.Add(first);
+            }
+            if (second != null)
+            {
+                split.Panel2.Controls.Add(second);
+            }
+            return split;
+        }
     }
 }

@@ -5,11 +5,9 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using EvvaViaCommands;
 using DalbeTec;
 using DalbeTec.Material;
-using EvvaViaPublicCommand;
-using Calculation;
+using MC;
 using ZedGraph;
 
 namespace EvvaVia
@@ -48,11 +46,11 @@ namespace EvvaVia
         /// <summary>
         /// 文件名称
         /// </summary>
-        private readonly string TextChooseCurrent = LanguageManager.ZdsLanguage.Label21537;
+        private readonly string TextChooseCurrent = Singletons.StringPool.ReadString(21537);
         /// <summary>
         /// 表名称
         /// </summary>
-        private string _tableName = LanguageManager.ZdsLanguage.Label21554;
+        private string _tableName = Singletons.StringPool.ReadString(21554);
         /// <summary>
         /// 材料指标允许的最小值
         /// </summary>
@@ -83,7 +81,7 @@ namespace EvvaVia
             // The tip form is made before the layout is built and is reused by every Save.
             _frmTip = new FrmTips();
             InitializeComponent();
-            ObjectChinaChange(this, zedGraphControl1);
+            SetFormat(zedGraphControl1);
         }
 
         /// <summary>
@@ -113,18 +111,18 @@ namespace EvvaVia
             List<string> materialNames = new List<string>();
             foreach (MaterialAPIPipeSteel temp in _tempMaterials)
             {
-                materialNames.Add(temp.CN);
+                materialNames.Add(temp.Name);
             }
-            if (_materialsType != null)
+            if (BuddyFrm != null)
             {
-                _materialsType.ComboBoxChangeNames(_materialsType.MaterialsTypeAS, materialNames);
+                BuddyFrm.RefreshMaterialTypeAndNames(BuddyFrm.MaterialsTypeAS, materialNames);
             }
             Close();
             // This is set after Close, so the owner sees the flag only when the edit changed a
             // material that is already in use.
             if (_isFirstTips)
             {
-                _materialsType.IsMaterialNameChanged = true;
+                BuddyFrm.IsShapesOrMaterailsChanged = true;
             }
         }
 
@@ -149,7 +147,7 @@ namespace EvvaVia
                 _tempMaterials.Clear();
                 foreach (MaterialAPIPipeSteel temp in _originalMaterials)
                 {
-                    _tempMaterials.Add(temp.Copy());
+                    _tempMaterials.Add(temp.Copym());
                 }
             }
         }
@@ -174,9 +172,9 @@ namespace EvvaVia
             base.OnVisibleChanged(e);
             if (Visible)
             {
-                if (_materialsType != null)
+                if (BuddyFrm != null)
                 {
-                    _unitSystem = _materialsType.UnitSystem;
+                    _unitSystem = BuddyFrm.Unit;
                 }
                 _isFirstFullSave = false;
                 _isFirstTips = false;
@@ -185,7 +183,7 @@ namespace EvvaVia
                 // shared objects would change the snapshot too.
                 foreach (MaterialAPIPipeSteel temp in _tempMaterials)
                 {
-                    _originalMaterials.Add(temp.Copy());
+                    _originalMaterials.Add(temp.Copym());
                 }
                 //刷新数据视图
                 RefData();
@@ -202,7 +200,7 @@ namespace EvvaVia
             ClearZedGraph();
             tboxUniversalFormCode.Text = "";
             dGridIndicatorsTable.DataSource = null;
-            ChartCreateBackView(zedGraphControl1);
+            ClearChartGraph(zedGraphControl1);
             if (tbxMaterialName.Items.Count > 0)
             {
                 tbxMaterialName.SelectedIndex = 0;
@@ -227,15 +225,15 @@ namespace EvvaVia
         {
             tboxUniversalFormCode.Text = "";
             cmbCatalyticCombustionPerformance.SelectedIndex = 0;
-            comboBoxFireLevel.Text = LanguageManager.ZdsLanguage.Label411;
+            comboBoxFireLevel.Text = Singletons.StringPool.ReadString(411);
             tbxMaterialName.Items.Clear();
             _tempMaterials.Clear();
             dGridIndicatorsTable.DataSource = null;
-            ChartCreateBackView(zedGraphControl1);
+            ClearChartGraph(zedGraphControl1);
         }
 
         /// <summary>
-        /// Loads the CSV written by Save. Column order is name, grade, thickness, and must stay in
+        /// Loads the file written by Save. Column order is name, grade, thickness, and must stay in
         /// step with Save. Rows whose first cell is empty are skipped. A thickness that is not a
         /// number throws out of this method. The change flags are reset because loading is not an
         /// edit.
@@ -243,11 +241,11 @@ namespace EvvaVia
         public void Open()
         {
             ResetControls();
-            string directoryPath = Path.Combine(_materialsType.MateriaFolderPath, LanguageManager.ZdsLanguage.Label1461, TextChooseCurrent);
+            string directoryPath = Path.Combine(BuddyFrm.CadFolderPath, Singletons.StringPool.ReadString(1461), TextChooseCurrent);
             FileInfo file = new FileInfo(directoryPath);
             if (!file.Exists) return;
 
-            DataTable dt = CsvHelper.CsvToDataTalbe(directoryPath);
+            DataTable dt = DataTable2Txt.Open(directoryPath);
             if (dt == null)
                 return;
             // Each row is built twice, so the two lists never share objects.
@@ -280,17 +278,17 @@ namespace EvvaVia
 
         private void WriteDataToFile(DataTable dt)
         {
-            // The folder is created if needed, because writing the CSV into a missing folder would
+            // The folder is created if needed, because writing the file into a missing folder would
             // fail.
-            string directory = Path.Combine(_materialsType.MateriaFolderPath, LanguageManager.ZdsLanguage.Label1461);
+            string directory = Path.Combine(BuddyFrm.CadFolderPath, Singletons.StringPool.ReadString(1461));
             if (!Directory.Exists(directory))
             {
                 DirectoryInfo di = Directory.CreateDirectory(directory);
             }
-            string directoryPath = Path.Combine(_materialsType.MateriaFolderPath, LanguageManager.ZdsLanguage.Label1461, TextChooseCurrent);
+            string directoryPath = Path.Combine(BuddyFrm.CadFolderPath, Singletons.StringPool.ReadString(1461), TextChooseCurrent);
 
             string path = directoryPath;
-            CsvHelper.WriteToCSVFile(dt, path);
+            DataTable2Txt.Save(dt, path);
         }
 
         public string TableName
@@ -312,44 +310,44 @@ namespace EvvaVia
             try
             {
                 MaterialAPIPipeSteel temp = new MaterialAPIPipeSteel();
-                temp.CN = tboxUniversalFormCode.Text.Trim();
-                temp.CoverageRate = cmbCatalyticCombustionPerformance.Text;
-                temp.WallThickness = Convert.ToDouble(comboBoxFireLevel.Text);
-                if (!VerifyData(temp.WallThickness))
+                temp.Name = tboxUniversalFormCode.Text.Trim();
+                temp.Type = cmbCatalyticCombustionPerformance.Text;
+                temp.Utms = Convert.ToDouble(comboBoxFireLevel.Text);
+                if (!VerifyData(temp.Utms))
                 {
                     return;
                 }
-                List<KeyValuePair<double, double>> boundaryData = GenericMaker.CreateBoundaryData(temp.CoverageRate, temp.WallThickness);
+                List<KeyValuePair<double, double>> boundaryData = InputGeneration.APISteel(temp.Type, temp.Utms);
                 FillDataTable(boundaryData);
                 FillZedGraph(boundaryData);
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, LanguageManager.ZdsLanguage.Label420, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(ex.Message, Singletons.StringPool.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
         /// <summary>
         /// Column 0 is a running number starting at 1, column 1 is the key rounded to the digits
-        /// given by setting 14120, and column 2 is the value converted from meters to the current
+        /// given by setting 14120, and column 2 is the value converted from kip-inch to the current
         /// unit system, then rounded to the digits given by setting 14128.
         /// </summary>
         private void FillDataTable(List<KeyValuePair<double, double>> boundaryData)
         {
             DataTable dt = new DataTable();
-            DataColumn dcVolume = dt.Columns.Add(LanguageManager.ZdsLanguage.Label431);
-            DataColumn dcRow = dt.Columns.Add(LanguageManager.ZdsLanguage.Label48);
-            DataColumn dcCol = dt.Columns.Add(LanguageManager.ZdsLanguage.Label61);
+            DataColumn dcVolume = dt.Columns.Add(Singletons.StringPool.ReadString(431));
+            DataColumn dcRow = dt.Columns.Add(Singletons.StringPool.ReadString(48));
+            DataColumn dcCol = dt.Columns.Add(Singletons.StringPool.ReadString(61));
             //转换
             int count = 0;
-            UnitConvert calc = new UnitConvert(UnitSystemWidthNexuiz.Meter.ToString(), _unitSystem.ToString());
+            UnitConvert calc = new UnitConvert(UnitKey(UnitSystemWidthNexuiz.Kip_Inch), UnitKey(_unitSystem));
             foreach (KeyValuePair<double, double> data in boundaryData)
             {
                 count = count + 1;
                 DataRow dr = dt.NewRow();
                 dr[0] = count.ToString();
                 dr[1] = Math.Round(data.Key, Singletons.AppSettings.ReadInt(14120));
-                dr[2] = Math.Round(calc.Convert(data.Value), Singletons.AppSettings.ReadInt(14128));
+                dr[2] = Math.Round(calc.Stress(data.Value), Singletons.AppSettings.ReadInt(14128));
                 dt.Rows.Add(dr);
             }
             dGridIndicatorsTable.DataSource = dt;
@@ -358,7 +356,7 @@ namespace EvvaVia
         }
 
         /// <summary>
-        /// It draws the same points as the table, with the value converted from meters into the
+        /// It draws the same points as the table, with the value converted from kip-inch into the
         /// current unit system. Any error while drawing is swallowed, so a failed chart leaves the
         /// table still shown.
         /// </summary>
@@ -366,20 +364,20 @@ namespace EvvaVia
         {
             try
             {
-                ChartCreateBackView(zedGraphControl1);
+                ClearChartGraph(zedGraphControl1);
                 PointPairList ppl = new PointPairList();
 
-                UnitConvert calc = new UnitConvert(UnitSystemWidthNexuiz.Meter.ToString(), _unitSystem.ToString());
+                UnitConvert calc = new UnitConvert(UnitKey(UnitSystemWidthNexuiz.Kip_Inch), UnitKey(_unitSystem));
                 foreach (KeyValuePair<double, double> data in boundaryData)
                 {
                     double x = data.Key;
-                    double y = calc.Convert(data.Value);
+                    double y = calc.Stress(data.Value);
 
                     ppl.Add(x, y);
                 }
-                string x1 = LanguageManager.ZdsLanguage.Label48;
-                string x2 = LanguageManager.ZdsLanguage.Label61;
-                ChartCreateZedGraph(zedGraphControl1, ppl, PublicSettings.GetSplineCurveQualifed(), "", x1, x2);
+                string x1 = Singletons.StringPool.ReadString(48);
+                string x2 = Singletons.StringPool.ReadString(61);
+                CreateGraph(zedGraphControl1, ppl, PublicSettings.GetSplineCurveQualifed(), "", x1, x2);
             }
             catch
             {
@@ -396,28 +394,28 @@ namespace EvvaVia
                 string wallThicknessString = tboxUniversalFormCode.Text.Trim();
                 if (string.IsNullOrEmpty(wallThicknessString))
                 {
-                    MessageBox.Show(LanguageManager.ZdsLanguage.Label4359, LanguageManager.ZdsLanguage.Label420, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(Singletons.StringPool.ReadString(4359), Singletons.StringPool.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
                 MaterialAPIPipeSteel temp;
                 foreach (MaterialAPIPipeSteel m_temp in _tempMaterials)
                 {
-                    if (m_temp.CN == wallThicknessString)
+                    if (m_temp.Name == wallThicknessString)
                     {
-                        MessageBox.Show(LanguageManager.ZdsLanguage.Label491, LanguageManager.ZdsLanguage.Label420, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show(Singletons.StringPool.ReadString(491), Singletons.StringPool.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
                     }
                 }
-                if (IsMaterialNameExist(wallThicknessString))
+                if (BuddyFrm.GetMaterialNames().Contains(wallThicknessString))
                 {
-                    MessageBox.Show(LanguageManager.ZdsLanguage.Label491, LanguageManager.ZdsLanguage.Label420, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(Singletons.StringPool.ReadString(491), Singletons.StringPool.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
                 temp = new MaterialAPIPipeSteel();
-                temp.CN = tboxUniversalFormCode.Text.Trim();
-                temp.CoverageRate = cmbCatalyticCombustionPerformance.Text;
-                temp.WallThickness = Convert.ToDouble(comboBoxFireLevel.Text);
-                if (!VerifyData(temp.WallThickness))
+                temp.Name = tboxUniversalFormCode.Text.Trim();
+                temp.Type = cmbCatalyticCombustionPerformance.Text;
+                temp.Utms = Convert.ToDouble(comboBoxFireLevel.Text);
+                if (!VerifyData(temp.Utms))
                 {
                     return;
                 }
@@ -431,7 +429,7 @@ namespace EvvaVia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, LanguageManager.ZdsLanguage.Label420, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(ex.Message, Singletons.StringPool.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
@@ -447,14 +445,14 @@ namespace EvvaVia
             // The table and chart are always rebuilt from the stored grade and thickness of the
             // selected item, not from the editor boxes.
             MaterialAPIPipeSteel temp = tbxMaterialName.SelectedItem as MaterialAPIPipeSteel;
-            List<KeyValuePair<double, double>> boundaryData = GenericMaker.CreateBoundaryData(temp.CoverageRate, temp.WallThickness);
+            List<KeyValuePair<double, double>> boundaryData = InputGeneration.APISteel(temp.Type, temp.Utms);
             FillDataTable(boundaryData);
             FillZedGraph(boundaryData);
-            tboxUniversalFormCode.Text = temp.CN;
+            tboxUniversalFormCode.Text = temp.Name;
             if (Flag)
             {
-                cmbCatalyticCombustionPerformance.Text = temp.CoverageRate.ToString();
-                comboBoxFireLevel.Text = temp.WallThickness.ToString();
+                cmbCatalyticCombustionPerformance.Text = temp.Type.ToString();
+                comboBoxFireLevel.Text = temp.Utms.ToString();
                 return;
             }
             Flag = true;
@@ -468,10 +466,10 @@ namespace EvvaVia
             if (tbxMaterialName.SelectedItem == null)
                 return;
             MaterialAPIPipeSteel temp = tbxMaterialName.SelectedItem as MaterialAPIPipeSteel;
-            string materialName = temp.CN;
-            if (_materialsType.IsMaterialUsed(materialName))
+            string materialName = temp.Name;
+            if (BuddyFrm.IsMaterialBeUsed(materialName))
             {
-                MessageBox.Show(LanguageManager.ZdsLanguage.Label548, LanguageManager.ZdsLanguage.Label420, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(Singletons.StringPool.ReadString(548), Singletons.StringPool.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
             _tempMaterials.Remove(temp);
@@ -505,17 +503,17 @@ namespace EvvaVia
                 string materialName = tboxUniversalFormCode.Text.Trim();
                 if (string.IsNullOrEmpty(materialName))
                 {
-                    MessageBox.Show(LanguageManager.ZdsLanguage.Label436, LanguageManager.ZdsLanguage.Label420, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(Singletons.StringPool.ReadString(436), Singletons.StringPool.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     ReselectMaterial();
                     return;
                 }
                 MaterialAPIPipeSteel temp = tbxMaterialName.SelectedItem as MaterialAPIPipeSteel;
-                bool isUsed = _materialsType.IsMaterialUsed(temp.CN);
-                if (materialName != temp.CN)
+                bool isUsed = BuddyFrm.IsMaterialBeUsed(temp.Name);
+                if (materialName != temp.Name)
                 {
                     if (isUsed)
                     {
-                        MessageBox.Show(LanguageManager.ZdsLanguage.Label548, LanguageManager.ZdsLanguage.Label420, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show(Singletons.StringPool.ReadString(548), Singletons.StringPool.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Information);
                         ReselectMaterial();
                         return;
                     }
@@ -526,19 +524,19 @@ namespace EvvaVia
                     // count as a duplicate.
                     if (!ReferenceEquals(m_temp, temp))
                     {
-                        if (m_temp.CN == materialName)
+                        if (m_temp.Name == materialName)
                         {
-                            MessageBox.Show(LanguageManager.ZdsLanguage.Label491, LanguageManager.ZdsLanguage.Label420, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            MessageBox.Show(Singletons.StringPool.ReadString(491), Singletons.StringPool.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Information);
                             ReselectMaterial();
                             return;
                         }
                     }
                 }
-                if (materialName != temp.CN)
+                if (materialName != temp.Name)
                 {
-                    if (IsMaterialNameExist(materialName))
+                    if (BuddyFrm.GetMaterialNames().Contains(materialName))
                     {
-                        MessageBox.Show(LanguageManager.ZdsLanguage.Label491, LanguageManager.ZdsLanguage.Label420, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show(Singletons.StringPool.ReadString(491), Singletons.StringPool.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
                     }
                 }
@@ -551,9 +549,9 @@ namespace EvvaVia
                 // Flag is cleared so the selection raised by the list rebuild keeps the values
                 // just entered.
                 Flag = false;
-                temp.CN = materialName;
-                temp.CoverageRate = cmbCatalyticCombustionPerformance.Text;
-                temp.WallThickness = Convert.ToDouble(comboBoxFireLevel.Text);
+                temp.Name = materialName;
+                temp.Type = cmbCatalyticCombustionPerformance.Text;
+                temp.Utms = Convert.ToDouble(comboBoxFireLevel.Text);
                 RefreshMaterialList();
                 _isFirstFullSave = true;
                 if (isUsed)
@@ -563,7 +561,7 @@ namespace EvvaVia
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, LanguageManager.ZdsLanguage.Label420, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(ex.Message, Singletons.StringPool.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
@@ -576,14 +574,14 @@ namespace EvvaVia
             {
                 return true;
             }
-            UnitConvert calc = new UnitConvert(UnitSystemWidthNexuiz.Meter.ToString(), _unitSystem.ToString());
+            UnitConvert calc = new UnitConvert(UnitKey(UnitSystemWidthNexuiz.Kip_Inch), UnitKey(_unitSystem));
             double min = _wallThicknessValidMin;
             double max = _wallThicknessValidMax;
             // Both limits are inclusive. Example: with limits 2 and 30, a thickness of 2 or 30
             // passes and 1.9 fails.
             if (wallThickness < min || wallThickness > max)
             {
-                MessageBox.Show(string.Format(LanguageManager.ZdsLanguage.Label21263, min.ToString(), max.ToString()), LanguageManager.ZdsLanguage.Label420, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(string.Format(Singletons.StringPool.ReadString(21263), min.ToString(), max.ToString()), Singletons.StringPool.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return false;
             }
             return true;
@@ -623,16 +621,16 @@ namespace EvvaVia
         {
             _frmTip.Show(this);
             DataTable currentDt = new DataTable();
-            DataColumn dcName = currentDt.Columns.Add(LanguageManager.ZdsLanguage.Label1349);
-            DataColumn dcGrade = currentDt.Columns.Add(LanguageManager.ZdsLanguage.Label21352);
-            DataColumn dcThickness = currentDt.Columns.Add(LanguageManager.ZdsLanguage.Label21361);
+            DataColumn dcName = currentDt.Columns.Add(Singletons.StringPool.ReadString(1349));
+            DataColumn dcGrade = currentDt.Columns.Add(Singletons.StringPool.ReadString(21352));
+            DataColumn dcThickness = currentDt.Columns.Add(Singletons.StringPool.ReadString(21361));
             foreach (MaterialAPIPipeSteel temp in _tempMaterials)
             {
                 //加入
                 DataRow dr = currentDt.NewRow();
-                dr[0] = temp.CN;
-                dr[1] = temp.CoverageRate;
-                dr[2] = temp.WallThickness;
+                dr[0] = temp.Name;
+                dr[1] = temp.Type;
+                dr[2] = temp.Utms;
                 currentDt.Rows.Add(dr);
             }
             WriteDataToFile(currentDt);
@@ -658,12 +656,12 @@ namespace EvvaVia
                 tbxMaterialName.SelectedIndex = index;
                 MaterialAPIPipeSteel temp = tbxMaterialName.SelectedItem as MaterialAPIPipeSteel;
                 ReportMaterialData data = new ReportMaterialData();
-                data.MaterialName = temp.CN;
-                data.MaterialType = LanguageManager.ZdsLanguage.Label20737;
-                data.Description = temp.Description;
+                data.Name = temp.Name;
+                data.Type = Singletons.StringPool.ReadString(20737);
+                data.InputDataTable = temp.ToDataTable();
                 // The grid must still hold the table of the item just selected, which the
                 // SelectedIndexChanged handler filled.
-                data.DataTable = CreateReportTable(dGridIndicatorsTable.DataSource as DataTable);
+                data.ChartDataTable = CreateReportTable(dGridIndicatorsTable.DataSource as DataTable);
                 reportData.Add(data);
                 index += 1;
             }
@@ -677,11 +675,11 @@ namespace EvvaVia
         private DataTable CreateReportTable(DataTable sourceTable)
         {
             DataTable dt = new DataTable();
-            DataColumn dcX = dt.Columns.Add(LanguageManager.ZdsLanguage.Label48);
-            DataColumn dcY = dt.Columns.Add(LanguageManager.ZdsLanguage.Label61);
+            DataColumn dcX = dt.Columns.Add(Singletons.StringPool.ReadString(48));
+            DataColumn dcY = dt.Columns.Add(Singletons.StringPool.ReadString(61));
             DataRow unitRow = dt.NewRow();
-            unitRow[0] = LanguageManager.ZdsLanguage.Label1505;
-            unitRow[1] = LanguageManager.ZdsLanguage.Label1536;
+            unitRow[0] = Singletons.StringPool.ReadString(1505);
+            unitRow[1] = Singletons.StringPool.ReadString(1536);
             dt.Rows.Add(unitRow);
             foreach (DataRow row in sourceTable.Rows)
             {
@@ -703,7 +701,7 @@ namespace EvvaVia
             try
             {
                 Cursor = Cursors.WaitCursor;
-                saveFileDialog1.FileName = LanguageManager.ZdsLanguage.Label1567;
+                saveFileDialog1.FileName = Singletons.StringPool.ReadString(1567);
                 if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                 {
                     string filePath = saveFileDialog1.FileName;
@@ -711,11 +709,11 @@ namespace EvvaVia
                     List<DataTable> dts = new List<DataTable>();
                     //add data
                     List<string> sheetNames = new List<string>();
-                    DataTable data = GetDataTableSource(dGridIndicatorsTable.DataSource as DataTable);
+                    DataTable data = dGridIndicatorsTable.DataSource as DataTable;
                     if (data != null)
                     {
                         dts.Add(data);
-                        string sheetName = LanguageManager.ZdsLanguage.Label1658;
+                        string sheetName = Singletons.StringPool.ReadString(1658);
                         if (tbxMaterialName.SelectedItem != null)
                         {
                             sheetName = tbxMaterialName.SelectedItem.ToString();
@@ -725,7 +723,7 @@ namespace EvvaVia
                     if (dts.Count > 0)
                     {
                         //excel operate
-                        excelOperation.ExportDataTableListToExcelFile(dts, sheetNames.ToArray());
+                        excelOperation.ToExcelMultiSheets(dts, sheetNames.ToArray());
                     }
                 }
                 Cursor = Cursors.Default;
@@ -742,7 +740,7 @@ namespace EvvaVia
             List<string> nameAndTableNames = new List<string>();
             foreach (MaterialAPIPipeSteel temp in _tempMaterials)
             {
-                nameAndTableNames.Add(temp.CN);
+                nameAndTableNames.Add(temp.Name);
             }
             return nameAndTableNames;
         }
@@ -902,7 +900,7 @@ namespace EvvaVia
             // 
             // tbxMaterialName
             // 
-            this.tbxMaterialName.Font = new System.Drawing.Font(LanguageManager.ZdsLanguage.Label1, 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.tbxMaterialName.Font = new System.Drawing.Font(Singletons.StringPool.ReadString(1), 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.tbxMaterialName.FormattingEnabled = true;
             this.tbxMaterialName.ItemHeight = 14;
             this.tbxMaterialName.Location = new System.Drawing.Point(120, 86);
@@ -924,7 +922,7 @@ namespace EvvaVia
             // lblName
             // 
             this.lblName.AutoSize = true;
-            this.lblName.Font = new System.Drawing.Font(LanguageManager.ZdsLanguage.Label1, 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.lblName.Font = new System.Drawing.Font(Singletons.StringPool.ReadString(1), 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.lblName.Location = new System.Drawing.Point(10, 90);
             this.lblName.Name = "lblName";
             this.lblName.Size = new System.Drawing.Size(55, 17);
@@ -1003,10 +1001,10 @@ namespace EvvaVia
             this.cmbCatalyticCombustionPerformance.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbCatalyticCombustionPerformance.FormattingEnabled = true;
             this.cmbCatalyticCombustionPerformance.Items.AddRange(new object[] {
-            LanguageManager.ZdsLanguage.Label21393,
-            LanguageManager.ZdsLanguage.Label21402,
-            LanguageManager.ZdsLanguage.Label21411,
-            LanguageManager.ZdsLanguage.Label21420});
+            Singletons.StringPool.ReadString(21393),
+            Singletons.StringPool.ReadString(21402),
+            Singletons.StringPool.ReadString(21411),
+            Singletons.StringPool.ReadString(21420)});
             this.cmbCatalyticCombustionPerformance.Location = new System.Drawing.Point(0, 0);
             this.cmbCatalyticCombustionPerformance.Name = "cmbCatalyticCombustionPerformance";
             this.cmbCatalyticCombustionPerformance.Size = new System.Drawing.Size(301, 25);
@@ -1028,7 +1026,7 @@ namespace EvvaVia
             this.label4.Name = "label4";
             this.label4.Size = new System.Drawing.Size(44, 17);
             this.label4.TabIndex = 45;
-            this.label4.Text = LanguageManager.ZdsLanguage.Label21444;
+            this.label4.Text = Singletons.StringPool.ReadString(21444);
             // 
             // label1
             // 
@@ -1042,7 +1040,7 @@ namespace EvvaVia
             // label5
             // 
             this.label5.AutoSize = true;
-            this.label5.Font = new System.Drawing.Font(LanguageManager.ZdsLanguage.Label1, 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.label5.Font = new System.Drawing.Font(Singletons.StringPool.ReadString(1), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.label5.Location = new System.Drawing.Point(8, 82);
             this.label5.Name = "label5";
             this.label5.Size = new System.Drawing.Size(119, 17);

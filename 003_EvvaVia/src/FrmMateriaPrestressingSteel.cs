@@ -56,7 +56,7 @@ namespace EvvaVia
             filename = @"MaterialPrestressingSteel.APK";
             _FlagIndiff = true;
             InitializeComponent();
-            AddControlsToAdjust(chart1);
+            SetFormat(chart1);
         }
         protected override void Dispose(bool disposing)
         {
@@ -478,17 +478,17 @@ namespace EvvaVia
             lstMaterialNames.Items.Clear();
             materials.Clear();
             dgvMaterialData.DataSource = null;
-            ResetChart(chart1);
+            ClearChartGraph(chart1);
         }
         //从XML文件中读取所有钢筋信息
         public void Open()
         {
             ClearAndLoadData();
-            string pathname = MainForm.ProjectPath + @"\TableData\" + filename;
+            string pathname = BuddyFrm.CadFolderPath + @"\TableData\" + filename;
             FileInfo XmlFileInfo = new FileInfo(pathname);
             if (!XmlFileInfo.Exists)
             { return; }
-            DataTable tblSource = XmlOperation.XmlToDataTable(pathname);
+            DataTable tblSource = DalbeTec.DataTable2Txt.Open(pathname);
             // An unreadable file leaves the list empty, because ClearAndLoadData already ran.
             if (tblSource == null)
             { return; }
@@ -500,7 +500,7 @@ namespace EvvaVia
                 // order Save writes them: Name, Es, Fptk.
                 if (rowMaterial[0] != DBNull.Value)
                 {
-                    materials.Add(DalbeTec.Material.MaterialPrestressingSteel.Create(
+                    materials.Add(new DalbeTec.Material.MaterialPrestressingSteel(
                         Convert.ToString(rowMaterial[0]),
                         Convert.ToDouble(rowMaterial[1]),
                         Convert.ToDouble(rowMaterial[2])
@@ -526,16 +526,16 @@ namespace EvvaVia
         /// </summary>
         private void SaveCurrentMaterialToXml(DataTable tblSource)
         {
-            string dirname = MainForm.ProjectPath + @"\TableData\";
+            string dirname = BuddyFrm.CadFolderPath + @"\TableData\";
             // The TableData folder is created on first save, so a new project can be saved before
             // it exists.
             if (!Directory.Exists(dirname))
             {
                 Directory.CreateDirectory(dirname);
             }
-            string xmlFilePath1 = MainForm.ProjectPath + @"\TableData\" + filename;
+            string xmlFilePath1 = BuddyFrm.CadFolderPath + @"\TableData\" + filename;
             string xmlFilePath2 = xmlFilePath1;
-            XmlOperation.DataTableToXml(tblSource, xmlFilePath2);
+            DalbeTec.DataTable2Txt.Save(tblSource, xmlFilePath2);
 
         }
         //按当前录入的参数预览应力应变曲线
@@ -548,21 +548,21 @@ namespace EvvaVia
             try
             {
                 DalbeTec.Material.MaterialPrestressingSteel material = new DalbeTec.Material.MaterialPrestressingSteel();
-                material.name = txtMaterialName.Text.Trim();
+                material.Name = txtMaterialName.Text.Trim();
                 // Index 0 maps to 195000 and any other index to 205000, matching the order of the
                 // "Es=" items in cboMaterialAbbr.
                 if (cboMaterialAbbr.SelectedIndex == 0)
                 {
-                    material.MAT_DATA_PS_ES = 195000;
+                    material.Type = 195000;
                 }
                 else
                 {
-                    material.MAT_DATA_PS_ES = 205000;
+                    material.Type = 205000;
                 }
                 // The grade is parsed from the combo text, for example "1860" becomes 1860.0. An
                 // empty selection throws, and the catch below reports the error.
-                material.MAT_DATA_PS_EN = double.Parse(cboMaterialTypePS.Text);
-                List<KeyValuePair<double, double>> lstStrainStress = DalbeTec.Material.MaterialPrestressingSteel.ComputeStrainStress(material.MAT_DATA_PS_ES, material.MAT_DATA_PS_EN);
+                material.Utms = double.Parse(cboMaterialTypePS.Text);
+                List<KeyValuePair<double, double>> lstStrainStress = MC.InputGeneration.PreSteel(material.Type, material.Utms);
                 ShowMaterialData(lstStrainStress);
                 ShowMaterialChart(lstStrainStress);
             }
@@ -581,7 +581,7 @@ namespace EvvaVia
             int index = 0;
             // Computed stresses are in N/mm units and are converted to the unit system taken from
             // the main form when the form became visible.
-            Calculation.UnitConvert convert = new Calculation.UnitConvert(DalbeTec.UnitSystemWidthNexuiz.N_mm.ToString(), unit.ToString());
+            MC.UnitConvert convert = new MC.UnitConvert(UnitKey(DalbeTec.UnitSystemWidthNexuiz.N_MM), UnitKey(unit));
             foreach (KeyValuePair<double, double> item in lstStrainStress)
             {
                 index += 1;
@@ -590,14 +590,14 @@ namespace EvvaVia
                 // Strain is rounded to 6 decimals and stress to 3 for display only. Stored
                 // materials keep the unrounded Es and grade.
                 row[1] = Math.Round(item.Key, 6);
-                row[2] = Math.Round(convert.Convert(item.Value), 3);
+                row[2] = Math.Round(convert.Stress(item.Value), 3);
                 table.Rows.Add(row);
             }
             dgvMaterialData.DataSource = table;
             foreach (DataGridViewColumn column in dgvMaterialData.Columns)
             {
                 // Sorting is disabled so row order keeps following increasing strain, as produced
-                // by ComputeStrainStress.
+                // by PreSteel.
                 column.SortMode = DataGridViewColumnSortMode.NotSortable;
             }
         }
@@ -606,20 +606,20 @@ namespace EvvaVia
         {
             try
             {
-                ResetChart(chart1);
+                ClearChartGraph(chart1);
                 PointPairList points = new PointPairList();
-                Calculation.UnitConvert convert = new Calculation.UnitConvert(DalbeTec.UnitSystemWidthNexuiz.N_mm.ToString(), unit.ToString());
+                MC.UnitConvert convert = new MC.UnitConvert(UnitKey(DalbeTec.UnitSystemWidthNexuiz.N_MM), UnitKey(unit));
                 foreach (KeyValuePair<double, double> item in lstStrainStress)
                 {
                     double x = item.Key;
-                    double y = convert.Convert(item.Value);
+                    double y = convert.Stress(item.Value);
                     points.Add(x, y);
                 }
                 string xTitle = "应变";
                 string yTitle = "应力";
                 // An empty legend label is passed, so the single curve is drawn unlabelled. Chart
                 // errors are swallowed so a bad point does not block the table view.
-                DrawCurve(chart1, points, Color.Blue, "", xTitle, yTitle);
+                CreateGraph(chart1, points, Color.Blue, "", xTitle, yTitle);
             }
             catch
             {
@@ -640,28 +640,28 @@ namespace EvvaVia
                 // this list.
                 foreach (DalbeTec.Material.MaterialPrestressingSteel mat in materials)
                 {
-                    if (string.Equals(mat.name, name))
+                    if (string.Equals(mat.Name, name))
                     {
                         MessageBox.Show("已存在相同名称的钢筋。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
                 }
-                if (ValidateData(name))
+                if (BuddyFrm.GetMaterialNames().Contains(name))
                 {
                     MessageBox.Show("已存在相同名称的钢筋。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
                 DalbeTec.Material.MaterialPrestressingSteel material = new DalbeTec.Material.MaterialPrestressingSteel();
-                material.name = txtMaterialName.Text.Trim();
+                material.Name = txtMaterialName.Text.Trim();
                 if (cboMaterialAbbr.SelectedIndex == 0)
                 {
-                    material.MAT_DATA_PS_ES = 195000;
+                    material.Type = 195000;
                 }
                 else
                 {
-                    material.MAT_DATA_PS_ES = 205000;
+                    material.Type = 205000;
                 }
-                material.MAT_DATA_PS_EN = double.Parse(cboMaterialTypePS.Text);
+                material.Utms = double.Parse(cboMaterialTypePS.Text);
                 materials.Add(material);
                 lstMaterialNames.Items.Add(material);
                 lstMaterialNames.SelectedIndex = lstMaterialNames.Items.Count - 1;
@@ -680,18 +680,18 @@ namespace EvvaVia
                 return;
             }
             DalbeTec.Material.MaterialPrestressingSteel material = lstMaterialNames.SelectedItem as DalbeTec.Material.MaterialPrestressingSteel;
-            List<KeyValuePair<double, double>> lstStrainStress = DalbeTec.Material.MaterialPrestressingSteel.ComputeStrainStress(material.MAT_DATA_PS_ES, material.MAT_DATA_PS_EN);
+            List<KeyValuePair<double, double>> lstStrainStress = MC.InputGeneration.PreSteel(material.Type, material.Utms);
             ShowMaterialData(lstStrainStress);
             ShowMaterialChart(lstStrainStress);
-            txtMaterialName.Text = material.name;
+            txtMaterialName.Text = material.Name;
             // While Flag is true, the combos follow the selected material. After a modify they are
             // left alone for one selection change.
             if (Flag)
             {
                 // The text must match a combo item exactly, for example "Es=195000", or the
                 // DropDownList selection does not change.
-                cboMaterialAbbr.Text = "Es=" + material.MAT_DATA_PS_ES.ToString();
-                cboMaterialTypePS.Text = material.MAT_DATA_PS_EN.ToString();
+                cboMaterialAbbr.Text = "Es=" + material.Type.ToString();
+                cboMaterialTypePS.Text = material.Utms.ToString();
                 return;
             }
             Flag = true;
@@ -704,10 +704,10 @@ namespace EvvaVia
                 return;
             }
             DalbeTec.Material.MaterialPrestressingSteel material = lstMaterialNames.SelectedItem as DalbeTec.Material.MaterialPrestressingSteel;
-            string matkey = material.name;
+            string matkey = material.Name;
             // Use is checked by name, so a material referenced elsewhere in the project can be
             // neither deleted nor renamed.
-            if (MainForm.IsMaterialInUse(matkey))
+            if (BuddyFrm.IsMaterialBeUsed(matkey))
             {
                 MessageBox.Show("当前钢筋资源正在被使用，不允许删除或改名。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -746,10 +746,10 @@ namespace EvvaVia
                     return;
                 }
                 DalbeTec.Material.MaterialPrestressingSteel matOrigin = lstMaterialNames.SelectedItem as DalbeTec.Material.MaterialPrestressingSteel;
-                bool inUse = MainForm.IsMaterialInUse(matOrigin.name);
+                bool inUse = BuddyFrm.IsMaterialBeUsed(matOrigin.Name);
                 // Only a rename is blocked for a material in use. Changing Es or grade is allowed
                 // but flagged through materialModified.
-                if (newName != matOrigin.name)
+                if (newName != matOrigin.Name)
                 {
                     if (inUse)
                     {
@@ -764,7 +764,7 @@ namespace EvvaVia
                     // reported as a duplicate.
                     if (!object.ReferenceEquals(mat, matOrigin))
                     {
-                        if (string.Equals(mat.name, newName))
+                        if (string.Equals(mat.Name, newName))
                         {
                             MessageBox.Show("已存在相同名称的钢筋。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             ReselectMaterial();
@@ -772,9 +772,9 @@ namespace EvvaVia
                         }
                     }
                 }
-                if (newName != matOrigin.name)
+                if (newName != matOrigin.Name)
                 {
-                    if (ValidateData(newName))
+                    if (BuddyFrm.GetMaterialNames().Contains(newName))
                     {
                         MessageBox.Show("已存在相同名称的钢筋。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
@@ -784,16 +784,16 @@ namespace EvvaVia
                 // Es and grade back into the combos and only sets Flag to true again. The user's
                 // combo choices stay as entered.
                 Flag = false;
-                matOrigin.name = newName;
+                matOrigin.Name = newName;
                 if (cboMaterialAbbr.SelectedIndex == 0)
                 {
-                    matOrigin.MAT_DATA_PS_ES = 195000;
+                    matOrigin.Type = 195000;
                 }
                 else
                 {
-                    matOrigin.MAT_DATA_PS_ES = 205000;
+                    matOrigin.Type = 205000;
                 }
-                matOrigin.MAT_DATA_PS_EN = double.Parse(cboMaterialTypePS.Text);
+                matOrigin.Utms = double.Parse(cboMaterialTypePS.Text);
                 RefreshMaterialList();
                 necessaryModified = true;
                 if (inUse)
@@ -846,9 +846,9 @@ namespace EvvaVia
             {
                 material = itemData;
                 rowSource = tblSource.NewRow();
-                rowSource[0] = material.name;
-                rowSource[1] = material.MAT_DATA_PS_ES;
-                rowSource[2] = material.MAT_DATA_PS_EN;
+                rowSource[0] = material.Name;
+                rowSource[1] = material.Type;
+                rowSource[2] = material.Utms;
 
                 tblSource.Rows.Add(rowSource);
             }
@@ -875,13 +875,13 @@ namespace EvvaVia
                 lstMaterialNames.SelectedIndex = index;
                 DalbeTec.Material.MaterialPrestressingSteel material = lstMaterialNames.SelectedItem as DalbeTec.Material.MaterialPrestressingSteel;
                 DalbeTec.ReportMaterialData data = new DalbeTec.ReportMaterialData();
-                data.name = material.name;
-                data.TableName = "预应力钢筋";
-                data.Abbr = material.Abbr;
+                data.Name = material.Name;
+                data.Type = "预应力钢筋";
+                data.InputDataTable = material.ToDataTable();
 
                 // This depends on the assignment to SelectedIndex just above having refreshed
                 // dgvMaterialData synchronously for this material.
-                data.MaterialTable = GetReportMaterialTable(dgvMaterialData.DataSource as DataTable);
+                data.ChartDataTable = GetReportMaterialTable(dgvMaterialData.DataSource as DataTable);
 
                 listReportData.Add(data);
             }
@@ -928,18 +928,18 @@ namespace EvvaVia
             List<string> matNames = new List<string>();
             foreach (DalbeTec.Material.MaterialPrestressingSteel materialPS in materials)
             {
-                matNames.Add(materialPS.name);
+                matNames.Add(materialPS.Name);
             }
-            if (MainForm != null)
+            if (BuddyFrm != null)
             {
-                MainForm.UpdateMaterialNames(MainForm.MaterialsTypePS, matNames);
+                BuddyFrm.RefreshMaterialTypeAndNames(BuddyFrm.MaterialsTypePS, matNames);
             }
             Close();
             // Set only when a material that is in use had its parameters changed. Adding, deleting
             // or editing unused entries only updates the name list.
             if (materialModified)
             {
-                MainForm.MaterialChanged = true;
+                BuddyFrm.IsShapesOrMaterailsChanged = true;
             }
         }
 
@@ -962,7 +962,7 @@ namespace EvvaVia
                 {
                     // Clones are added again so the restored list does not share objects with the
                     // snapshot, which stays usable if the form is cancelled again.
-                    materials.Add(material.Clone());
+                    materials.Add(material.Copym());
                 }
             }
         }
@@ -978,9 +978,9 @@ namespace EvvaVia
             base.OnVisibleChanged(e);
             if (Visible)
             {
-                if (MainForm != null)
+                if (BuddyFrm != null)
                 {
-                    unit = MainForm.UnitSystem;
+                    unit = BuddyFrm.Unit;
                 }
                 // Each showing starts a new edit session, so the flags and snapshot describe the
                 // state at this moment.
@@ -991,7 +991,7 @@ namespace EvvaVia
                 {
                     // Clones are stored because Modify edits materials in place. Keeping the same
                     // references would let those edits leak into the snapshot.
-                    oldMaterials.Add(material.Clone());
+                    oldMaterials.Add(material.Copym());
                 }
                 ResetControls();
             }
@@ -1001,7 +1001,7 @@ namespace EvvaVia
         {
             txtMaterialName.Text = "";
             dgvMaterialData.DataSource = null;
-            ResetChart(chart1);
+            ClearChartGraph(chart1);
             if (lstMaterialNames.Items.Count > 0)
             {
                 // Deselecting first lets RefreshMaterialList fall back to the first item, so the
@@ -1021,12 +1021,12 @@ namespace EvvaVia
                 if (DialogResult.OK == saveFileDialog1.ShowDialog())
                 {
                     string fileName = saveFileDialog1.FileName;
-                    excelOperation = ExcelOperating.GetInstance(fileName);
+                    excelOperation = new DalbeTec.ExcelOperation(fileName);
                     List<DataTable> listDatas = new List<DataTable>();
                     List<string> tableNames = new List<string>();
                     // Only the currently shown material is exported. A null table writes nothing,
                     // and the sheet is named after the selected item, or "钢筋" if none is selected.
-                    DataTable originTable = CxPWMaterial(dgvMaterialData.DataSource as DataTable);
+                    DataTable originTable = dgvMaterialData.DataSource as DataTable;
                     if (originTable != null)
                     {
                         listDatas.Add(originTable);
@@ -1040,7 +1040,7 @@ namespace EvvaVia
                     //有数据才输出
                     if (listDatas.Count > 0)
                     {
-                        excelOperation.TableToExcel(listDatas, tableNames.ToArray());
+                        excelOperation.ToExcelMultiSheets(listDatas, tableNames.ToArray());
                     }
                 }
                 // The cursor is reset on both the normal and the exception path. Export errors are
@@ -1058,7 +1058,7 @@ namespace EvvaVia
             List<string> matNames = new List<string>();
             foreach (DalbeTec.Material.MaterialPrestressingSteel materialPS in materials)
             {
-                matNames.Add(materialPS.name);
+                matNames.Add(materialPS.Name);
             }
             return matNames;
         }

@@ -120,8 +120,8 @@ namespace EvvaVia
         /// <param name="zgc"></param>
         protected void SetFormat(ZedGraphControl zgc)
         {
-            //禁止弹出菜单
-            zgc.IsShowContextMenu = false;
+            //弹出菜单（含“导出表格”，见 GraphtDataMenuBuilder；ZedGraph 只在此项为 true 时调用 ContextMenuBuilder）
+            zgc.IsShowContextMenu = true;
             zgc.ZoomButtons = MouseButtons.Left;
             zgc.ZoomButtons2 = MouseButtons.None;
             //在主工作区显示垂直滚动条
@@ -242,6 +242,33 @@ namespace EvvaVia
         }
 
         #endregion
+        #endregion
+
+        #region 单位换算
+
+        /// <summary>
+        /// 单位制对应的 MC.UnitConvert 单位字符串（力/长度）
+        /// </summary>
+        /// <remarks>
+        /// MC.UnitConvert 的表以 mmm、in、ft、mmk 命名力的单位（第 0-15 对），以 mm、cm、m、in 命名长度（第 16-31 对）。
+        /// 公制的力取 m 开头的名称（kN 取带 k 的 mmk），英制的力取 in、ft。
+        /// 用法：new MC.UnitConvert(UnitKey(from), UnitKey(to))
+        /// </remarks>
+        public static string UnitKey(DalbeTec.UnitSystemWidthNexuiz u)
+        {
+            switch (u)
+            {
+                case DalbeTec.UnitSystemWidthNexuiz.Kip_Inch: return "in/in";
+                case DalbeTec.UnitSystemWidthNexuiz.Kip_Feet: return "in/ft";
+                case DalbeTec.UnitSystemWidthNexuiz.LB_Inch: return "ft/in";
+                case DalbeTec.UnitSystemWidthNexuiz.LB_Feet: return "ft/ft";
+                case DalbeTec.UnitSystemWidthNexuiz.KN_MM: return "mmk/mm";
+                case DalbeTec.UnitSystemWidthNexuiz.KN_M: return "mmk/m";
+                case DalbeTec.UnitSystemWidthNexuiz.N_MM: return "mmm/mm";
+                case DalbeTec.UnitSystemWidthNexuiz.N_M: return "mmm/m";
+                default: throw new ArgumentException(u.ToString());
+            }
+        }
         #endregion
 
         #region 材料输入对话框

@@ -6,9 +6,8 @@ using System.Windows.Forms;
 
 using DalbeTec;
 using DalbeTec.Material;
-using DalbeTec.UnitSystem;
 
-using Calculation;
+using MC;
 
 namespace EvvaVia
 {
@@ -37,7 +36,7 @@ namespace EvvaVia
 			// gets blank cells to type hoop areas into.
 			DataTable table = new DataTable();
 			table.Columns.Clear();
-			table.Columns.Add(StringTable.GetString(SectionGridViewDataTable.ID));
+			table.Columns.Add(SectionGridViewDataTable.ID);
 			for (int i = AppSettings.ReadInt(7492); i < AppSettings.ReadInt(7504); i += AppSettings.ReadInt(7500))
 			{
 				DataRow row = table.NewRow();
@@ -120,12 +119,12 @@ namespace EvvaVia
 		{
 			try
 			{
-				double Fc = MathHelp.Convert2Double(textBoxWidth.Text);
-				double Esec = MathHelp.Convert2Double(areaBox.Text);
-				double FhYield = MathHelp.Convert2Double(barSpacingTextBox.Text);
-				double Ro = MathHelp.Convert2Double(textBoxCover.Text);
-				double Ratio = MathHelp.Convert2Double(textBoxSpacing.Text);
-				double EpsilonR = MathHelp.Convert2Double(barDiameterTextBox.Text);
+				double Fc = Convert.ToDouble(textBoxWidth.Text);
+				double Esec = Convert.ToDouble(areaBox.Text);
+				double FhYield = Convert.ToDouble(barSpacingTextBox.Text);
+				double Ro = Convert.ToDouble(textBoxCover.Text);
+				double Ratio = Convert.ToDouble(textBoxSpacing.Text);
+				double EpsilonR = Convert.ToDouble(barDiameterTextBox.Text);
 				bool IsUseSectionData = (AppSettings.ReadInt(7608) != 0);
 
 				double D = AppSettings.ReadDouble(7612);
@@ -138,14 +137,14 @@ namespace EvvaVia
 				if (shapeComboBox.SelectedIndex == 0)
 				{
 					IsUseSectionData = (AppSettings.ReadInt(7652) != 0);
-					D = MathHelp.Convert2Double(densityBox.Text);
+					D = Convert.ToDouble(densityBox.Text);
 				}
 				else
 				{
-					H = MathHelp.Convert2Double(firstValueBox.Text);
-					B = MathHelp.Convert2Double(elasticModulusBox.Text);
-					Limit = MathHelp.Convert2Double(cornerRadiusTextBox.Text);
-					Sh = MathHelp.Convert2Double(depthBox.Text);
+					H = Convert.ToDouble(firstValueBox.Text);
+					B = Convert.ToDouble(elasticModulusBox.Text);
+					Limit = Convert.ToDouble(cornerRadiusTextBox.Text);
+					Sh = Convert.ToDouble(depthBox.Text);
 				}
 
 				List<double> Aves = new List<double>();
@@ -159,7 +158,7 @@ namespace EvvaVia
 					{
 						if (row[AppSettings.ReadInt(7660)].ToString() != "")
 						{
-							Aves.Add(MathHelp.Convert2Double(row[AppSettings.ReadInt(7664)].ToString()));
+							Aves.Add(Convert.ToDouble(row[AppSettings.ReadInt(7664)].ToString()));
 						}
 					}
 				}
@@ -169,24 +168,24 @@ namespace EvvaVia
 				if (!check)
 					return;
 
-				UnitConvert cUnitConvert = UnitSystemWidthUse.GetUnitConvert(StringTable.GetString(unitSystem.ToString()), StringTable.GetString(((DalbeTec.UnitSystemWidthNexuiz)AppSettings.ReadInt(7668)).ToString()));
+				UnitConvert cUnitConvert = new UnitConvert(UnitKey(unitSystem), UnitKey((DalbeTec.UnitSystemWidthNexuiz)AppSettings.ReadInt(7668)));
 
-				// Stresses, spacing and lengths each go through their own converter. Ro, Ratio and
-				// EpsilonR are passed on unconverted, and so is D.
-				double Fc2 = cUnitConvert.ConvertValueToDefaultUnit(Fc);
-				double Esec2 = cUnitConvert.ConvertValueToDefaultUnit(Esec);
-				double FhYield2 = cUnitConvert.ConvertValueToDefaultUnit(FhYield);
-				double Sh2 = cUnitConvert.ConvertSpacingToDefaultUnit(Sh);
-				double H2 = cUnitConvert.ConvertLengthToDefaultUnit(H);
-				double B2 = cUnitConvert.ConvertLengthToDefaultUnit(B);
-				double Limit2 = cUnitConvert.ConvertLengthToDefaultUnit(Limit);
+				// Stresses, the steel area and lengths each go through their own converter. Ro,
+				// Ratio and EpsilonR are passed on unconverted, and so is D.
+				double Fc2 = cUnitConvert.Stress(Fc);
+				double Esec2 = cUnitConvert.Stress(Esec);
+				double FhYield2 = cUnitConvert.Stress(FhYield);
+				double Sh2 = cUnitConvert.Area(Sh);
+				double H2 = cUnitConvert.Length(H);
+				double B2 = cUnitConvert.Length(B);
+				double Limit2 = cUnitConvert.Length(Limit);
 				List<double> Aves2 = new List<double>();
-				// Hoop areas are converted with the length converter, the same one used for H, B
-				// and Limit.
+				// The bar distances are converted with the length converter, the same one used for
+				// H, B and Limit.
 				foreach (double d in Aves)
-					Aves2.Add(cUnitConvert.ConvertLengthToDefaultUnit(d));
+					Aves2.Add(cUnitConvert.Length(d));
 
-				List<KeyValuePair<double, double>> listEpsilonAndStress = MaterialConfinedConcreteRect.Calculate(
+				List<KeyValuePair<double, double>> listEpsilonAndStress = InputGeneration.ConfinedConcRect(
 					Fc2, Esec2, FhYield2, Ro, Ratio, EpsilonR, IsUseSectionData, D, H2, B2, Sh2, Limit2, Aves2);
 
 				BindPointsToGrid(listEpsilonAndStress);
@@ -197,6 +196,8 @@ namespace EvvaVia
 				DialogResult dr = MessageBox.Show(ex.Message, cCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
+
+		private const string cCaption = "Error";
 
 		private void OnCalculateClick(object sender, EventArgs e)
 		{
@@ -210,7 +211,7 @@ namespace EvvaVia
 		private double GetReductionFactor(double value)
 		{
 			if (value < AppSettings.ReadDouble(7680))
-				return MathHelp.Convert2Double(Math.Pow(value, AppSettings.ReadInt(7688)));
+				return Convert.ToDouble(Math.Pow(value, AppSettings.ReadInt(7688)));
 			return Math.Round(value, AppSettings.ReadInt(7692));
 		}
 	}

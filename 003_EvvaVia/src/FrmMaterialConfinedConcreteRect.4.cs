@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Data;
 using DalbeTec;
 using DalbeTec.Material;
-using Calculation;
+using MC;
 using Singletons;
 
 namespace EvvaVia
@@ -33,7 +33,7 @@ namespace EvvaVia
                 MaterialConfinedConcreteRect mcmaterial = materialListBox.SelectedItem as MaterialConfinedConcreteRect;
                 // Taken before the rename check because it is needed twice: to block renaming a
                 // material that is in use, and at the end to set hasRebar.
-                bool bIsModify = IsMaterialUsed(ParentForm, mcmaterial.Name);
+                bool bIsModify = BuddyFrm.IsMaterialBeUsed(mcmaterial.Name);
                 if (nname != mcmaterial.Name)
                 {
                     if (bIsModify == true)
@@ -62,7 +62,7 @@ namespace EvvaVia
                 // rejections, this one keeps the current list selection.
                 if (nname != mcmaterial.Name)
                 {
-                    if (IsMaterialNameExist(nname))
+                    if (BuddyFrm.GetMaterialNames().Contains(nname))
                     {
                         DialogResult gdResult = MessageBox.Show(StringPool.ReadString(491), StringPool.ReadString(420), MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
                         return;
@@ -119,40 +119,40 @@ namespace EvvaVia
                 Flag = EmbeddedDataReader.ReadInt(7948) != 0;
                 // Converts from the form's current unitSystem to the unit system read from 7952,
                 // which the stored values use.
-                UnitConvert conv = UnitConvert.Create(UnitConvert.ParseUnitSystem(Convert.ToString(unitSystem)),
-                    UnitConvert.ParseUnitSystem(Convert.ToString((UnitSystemWidthNexuiz)EmbeddedDataReader.ReadInt(7952))));
+                UnitConvert conv = new UnitConvert(UnitKey(unitSystem),
+                    UnitKey((UnitSystemWidthNexuiz)EmbeddedDataReader.ReadInt(7952)));
                 // Only some fields are converted. thick, gapth, gapdis and alpha10 are stored
-                // exactly as entered, and beta2 is converted as a density while alpha2, alpha0,
-                // beta10 and the restrain values are converted as stresses.
-                double dRatio = conv.ConvertLength(ratio);
-                double dWide = conv.ConvertLength(wide);
-                double dHigh = conv.ConvertLength(high);
-                double dBeta2 = conv.ConvertDensity(beta2);
-                double dAlpha2 = conv.ConvertStress(alpha2);
-                double dAlpha0 = conv.ConvertStress(alpha0);
-                double dBeta10 = conv.ConvertStress(beta10);
+                // exactly as entered; ratio, wide and high are stresses, beta2 is an area, and
+                // alpha2, alpha0, beta10 and the restrain values are lengths.
+                double dRatio = conv.Stress(ratio);
+                double dWide = conv.Stress(wide);
+                double dHigh = conv.Stress(high);
+                double dBeta2 = conv.Area(beta2);
+                double dAlpha2 = conv.Length(alpha2);
+                double dAlpha0 = conv.Length(alpha0);
+                double dBeta10 = conv.Length(beta10);
                 List<double> dRes = new List<double>();
                 foreach (var d in restrain)
                 {
-                    dRes.Add(conv.ConvertStress(d));
+                    dRes.Add(conv.Length(d));
                 }
 
                 // The fields are assigned one at a time, so an exception thrown here would leave
                 // the material partly updated.
                 mcmaterial.Name = nname;
-                mcmaterial.Ratio = dRatio;
-                mcmaterial.Width = dWide;
-                mcmaterial.Height = dHigh;
-                mcmaterial.Thickness = thick;
-                mcmaterial.GapThickness = gapth;
-                mcmaterial.GapDistance = gapdis;
-                mcmaterial.FY = FY;
-                mcmaterial.Alpha10 = alpha10;
-                mcmaterial.Alpha2 = dAlpha2;
-                mcmaterial.Alpha0 = dAlpha0;
-                mcmaterial.Beta2 = dBeta2;
-                mcmaterial.Beta10 = dBeta10;
-                mcmaterial.Restrain = dRes;
+                mcmaterial.Fc = dRatio;
+                mcmaterial.Ft = dWide;
+                mcmaterial.Fyh = dHigh;
+                mcmaterial.Esu = thick;
+                mcmaterial.Xratio = gapth;
+                mcmaterial.Yratio = gapdis;
+                mcmaterial.Simple = FY;
+                mcmaterial.InputKe = alpha10;
+                mcmaterial.Bc = dAlpha2;
+                mcmaterial.Dc = dAlpha0;
+                mcmaterial.As = dBeta2;
+                mcmaterial.Sclear = dBeta10;
+                mcmaterial.Wi = dRes;
                 // The list is refreshed after the rename so that it shows the new name.
                 RefreshMaterialList();
 

@@ -4,48 +4,13 @@ using System.Windows.Forms;
 using EvvaVia;
 using DalbeTec;
 using DalbeTec.Material;
-using ArchCADApp.Global;
-using ArchCADApp.ArUI;
-using Calculation;
+using MC;
+using Singletons;
 
 namespace EvvaVia
 {
     public partial class FrmMaterialConfinedConcreteRect : FrmMaterialBase
     {
-        private ListBox materialListBox;
-        /// <summary>
-        /// This is the backing list for the list box. The list box is rebuilt from it in order.
-        /// </summary>
-        private readonly List<MaterialConfinedConcreteRect> materials;
-        private UnitSystemWidthNexuiz unitSystem;
-
-        private readonly double minWidth;
-        private readonly double maxWidth;
-        private readonly double minHeight;
-        private readonly double maxHeight;
-        private readonly double minCover;
-        private readonly double maxCover;
-        private readonly double minStirrupSpacing;
-        private readonly double maxStirrupSpacing;
-        private readonly double minBarDiameter;
-        private readonly double maxBarDiameter;
-        private readonly double minLongitudinalSpacing;
-        private readonly double maxLongitudinalSpacing;
-        private readonly double minTieSpacing;
-        private readonly double maxTieSpacing;
-        private readonly double minCoreRatio;
-        private readonly double maxCoreRatio;
-        private readonly double minStrength;
-        private readonly double maxStrength;
-        private readonly double minAxialLoad;
-        private readonly double maxAxialLoad;
-        private readonly double minMomentLimit;
-        private readonly double maxMomentLimit;
-        private readonly double minShearLimit;
-        private readonly double maxShearLimit;
-
-        private bool hasChanges;
-
         // Methods
         private bool ValidateRanges(double width, double height, double cover, double stirrupSpacing, double barDiameter, double longitudinalSpacing, double tieSpacing, double axialLoad, double moment, double coreRatio, double strength, List<double> shearValues, int mode)
         {
@@ -54,69 +19,67 @@ namespace EvvaVia
             {
                 return true;
             }
-            // Limits are stored in SI units and converted into the current unit system so they can
+            // Limits are stored in the storage units (Kip_Inch) and converted into the current unit system so they can
             // be compared with what the user typed. Only the length, force and moment limits are
             // converted. Cover, stirrup spacing, bar diameter, tie spacing, core ratio and
             // strength limits are compared as stored.
-            UnitConvert unitConvert = new UnitConvert(UnitSystemWidthNexuiz.SI.ToString().Trim(), this.unitSystem.ToString().Trim());
-            double num = unitConvert.ConvertLength(this.minWidth);
-            double num2 = unitConvert.ConvertLength(this.maxWidth);
-            double num3 = unitConvert.ConvertLength(this.minHeight);
-            double num4 = unitConvert.ConvertLength(this.maxHeight);
+            UnitConvert unitConvert = new UnitConvert(UnitKey(UnitSystemWidthNexuiz.Kip_Inch), UnitKey(this.unitSystem));
+            double num = unitConvert.Length(this.minWidth);
+            double num2 = unitConvert.Length(this.maxWidth);
+            double num3 = unitConvert.Length(this.minHeight);
+            double num4 = unitConvert.Length(this.maxHeight);
             double num5 = this.minCover;
             double num6 = this.maxCover;
             double num7 = this.minStirrupSpacing;
             double num8 = this.maxStirrupSpacing;
             double num9 = this.minBarDiameter;
             double num10 = this.maxBarDiameter;
-            double num11 = unitConvert.ConvertLength(this.minLongitudinalSpacing);
-            double num12 = unitConvert.ConvertLength(this.maxLongitudinalSpacing);
+            double num11 = unitConvert.Length(this.minLongitudinalSpacing);
+            double num12 = unitConvert.Length(this.maxLongitudinalSpacing);
             double num13 = this.minTieSpacing;
             double num14 = this.maxTieSpacing;
             double num15 = this.minCoreRatio;
             double num16 = this.maxCoreRatio;
             double num17 = this.minStrength;
             double num18 = this.maxStrength;
-            double num19 = unitConvert.ConvertForce(this.minAxialLoad);
-            double num20 = unitConvert.ConvertForce(this.maxAxialLoad);
-            double num21 = unitConvert.ConvertMoment(this.minMomentLimit);
-            double num22 = unitConvert.ConvertMoment(this.maxMomentLimit);
-            // The shear limits are converted with the moment conversion, not the force conversion.
-            double num23 = unitConvert.ConvertMoment(this.minShearLimit);
-            double num24 = unitConvert.ConvertMoment(this.maxShearLimit);
+            double num19 = unitConvert.Force(this.minAxialLoad);
+            double num20 = unitConvert.Force(this.maxAxialLoad);
+            double num21 = unitConvert.Moment(this.minMomentLimit);
+            double num22 = unitConvert.Moment(this.maxMomentLimit);
+            double num23 = unitConvert.Force(this.minShearLimit);
+            double num24 = unitConvert.Force(this.maxShearLimit);
             // Width and most other values must be strictly above the minimum, so a value equal to
             // the minimum is rejected. Height is the only check that accepts its minimum.
             if ((width <= num) || (width > num2))
             {
                 // The message is the localized text followed by the minimum and then the maximum,
-                // joined with no separator. For example, limits of 100 and 2000 show as
-                // "...1002000".
-                MessageBox.Show(Language.GetString(6783) + Convert.ToString(num) + Convert.ToString(num2), Language.GetString(420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                // for example "...100 ~ 2000".
+                MessageBox.Show(ResourceText.ReadString(6783) + Convert.ToString(num) + " ~ " + Convert.ToString(num2), ResourceText.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
             if ((height < num3) || (height > num4))
             {
-                MessageBox.Show(Language.GetString(9420) + Convert.ToString(num3) + Convert.ToString(num4), Language.GetString(420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(ResourceText.ReadString(9420) + Convert.ToString(num3) + " ~ " + Convert.ToString(num4), ResourceText.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
             if ((cover <= num5) || (cover > num6))
             {
-                MessageBox.Show(Language.GetString(9529) + Convert.ToString(num5) + Convert.ToString(num6), Language.GetString(420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(ResourceText.ReadString(9529) + Convert.ToString(num5) + " ~ " + Convert.ToString(num6), ResourceText.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
             if ((stirrupSpacing <= num7) || (stirrupSpacing > num8))
             {
-                MessageBox.Show(Language.GetString(9675) + Convert.ToString(num7) + Convert.ToString(num8), Language.GetString(420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(ResourceText.ReadString(9675) + Convert.ToString(num7) + " ~ " + Convert.ToString(num8), ResourceText.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
             if ((barDiameter <= num9) || (barDiameter > num10))
             {
-                MessageBox.Show(Language.GetString(9831) + Convert.ToString(num9) + Convert.ToString(num10), Language.GetString(420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(ResourceText.ReadString(9831) + Convert.ToString(num9) + " ~ " + Convert.ToString(num10), ResourceText.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
             if ((longitudinalSpacing <= num11) || (longitudinalSpacing > num12))
             {
-                MessageBox.Show(Language.GetString(9987) + Convert.ToString(num11) + Convert.ToString(num12), Language.GetString(420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(ResourceText.ReadString(9987) + Convert.ToString(num11) + " ~ " + Convert.ToString(num12), ResourceText.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
             // When mode is 0, only tie spacing is checked. Any other mode checks axial load,
@@ -125,7 +88,7 @@ namespace EvvaVia
             {
                 if ((tieSpacing <= num13) || (tieSpacing > num14))
                 {
-                    MessageBox.Show(Language.GetString(10127) + Convert.ToString(num13) + Convert.ToString(num14), Language.GetString(420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(ResourceText.ReadString(10127) + Convert.ToString(num13) + " ~ " + Convert.ToString(num14), ResourceText.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return false;
                 }
             }
@@ -133,22 +96,22 @@ namespace EvvaVia
             {
                 if ((axialLoad <= num19) || (axialLoad > num20))
                 {
-                    MessageBox.Show(Language.GetString(10220) + Convert.ToString(num19) + Convert.ToString(num20), Language.GetString(420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(ResourceText.ReadString(10220) + Convert.ToString(num19) + " ~ " + Convert.ToString(num20), ResourceText.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return false;
                 }
                 if ((moment <= num21) || (moment > num22))
                 {
-                    MessageBox.Show(Language.GetString(10337) + Convert.ToString(num21) + Convert.ToString(num22), Language.GetString(420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(ResourceText.ReadString(10337) + Convert.ToString(num21) + " ~ " + Convert.ToString(num22), ResourceText.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return false;
                 }
                 if ((coreRatio <= num15) || (coreRatio > num16))
                 {
-                    MessageBox.Show(Language.GetString(10458) + Convert.ToString(num15) + Convert.ToString(num16), Language.GetString(420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(ResourceText.ReadString(10458) + Convert.ToString(num15) + " ~ " + Convert.ToString(num16), ResourceText.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return false;
                 }
                 if ((strength <= num17) || (strength > num18))
                 {
-                    MessageBox.Show(Language.GetString(10594) + Convert.ToString(num17) + Convert.ToString(num18), Language.GetString(420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(ResourceText.ReadString(10594) + Convert.ToString(num17) + " ~ " + Convert.ToString(num18), ResourceText.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return false;
                 }
                 // Checking stops at the first shear value outside the range. An empty list passes.
@@ -156,7 +119,7 @@ namespace EvvaVia
                 {
                     if ((num25 <= num23) || (num25 > num24))
                     {
-                        MessageBox.Show(Language.GetString(10730) + Convert.ToString(num23) + Convert.ToString(num24), Language.GetString(420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show(ResourceText.ReadString(10730) + Convert.ToString(num23) + " ~ " + Convert.ToString(num24), ResourceText.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return false;
                     }
                 }
@@ -202,10 +165,10 @@ namespace EvvaVia
                 return;
             }
             MaterialConfinedConcreteRect item = this.materialListBox.SelectedItem as MaterialConfinedConcreteRect;
-            string materialName = item.GetMaterialName();
-            if (this.IsMaterialUsed(base.Owner, materialName))
+            string materialName = item.Name;
+            if (BuddyFrm.IsMaterialBeUsed(materialName))
             {
-                MessageBox.Show(Language.GetString(548), Language.GetString(420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(ResourceText.ReadString(548), ResourceText.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             else
             {

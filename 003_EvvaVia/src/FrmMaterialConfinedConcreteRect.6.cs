@@ -37,21 +37,21 @@ namespace EvvaVia
             {
                 DataRow row = table.NewRow();
                 row[EmbeddedDataReader.ReadInt(8188)] = material.Name;
-                row[EmbeddedDataReader.ReadInt(8192)] = material.Width;
-                row[EmbeddedDataReader.ReadInt(8196)] = material.Area;
-                row[EmbeddedDataReader.ReadInt(8200)] = material.BarSpacing.ToString();
-                row[EmbeddedDataReader.ReadInt(8204)] = material.Cover.ToString();
-                row[EmbeddedDataReader.ReadInt(8208)] = material.Spacing.ToString();
-                row[EmbeddedDataReader.ReadInt(8212)] = material.BarDiameter.ToString();
-                row[EmbeddedDataReader.ReadInt(8216)] = material.IsAuto.ToString();
-                row[EmbeddedDataReader.ReadInt(8220)] = material.Density.ToString();
-                row[EmbeddedDataReader.ReadInt(8224)] = material.FirstValue.ToString();
-                row[EmbeddedDataReader.ReadInt(8228)] = material.ElasticModulus.ToString();
-                row[EmbeddedDataReader.ReadInt(8232)] = material.Depth.ToString();
-                row[EmbeddedDataReader.ReadInt(8236)] = material.CornerRadius.ToString();
+                row[EmbeddedDataReader.ReadInt(8192)] = material.Fc;
+                row[EmbeddedDataReader.ReadInt(8196)] = material.Ft;
+                row[EmbeddedDataReader.ReadInt(8200)] = material.Fyh.ToString();
+                row[EmbeddedDataReader.ReadInt(8204)] = material.Esu.ToString();
+                row[EmbeddedDataReader.ReadInt(8208)] = material.Xratio.ToString();
+                row[EmbeddedDataReader.ReadInt(8212)] = material.Yratio.ToString();
+                row[EmbeddedDataReader.ReadInt(8216)] = material.Simple.ToString();
+                row[EmbeddedDataReader.ReadInt(8220)] = material.InputKe.ToString();
+                row[EmbeddedDataReader.ReadInt(8224)] = material.Bc.ToString();
+                row[EmbeddedDataReader.ReadInt(8228)] = material.Dc.ToString();
+                row[EmbeddedDataReader.ReadInt(8232)] = material.As.ToString();
+                row[EmbeddedDataReader.ReadInt(8236)] = material.Sclear.ToString();
                 // The stirrup values are joined into one cell, each followed by a separator.
                 string strs = "";
-                foreach (double s in material.箍筋直径与编号表)
+                foreach (double s in material.Wi)
                 {
                     strs += s.ToString() + StringPool.ReadString(10981);
                 }
@@ -86,7 +86,7 @@ namespace EvvaVia
             materialListBox.Items.Clear();
             materials.Clear();
             gridRebarTable.DataSource = null;
-            ResetChart(chartControl);
+            ClearChartGraph(chartControl);
         }
 
         #region 设置事件
@@ -99,21 +99,21 @@ namespace EvvaVia
 
             // Stored values are converted from a fixed unit system into the form's current unit
             // system before they are shown.
-            Calculation.UnitConvert unit_convert = new Calculation.UnitConvert(((UnitSystemWidthNexuiz)EmbeddedDataReader.ReadInt(8164)).ToString().ToLower(), unitSystem.ToString().ToLower());
-            double width = unit_convert.convert(material_confined_concrete.Width);
-            double area = unit_convert.convert(material_confined_concrete.Area);
-            double barSpacing = unit_convert.convert(material_confined_concrete.BarSpacing);
-            double depth = unit_convert.convertLength(material_confined_concrete.Depth);
-            double firstValue = unit_convert.convertArea(material_confined_concrete.FirstValue);
-            double elasticModulus = unit_convert.convertArea(material_confined_concrete.ElasticModulus);
-            double cornerRadius = unit_convert.convertArea(material_confined_concrete.CornerRadius);
+            MC.UnitConvert unit_convert = new MC.UnitConvert(UnitKey((UnitSystemWidthNexuiz)EmbeddedDataReader.ReadInt(8164)), UnitKey(unitSystem));
+            double width = unit_convert.Stress(material_confined_concrete.Fc);
+            double area = unit_convert.Stress(material_confined_concrete.Ft);
+            double barSpacing = unit_convert.Stress(material_confined_concrete.Fyh);
+            double depth = unit_convert.Area(material_confined_concrete.As);
+            double firstValue = unit_convert.Length(material_confined_concrete.Bc);
+            double elasticModulus = unit_convert.Length(material_confined_concrete.Dc);
+            double cornerRadius = unit_convert.Length(material_confined_concrete.Sclear);
 
             // The stirrup list is converted into a new list, so the stored material keeps its
             // original units.
             List<double> 箍筋参数表 = new List<double>();
-            foreach (double d in material_confined_concrete.箍筋直径与编号表)
+            foreach (double d in material_confined_concrete.Wi)
             {
-                箍筋参数表.Add(unit_convert.convertArea(d));
+                箍筋参数表.Add(unit_convert.Length(d));
             }
             // When Flag is false the property boxes are not refilled for this selection; only Flag
             // is reset, so a later selection fills them.
@@ -122,15 +122,15 @@ namespace EvvaVia
                 textBoxWidth.Text = Convert.ToString(width);
                 areaBox.Text = Convert.ToString(area);
                 barSpacingTextBox.Text = Convert.ToString(barSpacing);
-                // IsAuto decides which boxes are filled: auto materials show only density, others
+                // Simple decides which boxes are filled: auto materials show only density, others
                 // show the section values and leave density blank.
-                if (material_confined_concrete.IsAuto)
+                if (material_confined_concrete.Simple)
                 {
                     depthBox.Text = "";
                     firstValueBox.Text = "";
                     elasticModulusBox.Text = "";
                     cornerRadiusTextBox.Text = "";
-                    densityBox.Text = Convert.ToString(material_confined_concrete.Density);
+                    densityBox.Text = Convert.ToString(material_confined_concrete.InputKe);
                 }
                 else
                 {
@@ -140,12 +140,12 @@ namespace EvvaVia
                     cornerRadiusTextBox.Text = Convert.ToString(cornerRadius);
                     densityBox.Text = "";
                 }
-                textBoxCover.Text = Convert.ToString(material_confined_concrete.Cover);
-                textBoxSpacing.Text = Convert.ToString(material_confined_concrete.Spacing);
-                barDiameterTextBox.Text = Convert.ToString(material_confined_concrete.BarDiameter);
-                // The shape choice follows IsAuto, so it stays consistent with the boxes just
+                textBoxCover.Text = Convert.ToString(material_confined_concrete.Esu);
+                textBoxSpacing.Text = Convert.ToString(material_confined_concrete.Xratio);
+                barDiameterTextBox.Text = Convert.ToString(material_confined_concrete.Yratio);
+                // The shape choice follows Simple, so it stays consistent with the boxes just
                 // filled.
-                if (material_confined_concrete.IsAuto)
+                if (material_confined_concrete.Simple)
                 {
                     shapeComboBox.SelectedIndex = EmbeddedDataReader.ReadInt(8168);
                 }

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 using DalbeTec;
 using DalbeTec.Material;
-using Calculation;
+using MC;
 using Singletons;
 
 
@@ -27,8 +27,8 @@ namespace EvvaVia
             {
                 ResetControls();
 
-                string strPath = MyIO.Combine(
-                    ObjectToRead.InitialDir,
+                string strPath = Path.Combine(
+                    BuddyFrm.CadFolderPath,
                     StringPool.ReadString(1461),
                     dataFileName);
                 FileInfo strFileInput = new FileInfo(strPath);
@@ -37,8 +37,8 @@ namespace EvvaVia
                 {
                     return;
                 }
-                DataTable dt = CSVOperator.CSVImportDataTable(strPath);
-                // CSVImportDataTable may return null; the dialog then keeps its cleared controls
+                DataTable dt = DataTable2Txt.Open(strPath);
+                // DataTable2Txt.Open may return null; the dialog then keeps its cleared controls
                 // and the previous material list untouched.
                 if (dt == null)
                 {
@@ -75,7 +75,7 @@ namespace EvvaVia
                                 Convert.ToDouble(dr[EmbeddedDataReader.ReadInt(8312)]),
                                 Convert.ToDouble(dr[EmbeddedDataReader.ReadInt(8316)]),
                                 Convert.ToDouble(dr[EmbeddedDataReader.ReadInt(8320)]),
-                                Convert.ToInt32(dr[EmbeddedDataReader.ReadInt(8324)]),
+                                Convert.ToBoolean(dr[EmbeddedDataReader.ReadInt(8324)]),
                                 Convert.ToDouble(dr[EmbeddedDataReader.ReadInt(8328)]),
                                 Convert.ToDouble(dr[EmbeddedDataReader.ReadInt(8332)]),
                                 Convert.ToDouble(dr[EmbeddedDataReader.ReadInt(8336)]),
@@ -103,38 +103,38 @@ namespace EvvaVia
         }
         private void SaveDataTable(DataTable dataOutputTable)
         {
-            // The folder is created before writing because the CSV writer is given a full path
+            // The folder is created before writing because the text writer is given a full path
             // inside it.
-            string strInitialPath = MyIO.Combine(ObjectToRead.InitialDir, StringPool.ReadString(1461));
+            string strInitialPath = Path.Combine(BuddyFrm.CadFolderPath, StringPool.ReadString(1461));
             if (!Directory.Exists(strInitialPath))
             {
                 DirectoryInfo init = Directory.CreateDirectory(strInitialPath);
             }
-            string strPath = MyIO.Combine(ObjectToRead.InitialDir, StringPool.ReadString(1461), dataFileName);
+            string strPath = Path.Combine(BuddyFrm.CadFolderPath, StringPool.ReadString(1461), dataFileName);
             string strFileOut = strPath;
-            CSVOperator.CSVOutputDataTable(dataOutputTable, strFileOut);
+            DataTable2Txt.Save(dataOutputTable, strFileOut);
         }
         private MaterialConfinedConcreteRect ConvertMaterial(MaterialConfinedConcreteRect ccr)
         {
             // Builds a converter from the fixed internal unit system to the dialog's current
             // unitSystem.
-            UnitConvert intToExt = UnitSystem.IntToExt(
-                UnitCommon.IntToExt(Convert.ToInt32((UnitSystemWidthNexuiz)EmbeddedDataReader.ReadInt(8364))),
-                UnitCommon.IntToExt(Convert.ToInt32(unitSystem)));
-            double width = intToExt.Convert(ccr.Width);
-            double height = intToExt.Convert(ccr.Height);
-            double coverThickness = intToExt.Convert(ccr.CoverThickness);
-            double tieArea = intToExt.ConvertArea(ccr.TieArea);
-            double concreteStrength = intToExt.ConvertPressure(ccr.ConcreteStrength);
-            double longitudinalYieldStrength = intToExt.ConvertPressure(ccr.LongitudinalYieldStrength);
-            // Ratios, spalling strain and leg count are unitless and are passed through unchanged;
-            // only lengths, areas and pressures are converted.
-            double tieYieldStrength = intToExt.ConvertPressure(ccr.TieYieldStrength);
+            UnitConvert intToExt = new UnitConvert(
+                UnitKey((UnitSystemWidthNexuiz)EmbeddedDataReader.ReadInt(8364)),
+                UnitKey(unitSystem));
+            double width = intToExt.Stress(ccr.Fc);
+            double height = intToExt.Stress(ccr.Ft);
+            double coverThickness = intToExt.Stress(ccr.Fyh);
+            double tieArea = intToExt.Area(ccr.As);
+            double concreteStrength = intToExt.Length(ccr.Bc);
+            double longitudinalYieldStrength = intToExt.Length(ccr.Dc);
+            // Strain, ratios, the simple flag and Ke are unitless and are passed through
+            // unchanged; only stresses, lengths and the area are converted.
+            double tieYieldStrength = intToExt.Length(ccr.Sclear);
             List<double> CircularPressureRatios = new List<double>();
-            foreach (double dCircularPressureRatio in ccr.CircularPressureRatios)
+            foreach (double dCircularPressureRatio in ccr.Wi)
             {
-                // The ratios are converted as pressures, like the strengths.
-                CircularPressureRatios.Add(intToExt.ConvertPressure(dCircularPressureRatio));
+                // The bar distances are lengths, like Bc and Dc.
+                CircularPressureRatios.Add(intToExt.Length(dCircularPressureRatio));
             }
             // Returns a new object, so converting for display never changes the stored material.
             MaterialConfinedConcreteRect result = new MaterialConfinedConcreteRect(
@@ -142,11 +142,11 @@ namespace EvvaVia
                 width,
                 height,
                 coverThickness,
-                ccr.LongitudinalRatio,
-                ccr.TieRatioX,
-                ccr.TieRatioY,
-                ccr.TieLegCount,
-                ccr.SpallingStrain,
+                ccr.Esu,
+                ccr.Xratio,
+                ccr.Yratio,
+                ccr.Simple,
+                ccr.InputKe,
                 concreteStrength,
                 longitudinalYieldStrength,
                 tieArea,
@@ -170,12 +170,12 @@ namespace EvvaVia
                 materialListBox.SelectedIndex = i;
                 MaterialConfinedConcreteRect m = materialListBox.SelectedItem as MaterialConfinedConcreteRect;
                 ReportMaterialData value = new ReportMaterialData();
-                value.Location = m.Name;
-                value.ID = StringPool.ReadString(9340);
+                value.Type = StringPool.ReadString(9340);
                 value.Name = m.ToString();
+                value.InputDataTable = m.ToDataTable();
                 // Reads the grid that the selection change just refilled; this depends on the
                 // handler running synchronously. The list is left selecting the last item.
-                value.Data = BuildReportTable(gridRebarTable.DataSource as DataTable);
+                value.ChartDataTable = BuildReportTable(gridRebarTable.DataSource as DataTable);
                 values.Add(value);
             }
             return values;
@@ -202,12 +202,14 @@ namespace EvvaVia
         }
         private void HandleMaterialsChanged(object sender, EventArgs e)
         {
-            isDirty = true;
+            // OK keeps the edits: closing does not restore the snapshot.
+            isDirty = false;
             // With no structural change to the list, only the edited values are saved and the
             // project's material name list is left alone.
             if (!hasChanges)
             {
-                saveAsXData();
+                Save();
+                Close();
                 return;
             }
             List<string> datas = new List<string>();
@@ -215,27 +217,29 @@ namespace EvvaVia
             {
                 datas.Add(ccr.Name);
             }
-            if (ObjectToRead != null)
+            if (BuddyFrm != null)
             {
                 // Rewrites the project's list of material names from the current order in
                 // materials.
-                ArchMaterialSet.Write(ObjectToRead, ObjectToRead.MaterialsTypeCCR, datas);
+                BuddyFrm.RefreshMaterialTypeAndNames(BuddyFrm.MaterialsTypeCCR, datas);
             }
-            saveAsXData();
+            Save();
             // The project is flagged as modified only when hasRebar is set.
             if (hasRebar)
             {
-                ObjectToRead.IsModified = true;
+                BuddyFrm.IsShapesOrMaterailsChanged = true;
             }
+            Close();
         }
         private void HandleEditingChanged(object sender, EventArgs e)
         {
+            // Cancel discards: closing restores the snapshot taken when the form was shown.
             isDirty = true;
-            saveAsXData();
+            Close();
         }
         private void RestoreMaterials()
         {
-            // Nothing was edited, so the current list still matches the originals.
+            // OK was pressed, so the edits are kept.
             if (!isDirty)
                 return;
             materials.Clear();
@@ -244,7 +248,7 @@ namespace EvvaVia
             {
                 // Copies each original so that later edits do not alter originalMaterials and a
                 // second restore still works.
-                ccr = new MaterialConfinedConcreteRect(material);
+                ccr = material.Copym();
                 materials.Add(ccr);
             }
         }

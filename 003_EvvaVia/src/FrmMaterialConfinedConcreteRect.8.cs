@@ -4,14 +4,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using DalbeTec;
 using DalbeTec.Material;
-using ArchCAD.Class;
-using ArchCAD.Translate;
-using ArchCAD.Export;
 using Microsoft.Win32;
 using ZedGraph;
-using ArchCADCalcFuc;
-using ArchCAD.Report;
-using ArchCADGEO;
 using System.Data;
 using Singletons;
 
@@ -20,8 +14,8 @@ namespace EvvaVia
 	public partial class FrmMaterialConfinedConcreteRect : FrmMaterialBase
 	{
 		/// <summary>
-		/// Closing always restores the snapshot taken when the form was last shown, so edits made
-		/// while open are undone unless the snapshot was refreshed elsewhere.
+		/// Closing restores the snapshot taken when the form was last shown, so edits made while
+		/// open are undone unless OK kept them.
 		/// </summary>
 		protected override void OnClosing(CancelEventArgs e)
 		{
@@ -34,16 +28,17 @@ namespace EvvaVia
 			base.OnVisibleChanged(e);
 			if (this.Visible)
 			{
-				if (this.Owner != null)
+				if (BuddyFrm != null)
 				{
-					// The owner is cast without a check; an owner of another type gives a null
-					// reference here.
-					unitSystem = new ArchCADParaReader().GetUnitSystem((this.Owner as FrmModelAssistant).m_data);
+					unitSystem = BuddyFrm.Unit;
 				}
 
 				hasChanges = EmbeddedDataReader.ReadInt(8416) != 0;
 
 				hasRebar = EmbeddedDataReader.ReadInt(8420) != 0;
+
+				// Any close but OK restores the snapshot below.
+				isDirty = true;
 
 				// Take a fresh snapshot on every show so that closing rolls back only to the state
 				// at the latest opening, not an older one.
@@ -53,7 +48,7 @@ namespace EvvaVia
 				{
 					// Clones are stored so later edits to the live materials do not alter the
 					// snapshot.
-					originalMaterials.Add(item.Clone());
+					originalMaterials.Add(item.Copym());
 				}
 
 				ReloadMaterials();
@@ -86,7 +81,6 @@ namespace EvvaVia
 			// selection.
 			this.gridRebarTable.DataSource = null;
 
-			AddModelHandler.Add2dhandler(this, chartControl);
 			if (materialListBox.Items.Count > EmbeddedDataReader.ReadInt(8424))
 			{
 				materialListBox.SelectedIndex = EmbeddedDataReader.ReadInt(8428);
@@ -95,6 +89,8 @@ namespace EvvaVia
 			RefreshMaterialList();
 		}
 
+
+		private const string ExcelFilter = "Excel(*.xls)|*.xls";
 
 		/// <summary>
 		/// 导出到Excel表格中
@@ -117,7 +113,7 @@ namespace EvvaVia
 
 					// Only a non-null curve table is exported, and its sheet takes the selected
 					// material's name, or an empty name when nothing is selected.
-					DataTable curveTable = ShowCurveDGV(this, this.gridRebarTable.DataSource as DataTable); 
+					DataTable curveTable = this.gridRebarTable.DataSource as DataTable;
 					if (curveTable != null)
 					{
 						dataTableList.Add(curveTable);
@@ -133,7 +129,7 @@ namespace EvvaVia
 					//保存excel数据
 					if (dataTableList.Count > EmbeddedDataReader.ReadInt(8436))
 					{
-						excelOperation.AddSheet(dataTableList, expandNameList.ToArray());
+						excelOperation.ToExcelMultiSheets(dataTableList, expandNameList.ToArray());
 					}
 				}
 				this.Cursor = Cursors.Default;
@@ -151,7 +147,7 @@ namespace EvvaVia
 
 			foreach (var item in materials)
 			{
-				tempList.Add(item.TypeName);
+				tempList.Add(item.Name);
 			}
 
 			return tempList;

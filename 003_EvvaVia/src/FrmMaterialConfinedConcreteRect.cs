@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using DalbeTec;
 using Singletons;
 using ZedGraph;
+using Label = System.Windows.Forms.Label;
 
 namespace EvvaVia
 {
@@ -132,7 +133,7 @@ namespace EvvaVia
             InitializeLayout();
             // This must come after InitializeLayout. chartControl is not assigned anywhere earlier
             // in this constructor, so calling this first would pass null.
-            FrmControlResize(this, chartControl);
+            SetFormat(chartControl);
         }
 
         /// <summary>

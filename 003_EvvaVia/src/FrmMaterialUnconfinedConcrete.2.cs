@@ -117,7 +117,7 @@ namespace EvvaVia
             this.buttonAdd.TabIndex = EmbeddedDataReader.ReadInt( 4324 );
             this.buttonAdd.Text = StringPool.ReadString( 1783 );
             this.buttonAdd.UseVisualStyleBackColor = EmbeddedDataReader.ReadInt( 4328 ) != 0;
-            this.buttonAdd.Click += new System.EventHandler( this.OnAddClick );
+            this.buttonAdd.Click += new System.EventHandler( this.OnSaveClick );
             // 
             // materialList
             // 
@@ -128,7 +128,7 @@ namespace EvvaVia
             this.materialList.Name = StringPool.ReadString( 1796 );
             this.materialList.Size = new System.Drawing.Size( EmbeddedDataReader.ReadInt( 4364 ), EmbeddedDataReader.ReadInt( 4368 ) );
             this.materialList.TabIndex = EmbeddedDataReader.ReadInt( 4372 );
-            this.materialList.SelectedIndexChanged += new System.EventHandler( this.OnMaterialSelected );
+            this.materialList.SelectedIndexChanged += new System.EventHandler( this.OnGotFocus );
             // 
             // buttonRemove
             // 
@@ -138,7 +138,7 @@ namespace EvvaVia
             this.buttonRemove.TabIndex = EmbeddedDataReader.ReadInt( 4392 );
             this.buttonRemove.Text = StringPool.ReadString( 1838 );
             this.buttonRemove.UseVisualStyleBackColor = EmbeddedDataReader.ReadInt( 4396 ) != 0;
-            this.buttonRemove.Click += new System.EventHandler( this.OnRemoveClick );
+            this.buttonRemove.Click += new System.EventHandler( this.OnSelectedIndexChanged );
             // 
             // labelMaterialList
             // 
@@ -158,7 +158,7 @@ namespace EvvaVia
             this.buttonEdit.TabIndex = EmbeddedDataReader.ReadInt( 4456 );
             this.buttonEdit.Text = StringPool.ReadString( 1916 );
             this.buttonEdit.UseVisualStyleBackColor = EmbeddedDataReader.ReadInt( 4460 ) != 0;
-            this.buttonEdit.Click += new System.EventHandler( this.OnSaveClick );
+            this.buttonEdit.Click += new System.EventHandler( this.OnClickBtnSave );
             // 
             // groupProperties
             // 

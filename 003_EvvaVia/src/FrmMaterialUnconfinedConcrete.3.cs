@@ -1,6 +1,6 @@
 using DalbeTec;
 using DalbeTec.Material;
-using Calculation;
+using MC;
 using Singletons;
 using System;
 using System.Collections.Generic;
@@ -64,21 +64,21 @@ namespace EvvaVia
                 double ec = Convert.ToDouble(stepTextBox.Text);
                 // Invalid parameters stop here, before any conversion. The grid and chart keep
                 // their previous content.
-                if (!IsParaGoodHop(eU, eL, ec))
+                if (!CheckFireResistanceTime(eU, eL, ec))
                 {
                     return;
                 }
 
-                // Converts from the form's current unit system into N_mm so the curve is always
-                // computed in base units. Only the first two inputs go through it; ec is passed on
-                // as entered.
-                UnitConvert UnitConvert = new UnitConvert(Convert.ToInt32(this.unitSystem), Convert.ToInt32(UnitSystemWidthNexuiz.N_mm));
+                // Converts from the form's current unit system into the storage units (Kip_Inch,
+                // the ksi the curve generator works in) so the curve is always computed in base
+                // units. Only the first two inputs go through it; ec is passed on as entered.
+                UnitConvert UnitConvert = new UnitConvert(UnitKey(this.unitSystem), UnitKey(UnitSystemWidthNexuiz.Kip_Inch));
 
-                double SigmaUp = NormalizeValue(UnitConvert.Convert(eU));
-                double SigmaDown = NormalizeValue(UnitConvert.Convert(eL));
+                double SigmaUp = NormalizeValue(UnitConvert.Stress(eU));
+                double SigmaDown = NormalizeValue(UnitConvert.Stress(eL));
 
                 // 生成应力-应变点集
-                List<KeyValuePair<double, double>> lstStress = ConcreteUCPoint.GetMaterialPoint(SigmaUp, SigmaDown, ec);
+                List<KeyValuePair<double, double>> lstStress = InputGeneration.UnconfinedConc(SigmaUp, SigmaDown, ec);
                 // The grid is filled before the chart. A chart failure is swallowed inside
                 // PlotCurve, so the table still shows the points.
                 PopulateGrid(lstStress);
@@ -102,24 +102,24 @@ namespace EvvaVia
             try
             {
                 // 绘制图形
-                MainSteelFormula.Draw(this, chartControl);
+                ClearChartGraph(chartControl);
                 PointPairList Points = new PointPairList();
 
                 // 应变与实际单位间的转化
-                UnitConvert UnitConvert = new UnitConvert(Convert.ToInt32(UnitSystemWidthNexuiz.N_mm), Convert.ToInt32(this.unitSystem));
+                UnitConvert UnitConvert = new UnitConvert(UnitKey(UnitSystemWidthNexuiz.Kip_Inch), UnitKey(this.unitSystem));
 
                 // 将 Key Value对 --》加入到 Zed图形中
                 foreach (KeyValuePair<double, double> KeyValue in lstStress)
                 {
                     double Key = KeyValue.Key;
-                    double Value = UnitConvert.Convert(KeyValue.Value);
+                    double Value = UnitConvert.Stress(KeyValue.Value);
                     Points.Add(Key, Value);
                 }
 
                 // 绘制二维图表，并添加点和坐标轴线信息
                 string strX = StringPool.ReadString(48);
                 string strY = StringPool.ReadString(61);
-                MainSteelFormula.DrawLine(this, chartControl, Points, Color.Red, "", strX, strY);
+                CreateGraph(chartControl, Points, Color.Red, "", strX, strY);
             }
             catch
             {
@@ -146,7 +146,7 @@ namespace EvvaVia
             int Lablecount = 0;
 
             // 将应力化为实际单位
-            UnitConvert UnitConvert = new UnitConvert(Convert.ToInt32(UnitSystemWidthNexuiz.N_mm), Convert.ToInt32(this.unitSystem));
+            UnitConvert UnitConvert = new UnitConvert(UnitKey(UnitSystemWidthNexuiz.Kip_Inch), UnitKey(this.unitSystem));
             foreach (KeyValuePair<double, double> KeyValue in lstStress)
             {
                 Lablecount += 1; // 每次加1
@@ -154,7 +154,7 @@ namespace EvvaVia
                 drValue[0] = Lablecount.ToString();
                 // Rounded to 11 decimals for display only; the point list itself is not changed.
                 drValue[1] = Math.Round(KeyValue.Key, 11);
-                drValue[2] = Math.Round(UnitConvert.Convert(KeyValue.Value), 11);
+                drValue[2] = Math.Round(UnitConvert.Stress(KeyValue.Value), 11);
                 dtValues.Rows.Add(drValue);
             }
 
@@ -212,7 +212,7 @@ namespace EvvaVia
                 }
 
                 // Checks names already added in this form first. IsNameExist below then covers
-                // names known outside this list. Both show message 491.
+                // names known to the main window. Both show message 491.
                 foreach (MaterialUnconfinedConcrete Material in this.materials2)
                 {
                     if (Material.Name == materialName)
@@ -226,7 +226,7 @@ namespace EvvaVia
                     }
                 }
 
-                if (IsNameExist(materialName))
+                if (BuddyFrm.GetMaterialNames().Contains(materialName))
                 {
                     DialogResult result = MessageBox.Show(
                         StringPool.ReadString(491),
@@ -246,22 +246,22 @@ namespace EvvaVia
                 double elasticModulus = Convert.ToDouble(stepTextBox.Text);
 
                 //必须全输入正确才能创建新材料
-                if (!IsParaGoodHop(strainPeak, stressPeak, elasticModulus))
+                if (!CheckFireResistanceTime(strainPeak, stressPeak, elasticModulus))
                 {
                     return;
                 }
 
                 // 得到当前的单位体系
-                UnitConvert UnitConvert = new UnitConvert(Convert.ToInt32(this.unitSystem), Convert.ToInt32(UnitSystemWidthNexuiz.N_mm));
+                UnitConvert UnitConvert = new UnitConvert(UnitKey(this.unitSystem), UnitKey(UnitSystemWidthNexuiz.Kip_Inch));
 
-                double SigmaUp = NormalizeValue(UnitConvert.Convert(strainPeak));
-                double SigmaDown = NormalizeValue(UnitConvert.Convert(stressPeak));
+                double SigmaUp = NormalizeValue(UnitConvert.Stress(strainPeak));
+                double SigmaDown = NormalizeValue(UnitConvert.Stress(stressPeak));
 
-                // Stored values are in base units after rounding. ElasticModulus is stored as
+                // Stored values are in base units after rounding. Css is stored as
                 // entered, without conversion.
-                newMaterial.StrainPeak = SigmaUp;
-                newMaterial.StressPeak = SigmaDown;
-                newMaterial.ElasticModulus = elasticModulus;
+                newMaterial.Ccs = SigmaUp;
+                newMaterial.Cts = SigmaDown;
+                newMaterial.Css = elasticModulus;
                 // The name is trimmed the same way as in the checks above, so a stored name
                 // matches what was tested for duplicates.
                 newMaterial.Name = nameTextBox.Text.Trim();
@@ -273,9 +273,8 @@ namespace EvvaVia
                 int nIndex = materialList.Items.Add(newMaterial);
                 // Selects the item just added, which is always the last one.
                 materialList.SelectedIndex = materialList.Items.Count - 1;
-                // The new material is now in the list, so the form no longer counts as having
-                // unsaved edits.
-                isDirty = false;
+                // The list has changed, so OK hands the names to the main window.
+                isDirty = true;
             }
             catch (Exception ex)
             {

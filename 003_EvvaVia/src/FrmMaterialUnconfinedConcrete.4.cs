@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Calculation;
+using MC;
 using DalbeTec;
 using DalbeTec.Material;
 
@@ -39,7 +39,7 @@ namespace EvvaVia
                     materialList.SelectedItem as MaterialUnconfinedConcrete;
                 // Read before the rename on the material below, because the original name decides
                 // both this check and the overwrite flag.
-                bool oldSystemMaterial = IsSystemMaterial(tempMaterial.Name);
+                bool oldSystemMaterial = BuddyFrm.IsMaterialBeUsed(tempMaterial.Name);
                 //原先是系统材料 且 需要设置为系统材料  且旧名字与编辑的名字相同；
                 //需要提示是否为系统材料；
                 //让用户自己处理
@@ -77,9 +77,11 @@ namespace EvvaVia
                     }
                 }
 
-                if (string.Equals(materialName, tempMaterial.Name))
+                // Only a new name is checked against the names known to the main window, which
+                // hold this material's own name too.
+                if (!string.Equals(materialName, tempMaterial.Name))
                 {
-                    if (CreateUserDefindMaterialName(materialName))
+                    if (BuddyFrm.GetMaterialNames().Contains(materialName))
                     {
                         MessageBox.Show(
                             Resource.String.mFrmMessageBoxMaterialSame, "提示",
@@ -96,15 +98,15 @@ namespace EvvaVia
                 if (CheckFireResistanceTime(rho, eps, fck))
                 {
                     Flag = true;
-                    // The reverse conversion, from the display system back to Standard, so the
-                    // stored unit weight and Poisson ratio are always in Standard units.
-                    UnitConvert unit = new UnitConvert(unitSystem, UnitSystemWidthNexuiz.Standard);
-                    double unitWeight = NormalizeValue(unit.Convert(rho));
-                    double poissonRatio = NormalizeValue(unit.Convert(eps));
+                    // The reverse conversion, from the display system back to the storage units
+                    // (Kip_Inch), so the stored strengths are always in those units.
+                    UnitConvert unit = new UnitConvert(UnitKey(unitSystem), UnitKey(UnitSystemWidthNexuiz.Kip_Inch));
+                    double unitWeight = NormalizeValue(unit.Stress(rho));
+                    double poissonRatio = NormalizeValue(unit.Stress(eps));
                     tempMaterial.Name = materialName;
-                    tempMaterial.UnitWeight = unitWeight;
-                    tempMaterial.PoissonRatio = poissonRatio;
-                    tempMaterial.FcValueFck = fck;
+                    tempMaterial.Ccs = unitWeight;
+                    tempMaterial.Cts = poissonRatio;
+                    tempMaterial.Css = fck;
                     RefreshUI();
                     isDirty = true;
                     if (oldSystemMaterial)
@@ -133,14 +135,14 @@ namespace EvvaVia
             {
                 return true;
             }
-            // The limits are kept in the Standard unit system and are converted into the displayed
-            // system, so they can be compared with the raw text-box input.
-            UnitConvert unit = new UnitConvert(UnitSystemWidthNexuiz.Standard,
-                unitSystem);
-            double firstLower = unit.Convert(firstMin);
-            double firstUpper = unit.Convert(firstMax);
-            double secondLower = unit.Convert(secondMin);
-            double secondUpper = unit.Convert(secondMax);
+            // The limits are kept in the storage units (Kip_Inch) and are converted into the
+            // displayed system, so they can be compared with the raw text-box input.
+            UnitConvert unit = new UnitConvert(UnitKey(UnitSystemWidthNexuiz.Kip_Inch),
+                UnitKey(unitSystem));
+            double firstLower = unit.Stress(firstMin);
+            double firstUpper = unit.Stress(firstMax);
+            double secondLower = unit.Stress(secondMin);
+            double secondUpper = unit.Stress(secondMax);
 
             // The third bounds are used without unit conversion, which matches storing fck
             // unconverted at save.
@@ -228,7 +230,7 @@ namespace EvvaVia
             MaterialUnconfinedConcrete tempMaterial = materialList.SelectedItem as
                 MaterialUnconfinedConcrete;
             string name = tempMaterial.Name;
-            if (IsSystemMaterial(name))
+            if (BuddyFrm.IsMaterialBeUsed(name))
             {
                 DialogResult result = MessageBox.Show(
                     Resource.String.mFrmMessageBoxMaterialSys, "提示",
@@ -257,14 +259,14 @@ namespace EvvaVia
             }
             MaterialUnconfinedConcrete tempMaterial =
                 materialList.SelectedItem as MaterialUnconfinedConcrete;
-            double unitWeight = tempMaterial.UnitWeight; //获取selectedItem材料的容重
-            double poissonRatio = tempMaterial.PoissonRatio; //获取selectedItem材料的泊松比
-            double fck = tempMaterial.FcValueFck;   //获取selectedItem材料的标准值
-            UnitConvert unit = new UnitConvert(UnitSystemWidthNexuiz.Standard, unitSystem);
-            // The values are converted from Standard into the display system, the inverse of the
-            // conversion done at save.
-            double rho = NormalizeValue(unit.Convert(unitWeight));
-            double eps = NormalizeValue(unit.Convert(poissonRatio));
+            double unitWeight = tempMaterial.Ccs; //获取selectedItem材料的抗压强度
+            double poissonRatio = tempMaterial.Cts; //获取selectedItem材料的抗拉强度
+            double fck = tempMaterial.Css;   //获取selectedItem材料的剥落应变
+            UnitConvert unit = new UnitConvert(UnitKey(UnitSystemWidthNexuiz.Kip_Inch), UnitKey(unitSystem));
+            // The values are converted from the storage units into the display system, the
+            // inverse of the conversion done at save.
+            double rho = NormalizeValue(unit.Stress(unitWeight));
+            double eps = NormalizeValue(unit.Stress(poissonRatio));
             // While Flag is false, the numeric boxes keep their current text and only the flag is
             // set. The next call after that, or after a successful save, fills them in.
             if (Flag)

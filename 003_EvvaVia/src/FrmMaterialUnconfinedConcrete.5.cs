@@ -3,13 +3,12 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
-using MCUI.Properties;
 using System.IO;
-using Calculation;
+using MC;
+using Singletons;
 using DalbeTec;
 using ZedGraph;
 using DalbeTec.Material;
-using ArchCAD.A;
 
 
 namespace EvvaVia {
@@ -36,9 +35,9 @@ namespace EvvaVia {
             foreach (MaterialUnconfinedConcrete material in materials2) {
                 DataRow row = table.NewRow();
                 row[AppSettings.ReadInt(5396)] = material.Name;
-                row[AppSettings.ReadInt(5400)] = material.TensilePolicyPension;
-                row[AppSettings.ReadInt(5404)] = material.TensilePolicyDisplacement;
-                row[AppSettings.ReadInt(5408)] = material.TensilePolicyShearModulus;
+                row[AppSettings.ReadInt(5400)] = material.Ccs;
+                row[AppSettings.ReadInt(5404)] = material.Cts;
+                row[AppSettings.ReadInt(5408)] = material.Css;
                 table.Rows.Add(row);
             }
 
@@ -50,28 +49,28 @@ namespace EvvaVia {
         private void LoadMaterialsIntoGrid(object sender, EventArgs e) {
             isModified = AppSettings.ReadInt(5412) != 0;
 
-            // The names are pushed to the target element only when the dirty flag set on showing
+            // The names are pushed to the main window only when the dirty flag set on showing
             // or opening is on; otherwise the list is just refreshed.
             if (isDirty) {
                 List<string> names = new List<string>();
                 foreach (MaterialUnconfinedConcrete material in materials2)
                     names.Add(material.Name);
-                // TargetElement may be null here, yet UpdateMaterialOption below is still passed
-                // it when the overwrite flag is set.
-                if (TargetElement != null)
-                    TargetElement.MaterialsTypeUC = names;
+                if (BuddyFrm != null)
+                    BuddyFrm.RefreshMaterialTypeAndNames(BuddyFrm.MaterialsTypeUC, names);
 
-                RefreshMaterials();
+                RefreshUI();
                 if (confirmedOverwrite)
-                    UpdateMaterialOption(TargetElement, AppSettings.ReadInt(5416) != 0);
+                    BuddyFrm.IsShapesOrMaterailsChanged = AppSettings.ReadInt(5416) != 0;
             } else
-                RefreshMaterials();
+                RefreshUI();
+            Close();
         }
 
         // 混凝土强度等级修改事件触发操作
         private void HandleSettingChanged(object sender, EventArgs e) {
             isModified = AppSettings.ReadInt(5420) != 0;
-            RefreshMaterials();
+            RefreshUI();
+            Close();
         }
 
         // 恢复原有材料列表
@@ -81,7 +80,7 @@ namespace EvvaVia {
             if (isModified) {
                 materials2.Clear();
                 foreach (MaterialUnconfinedConcrete material in materials)
-                    materials2.Add(material.Clone());
+                    materials2.Add(material.Copym());
             }
         }
 
@@ -97,8 +96,8 @@ namespace EvvaVia {
         protected override void OnVisibleChanged(EventArgs e) {
             base.OnVisibleChanged(e);
             if (Visible) {
-                if (TargetElement != null)
-                    unitSystem = GetUnitSystem(TargetElement);
+                if (BuddyFrm != null)
+                    unitSystem = BuddyFrm.Unit;
                 isDirty = AppSettings.ReadInt(5424) != 0;
                 confirmedOverwrite = AppSettings.ReadInt(5428) != 0;
 
@@ -108,7 +107,7 @@ namespace EvvaVia {
                 // Clone is used so later edits to the working list do not change the backup
                 // copies.
                 foreach (MaterialUnconfinedConcrete material in materials2)
-                    materials.Add(material.Clone());
+                    materials.Add(material.Copym());
 
                 ResetControls();
             }
@@ -126,12 +125,12 @@ namespace EvvaVia {
             ClearTextBoxes();
             nameTextBox.Text = "";
             dataGrid.DataSource = null;
-            ResetChart(chartControl);
+            ClearChartGraph(chartControl);
             // An item is selected only when the list holds more entries than the configured count,
             // which avoids setting an index that is out of range.
             if (materialList.Items.Count > AppSettings.ReadInt(5432))
                 materialList.SelectedIndex = AppSettings.ReadInt(5436);
-            UpdateDisplay();
+            RefreshUI();
         }
 
         /// <summary>
@@ -140,14 +139,14 @@ namespace EvvaVia {
         public void Open() {
             ClearInputs();
 
-            string filePath = GetMaterialFilePath(GetProjectFolder(TargetElement), ResourceText.ReadString(1461), fileExtension);
+            string filePath = Path.Combine(BuddyFrm.CadFolderPath, ResourceText.ReadString(1461), fileExtension);
             FileInfo file = new FileInfo(filePath);
             // A missing file returns after ClearInputs has already emptied the list and grid, so
             // the window shows no materials rather than stale ones.
             if (!file.Exists)
                 return;
 
-            DataTable table = ReadTableFromFile(filePath);
+            DataTable table = DataTable2Txt.Open(filePath);
             // A table that cannot be read leaves the inputs cleared in the same way.
             if (table == null)
                 return;
@@ -155,13 +154,13 @@ namespace EvvaVia {
             materials2.Clear();
             foreach (DataRow row in table.Rows) {
                 // Rows whose checked column is empty are skipped; any other empty value in a kept
-                // row makes the cast or Convert.ToInt32 fail.
+                // row makes the cast or Convert.ToDouble fail.
                 if (row[AppSettings.ReadInt(5440)] != System.DBNull.Value)
                     materials2.Add(new MaterialUnconfinedConcrete(
                         (string)row[AppSettings.ReadInt(5444)],
-                        Convert.ToInt32(row[AppSettings.ReadInt(5448)]),
-                        Convert.ToInt32(row[AppSettings.ReadInt(5452)]),
-                        Convert.ToInt32(row[AppSettings.ReadInt(5456)])));
+                        Convert.ToDouble(row[AppSettings.ReadInt(5448)]),
+                        Convert.ToDouble(row[AppSettings.ReadInt(5452)]),
+                        Convert.ToDouble(row[AppSettings.ReadInt(5456)])));
             }
 
             materialList.Items.Clear();
@@ -205,7 +204,7 @@ namespace EvvaVia {
             materialList.Items.Clear();
             materials2.Clear();
             dataGrid.DataSource = null;
-            ResetChart(chartControl);
+            ClearChartGraph(chartControl);
         }
 
         /// <summary>
@@ -213,29 +212,29 @@ namespace EvvaVia {
         /// </summary>
         /// <param name="table">数据表</param>
         private void WriteTableToFile(DataTable table) {
-            string folderPath = GetMaterialFolder(GetProjectFolder(TargetElement), ResourceText.ReadString(1461));
-            // The folder is created first so ExportTable has a place to write; CreateDirectory
+            string folderPath = Path.Combine(BuddyFrm.CadFolderPath, ResourceText.ReadString(1461));
+            // The folder is created first so DataTable2Txt.Save has a place to write; CreateDirectory
             // does nothing if it already exists.
             if (!Directory.Exists(folderPath)) {
                 DirectoryInfo directory = Directory.CreateDirectory(folderPath);
                 // 如文件夹不存在则创建
             }
-            string filePath = GetMaterialFilePath(GetProjectFolder(TargetElement), ResourceText.ReadString(1461), fileExtension);
+            string filePath = Path.Combine(BuddyFrm.CadFolderPath, ResourceText.ReadString(1461), fileExtension);
 
             string targetPath = filePath;
 
-            ExportTable(table, targetPath);
+            DataTable2Txt.Save(table, targetPath);
         }
 
         // 将单个混凝土材料的数值换算为当前单位。
         private MaterialUnconfinedConcrete ConvertMaterialUnits(MaterialUnconfinedConcrete source) {
             // The source unit system comes from a settings value, and the target is the one taken
             // from the target element when the window was shown.
-            UnitConvert converter = new UnitConvert(UnitSystemMapper.GetUnitSystem((UnitSystemWidthNexuiz)AppSettings.ReadInt(5512)), UnitSystemMapper.GetUnitSystem(unitSystem));
-            double firstValue = NormalizeValue(converter.ConvertValue(source.TensilePolicyPension));
-            double secondValue = NormalizeValue(converter.ConvertValue(source.TensilePolicyDisplacement));
+            UnitConvert converter = new UnitConvert(UnitKey((UnitSystemWidthNexuiz)AppSettings.ReadInt(5512)), UnitKey(unitSystem));
+            double firstValue = NormalizeValue(converter.Stress(source.Ccs));
+            double secondValue = NormalizeValue(converter.Stress(source.Cts));
             MaterialUnconfinedConcrete material = new MaterialUnconfinedConcrete(source.Name,
-                firstValue, secondValue, source.TensilePolicyShearModulus);
+                firstValue, secondValue, source.Css);
             return material;
         }
     }

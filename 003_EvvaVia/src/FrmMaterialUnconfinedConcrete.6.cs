@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using ArchCAD.DataOperations;
 using DalbeTec;
 using DalbeTec.Material;
-using DalbeTec.MGUI;
 namespace EvvaVia
 {
     public partial class FrmMaterialUnconfinedConcrete : FrmMaterialBase
@@ -26,11 +24,11 @@ namespace EvvaVia
                 var ele = materialList.SelectedItem as MaterialUnconfinedConcrete;
                 var mdata = new ReportMaterialData();
                 mdata.Name = ele.Name;
-                mdata.Code = "Schart&TorricelliBarnard";
-                mdata.Type = ele.Type;
+                mdata.Type = BuddyFrm.MaterialsTypeUC;
+                mdata.InputDataTable = ele.ToDataTable();
                 // Every material's points table starts with a fixed header row, the same layout
                 // the Excel export writes.
-                mdata.ChkData = BuildExcelTable(dataGrid.DataSource as DataTable);
+                mdata.ChartDataTable = BuildExcelTable(dataGrid.DataSource as DataTable);
                 mdatas.Add(mdata);
             }
             return mdatas;
@@ -89,7 +87,7 @@ namespace EvvaVia
 
                     if (tables.Count > 0)
                     {
-                        excelOperation.ExportDataToExcel(tables, sheetsName.ToArray());
+                        excelOperation.ToExcelMultiSheets(tables, sheetsName.ToArray());
                     }
                 }
                 Enabled = true;

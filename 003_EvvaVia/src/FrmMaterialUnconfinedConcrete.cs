@@ -2,12 +2,9 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using MCGeo;
-using MCCalc;
 using DalbeTec;
 using DalbeTec.Material;
 using ZedGraph;
-using ArchCADForm.Resources;
 
 namespace EvvaVia
 {
@@ -43,13 +40,13 @@ namespace EvvaVia
             // unmodified.
             this.isModified = Singletons.EmbeddedDataReader.ReadInt(5592) != 0;
             this.unitSystemsByName = new Dictionary<string, UnitSystemWidthNexuiz>();
-            this.displayTitle = MCUIResource.TEXT_9520;
-            this.fileExtension         = MCUIResource.TEXT_9521;
+            this.displayTitle = Singletons.ResourceText.ReadString(9520);
+            this.fileExtension         = Singletons.ResourceText.ReadString(9521);
             // Fields above must be set before InitializeComponent, since designer code and
             // handlers it wires may read them.
             InitializeComponent();
             // Runs after InitializeComponent because chartControl is only created there.
-            FrmLanguage.popMenuATM(this, chartControl);
+            SetFormat(chartControl);
         }
 
         #endregion

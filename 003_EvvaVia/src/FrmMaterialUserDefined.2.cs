@@ -4,7 +4,7 @@ using System.Data;
 using System.IO;
 using DalbeTec;
 using DalbeTec.Material;
-using Calculation;
+using MC;
 using Singletons;
 using System.Windows.Forms;
 
@@ -21,17 +21,17 @@ namespace EvvaVia
             // The target unit system comes from a stored value rather than from this form, so
             // stresses are converted from the form's units into that system; strains are unitless
             // and pass through unchanged.
-            UnitConvert convertByUnitSystemInfo = GCUtils.PuConvertObjectValue.GetConvertByUnitSystemInfo(this.UnitSystem.ToString(), ((UnitSystemWidthNexuiz)EmbeddedDataReader.ReadInt(20848)).ToString());
+            UnitConvert convertByUnitSystemInfo = new UnitConvert(UnitKey(this.UnitSystem), UnitKey((UnitSystemWidthNexuiz)EmbeddedDataReader.ReadInt(20848)));
             foreach (MaterialUserDefined material in this.materials)
             {
-                List<ChartItem> chartItemList = material.CloneChartItemList();
+                List<ChartItem> chartItemList = material.Items.ConvertAll(c => new ChartItem(c.Strain, c.Stress));
                 int num = chartItemList.Count - 1;
-                List<KeyValuePair<double, double>> outputList = new List<KeyValuePair<double, double>>();
+                List<ChartItem> outputList = new List<ChartItem>();
                 for (int i = 0; i <= num; i += 1)
                 {
-                    double doubleFromText = HelperClass.GetDoubleFromText(chartItemList[i].Strain);
-                    double num3 = convertByUnitSystemInfo.Convert(HelperClass.GetDoubleFromText(chartItemList[i].Stress));
-                    outputList.Add(new KeyValuePair<double, double>(doubleFromText, num3));
+                    double doubleFromText = Convert.ToDouble(chartItemList[i].Strain);
+                    double num3 = convertByUnitSystemInfo.Stress(Convert.ToDouble(chartItemList[i].Stress));
+                    outputList.Add(new ChartItem(doubleFromText, num3));
                 }
                 list.Add(new MaterialUserDefined(material.Name, outputList));
             }
@@ -45,16 +45,16 @@ namespace EvvaVia
             try
             {
                 this.ReloadMaterials();
-                UnitSystemWidthNexuiz defaultUnitSystemInfoForDB = HelperClass.DefaultUnitSystemInfoForDB;
+                UnitSystemWidthNexuiz defaultUnitSystemInfoForDB = UnitSystemWidthNexuiz.Kip_Inch;
                 
 
                 // 从用户目录下读取所有用户定义材料文件
-                string src = Path.Combine(HelperClass.GetUserFolder(), StringPool.ReadString(1461), this.headerText);
+                string src = Path.Combine(BuddyFrm.CadFolderPath, StringPool.ReadString(1461), this.headerText);
 
                 string dst = Path.Combine(src, StringPool.ReadString(23446));
                 // The archive is extracted before the folder check, so the folder can exist even
                 // when only the archive was present.
-                HelperClass.ExtractArchive(dst, src);
+                FileCompression.UnCompression(dst, src);
 
                 if (Directory.Exists(src) == false)
                 {
@@ -76,7 +76,7 @@ namespace EvvaVia
                         // record, not a curve, so it is never added as a material.
                         if (name.Equals(this.TrailingLabel))
                         {
-                            DataTable dataTable = HelperClass.ReadDataFromTxt(fileInfo.FullName);
+                            DataTable dataTable = DataTable2Txt.Open(fileInfo.FullName);
 
                             List<string> propertyList = new List<string>();
                             foreach (DataRow dataRow in dataTable.Rows)
@@ -98,28 +98,28 @@ namespace EvvaVia
                         }
                         else
                         {
-                            DataTable dataTable = HelperClass.ReadDataFromTxt(fileInfo.FullName);
+                            DataTable dataTable = DataTable2Txt.Open(fileInfo.FullName);
                             string text6 = name;
                             MaterialUserDefined materialUserDefined = new MaterialUserDefined();
                             materialUserDefined.Name = text6;
-                            materialUserDefined.UpdateChartItemList(this.ReadChartItems(dataTable));
+                            materialUserDefined.Items = this.ReadChartItems(dataTable);
                             this.materials.Add(materialUserDefined);
                         }
                     }
                 }
                 // Stored tables are converted from the unit system named in the label file, or
                 // from the default when no label file matched, into the form's current units.
-                UnitConvert convertByUnitSystemInfo = GCUtils.PuConvertObjectValue.GetConvertByUnitSystemInfo(defaultUnitSystemInfoForDB.ToString(), this.UnitSystem.ToString());
+                UnitConvert convertByUnitSystemInfo = new UnitConvert(UnitKey(defaultUnitSystemInfoForDB), UnitKey(this.UnitSystem));
                 foreach (MaterialUserDefined material in this.materials)
                 {
                     // This works on a clone, so the converted strain and stress values are not
                     // written back into the material.
-                    List<ChartItem> chartItemList = material.CloneChartItemList();
+                    List<ChartItem> chartItemList = material.Items.ConvertAll(c => new ChartItem(c.Strain, c.Stress));
                     int num2 = chartItemList.Count - 1;
                     for (int j = 0; j <= num2; j += 1)
                     {
-                        chartItemList[j].Strain = HelperClass.GetDoubleFromText(chartItemList[j].Strain);
-                        chartItemList[j].Stress = convertByUnitSystemInfo.Convert(HelperClass.GetDoubleFromText(chartItemList[j].Stress));
+                        chartItemList[j].Strain = Convert.ToDouble(chartItemList[j].Strain);
+                        chartItemList[j].Stress = convertByUnitSystemInfo.Stress(Convert.ToDouble(chartItemList[j].Stress));
                     }
                 }
 
@@ -144,7 +144,7 @@ namespace EvvaVia
 
         private void ExportTables(List<DataTable> allSteelMstblDataTable, List<string> listVersionNumber)
         {
-            string steelTableFolder = Path.Combine(HelperClass.GetUserFolder(), StringPool.ReadString(1461), this.headerText);
+            string steelTableFolder = Path.Combine(BuddyFrm.CadFolderPath, StringPool.ReadString(1461), this.headerText);
             if (Directory.Exists(steelTableFolder))
             {
                 // The folder is emptied first so files from materials that were removed do not end
@@ -167,26 +167,26 @@ namespace EvvaVia
             {
                 File.Delete(src);
             }
-            HelperClass.CreateArchive(steelTableFolder, src);
+            FileCompression.Compression(steelTableFolder, src);
             // After packing only the archive is meant to stay; the loose files are cleared again.
             HelperClass.ClearFolder(steelTableFolder, false);
         }
 
         private void ExportTable(DataTable mstblDataTable)
         {
-            string userFolder = Path.Combine(HelperClass.GetUserFolder(), StringPool.ReadString(1461)); 
+            string userFolder = Path.Combine(BuddyFrm.CadFolderPath, StringPool.ReadString(1461)); 
             if (!Directory.Exists(userFolder))
             {
                 DirectoryInfo directoryInfo2 = Directory.CreateDirectory(userFolder);
             }
-            string destFilePath = Path.Combine(HelperClass.GetUserFolder(), StringPool.ReadString(1461), this.headerText);
+            string destFilePath = Path.Combine(BuddyFrm.CadFolderPath, StringPool.ReadString(1461), this.headerText);
             string src = destFilePath;
-            HelperClass.WriteDataTableToTxt(mstblDataTable, src);
+            DataTable2Txt.Save(mstblDataTable, src);
         }
 
         private void ExportTableAs(DataTable dataTable, string destFilePath)
         {
-            string userFolder = Path.Combine(HelperClass.GetUserFolder(), StringPool.ReadString(1461), this.headerText);
+            string userFolder = Path.Combine(BuddyFrm.CadFolderPath, StringPool.ReadString(1461), this.headerText);
             if (!Directory.Exists(userFolder))
             {
                 DirectoryInfo directoryInfo = Directory.CreateDirectory(userFolder);
@@ -195,7 +195,7 @@ namespace EvvaVia
             // Path.Combine, so that string must supply the separator.
             string filePath = string.Concat(userFolder, StringPool.ReadString(18325), destFilePath, StringPool.ReadString(23455));
             string src = filePath;
-            HelperClass.WriteDataTableToTxt(dataTable, src);
+            DataTable2Txt.Save(dataTable, src);
         }
 
         private void HandleLoadEvent(object sender, EventArgs e)
@@ -216,10 +216,10 @@ namespace EvvaVia
                 {
                     return;
                 }
-                materialUserDefined.UpdateChartItemList(this.ReadChartItems(xrTable));
+                materialUserDefined.Items = this.ReadChartItems(xrTable);
                 // The same converted points fill the chart grid and draw the curve, so the two
                 // always match.
-                List<KeyValuePair<double, double>> linearPointValue = this.ConvertToPoints(materialUserDefined.CloneChartItemList());
+                List<KeyValuePair<double, double>> linearPointValue = this.ConvertToPoints(materialUserDefined.Items.ConvertAll(c => new ChartItem(c.Strain, c.Stress)));
                 this.FillChartGrid(linearPointValue);
                 this.PlotCurve(linearPointValue);
             }

@@ -64,23 +64,23 @@ namespace EvvaVia
         }
 
         /// <summary>
-        /// Each item's k1 becomes the key (horizontal value) and its k2 the value (vertical value),
-        /// in list order.
+        /// Each item's strain becomes the key (horizontal value) and its stress the value (vertical
+        /// value), in list order.
         /// </summary>
         List<KeyValuePair<double, double>> ConvertToPoints(List<DalbeTec.Material.ChartItem> cii)
         {
             List<KeyValuePair<double, double>> t_KVPList = new List<KeyValuePair<double, double>>();
             foreach (DalbeTec.Material.ChartItem item in cii)
             {
-                t_KVPList.Add(new KeyValuePair<double, double>(item.k1, item.k2));
+                t_KVPList.Add(new KeyValuePair<double, double>(item.Strain, item.Stress));
             }
             return t_KVPList;
         }
 
         void FillChartGrid(List<KeyValuePair<double, double>> kvpList)
         {
-            // Column names come from the global string table, and ReadChartItems reads the rows
-            // back by these same names.
+            // Column names come from the global string table. ReadChartItems reads the rows back
+            // by position, so the typed, imported and stored tables read the same way.
             DataTable t_dt = new DataTable();
             DataColumn t_X = t_dt.Columns.Add(C3DLL.GlobalStrDict.msHorizontalAxis);
             DataColumn t_Y = t_dt.Columns.Add(C3DLL.GlobalStrDict.msVerticalAxis);
@@ -103,7 +103,7 @@ namespace EvvaVia
         {
             try
             {
-                DalbeTec.ArchMaterial.setupGraph(this, chartControl);
+                ClearChartGraph(chartControl);
                 PointPairList t_ppList = new PointPairList();
                 foreach (KeyValuePair<double, double> kvp in kvpList)
                 {
@@ -114,8 +114,8 @@ namespace EvvaVia
 
                 string t_Xlab = C3DLL.GlobalStrDict.msHorizontalAxis;
                 string t_Ylab = C3DLL.GlobalStrDict.msVerticalAxis;
-                // new Double() passes 0.0 for both numeric arguments, and the title is empty.
-                DalbeTec.ArchMaterial.drawGraph(this, chartControl, t_ppList, new Double(), new Double(), "", t_Xlab, t_Ylab);
+                // The title is empty.
+                CreateGraph(chartControl, t_ppList, System.Drawing.Color.Blue, "", t_Xlab, t_Ylab);
             }
             catch
             { }
@@ -127,7 +127,7 @@ namespace EvvaVia
             // shown.
             if (materialListBox.SelectedItem == null) return;
             DalbeTec.Material.MaterialUserDefined mud = materialListBox.SelectedItem as DalbeTec.Material.MaterialUserDefined;
-            List<KeyValuePair<double, double>> kvpList = this.ConvertToPoints(mud.ChartItems);
+            List<KeyValuePair<double, double>> kvpList = this.ConvertToPoints(mud.Items);
             FillChartGrid(kvpList);
             PlotCurve(kvpList);
             nameTextBox.Text = mud.Name;    //加载材料名给字段材料名
@@ -143,8 +143,8 @@ namespace EvvaVia
                 try
                 {
                     DalbeTec.Material.ChartItem t_chartItem = new DalbeTec.Material.ChartItem();
-                    t_chartItem.k1 = double.Parse(dr[C3DLL.GlobalStrDict.msHorizontalAxis].ToString());
-                    t_chartItem.k2 = double.Parse(dr[C3DLL.GlobalStrDict.msVerticalAxis].ToString());
+                    t_chartItem.Strain = double.Parse(dr[0].ToString());
+                    t_chartItem.Stress = double.Parse(dr[1].ToString());
                     t_chartElementList.Add(t_chartItem);
                 }
                 catch
@@ -192,7 +192,7 @@ namespace EvvaVia
                 // Returning here leaves the lists unchanged and isModified untouched.
                 if (!ValidateTable(t_dt)) return;
 
-                mud.ChartItems = this.ReadChartItems(t_dt);
+                mud.Items = this.ReadChartItems(t_dt);
 
                 // materials and the list box must stay in step, so both get the same object.
                 materials.Add(mud);
@@ -224,6 +224,21 @@ namespace EvvaVia
             // selection.
             materialListBox.SelectedIndex = materialListBox.Items.Count - 1;
             isModified = true;
+        }
+
+        /// <summary>
+        /// 特殊符号和中文判断：名称只能含有可作文件名的ASCII字符，因为材料按名称存为文件
+        /// </summary>
+        bool UserMaterialNameValidation(string name)
+        {
+            foreach (char c in name)
+            {
+                if (c > 127 || System.IO.Path.GetInvalidFileNameChars().Contains(c))
+                {
+                    return false;
+                }
+            }
+            return true;
         }
 
         void RefreshMaterialList2()

@@ -4,10 +4,6 @@ using System.Linq;
 using DalbeTec.Material;
 using System.Windows.Forms;
 using DalbeTec;
-using ArchCADApp.Global;
-using DalbeTec.FormulaEditor;
-using MCCalc;
-using MCCalc.Parser;
 using Singletons;
 
 namespace EvvaVia
@@ -32,7 +28,7 @@ namespace EvvaVia
                     return;
                 }
                 MaterialUserDefined selected = materialListBox.SelectedItem as MaterialUserDefined;
-                bool isReferenced = IsMaterialReferenced(ParentForm, selected.Name);
+                bool isReferenced = BuddyFrm.IsMaterialBeUsed(selected.Name);
                 // A material that is in use may not change its name, but its property table can
                 // still be edited under the old name.
                 if (name != selected.Name && isReferenced)
@@ -54,14 +50,14 @@ namespace EvvaVia
                 }
                 // Skipped when the name is unchanged, so confirming again under the same name is
                 // not rejected.
-                if (name != selected.Name && MaterialNameExists(name))
+                if (name != selected.Name && BuddyFrm.GetMaterialNames().Contains(name))
                 {
                     MessageBox.Show(StringPool.ReadString(491), "system info", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
                 System.Data.DataTable t = dataGrid.DataSource as System.Data.DataTable;
                 selected.Name = name;
-                selected.PropertyTable = ReadChartItems(t);
+                selected.Items = ReadChartItems(t);
                 RefreshMaterialList();
                 isModified = true;
                 // Set only when the edited material is in use.
@@ -104,7 +100,7 @@ namespace EvvaVia
             List<string> sheetNameList = new List<string>();
             foreach (MaterialUserDefined md in materials)
             {
-                tabList.Add(md.PropertyTable);
+                tabList.Add(md.ToDataTable());
                 sheetNameList.Add(md.Name);
                 System.Data.DataRow dr = t.NewRow();
                 dr["材料名称"] = md.Name;
@@ -134,7 +130,7 @@ namespace EvvaVia
                 string filename = openFileDialog.FileName;
 
                 //2.读取文件.
-                System.Data.DataTable t = ExcelOperation.ExcelToDataTable(filename);
+                System.Data.DataTable t = DalbeTec.Data.DataHelper.FromExcel(filename);
                 dataGrid.DataSource = BuildExportTable(t);
                 foreach (DataGridViewColumn col in dataGrid.Columns)
                 {
@@ -209,7 +205,7 @@ namespace EvvaVia
                 tabList.Add(t);
                 sheetNameList.Add(FormulaResources.FormulaSystemReplaceNameTable);
                 ExcelOperation excel = new ExcelOperation(filename);
-                excel.Write(tabList, sheetNameList.ToArray());
+                excel.ToExcelMultiSheets(tabList, sheetNameList.ToArray());
 
                 DialogResult result = MessageBox.Show(FormulaResources.FormulaSystemReplaceNameTable + FormulaResources.InfoSaveComplete + FormulaResources.InfoOpenThisExcelFileOrNot, MessageBoxResources.INFO_INFORMATION, MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
             }

@@ -1,8 +1,5 @@
 using DalbeTec;
-using DalbeTec.ArchitectureModel.Wall;
-using DalbeTec.Constants;
 using DalbeTec.Material;
-using MCGA;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -21,7 +18,7 @@ namespace EvvaVia
                 if (this.openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     string fileName = this.openFileDialog.FileName;
-                    System.Data.DataTable dataTable = ExcelOperation.GetData(fileName);
+                    System.Data.DataTable dataTable = DalbeTec.Data.DataHelper.FromExcel(fileName);
                     // The spreadsheet is bound only after passing through BuildExportTable, so the
                     // grid shows that method's shape rather than the raw sheet.
                     this.dataGrid.DataSource = this.BuildExportTable(dataTable);
@@ -51,7 +48,7 @@ namespace EvvaVia
                     // DataTable.
                     System.Data.DataTable data = this.dataGrid.DataSource as System.Data.DataTable;
                     string fileName = this.saveFileDialog.FileName;
-                    ExcelOperation.SaveDataTableAsXls(data, fileName);
+                    new ExcelOperation(fileName).ToExcelMultiSheets(new System.Collections.Generic.List<System.Data.DataTable> { data }, new string[] { DalbeTec.Data.DataHelper.TableName });
                     System.Windows.Forms.MessageBox.Show("存储成功", "提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                 }
             }
@@ -83,9 +80,9 @@ namespace EvvaVia
                 DalbeTec.ReportMaterialData item = new DalbeTec.ReportMaterialData
                 {
                     Name = materialUserDefined.Name,
-                    Title = "用户自定义材料",
-                    Id = materialUserDefined.Id,
-                    MaterialDetailDefinition = this.BuildReportTable(this.dataGrid.DataSource as System.Data.DataTable)
+                    Type = "用户自定义材料",
+                    InputDataTable = materialUserDefined.ToDataTable(),
+                    ChartDataTable = this.BuildReportTable(this.dataGrid.DataSource as System.Data.DataTable)
                 };
                 list.Add(item);
             }
@@ -125,8 +122,8 @@ namespace EvvaVia
                     excelOperation = new ExcelOperation(fileName);
                     System.Collections.Generic.List<System.Data.DataTable> tables = new System.Collections.Generic.List<System.Data.DataTable>();
                     System.Collections.Generic.List<string> sheetNames = new System.Collections.Generic.List<string>();
-                    System.Data.DataTable table = this.GetExportTable(this.dataGrid.DataSource as System.Data.DataTable);
-                    // When GetExportTable returns null, no sheet is added and nothing is written
+                    System.Data.DataTable table = this.dataGrid.DataSource as System.Data.DataTable;
+                    // When the grid holds no table, no sheet is added and nothing is written
                     // to the chosen file.
                     if (table != null)
                     {
@@ -142,7 +139,7 @@ namespace EvvaVia
                     }
                     if (tables.Count > 0)
                     {
-                        excelOperation.ExportDataTables(tables, sheetNames.ToArray());
+                        excelOperation.ToExcelMultiSheets(tables, sheetNames.ToArray());
                     }
                 }
                 // The cursor is reset on both the normal and the failing path; a failure is

@@ -33,6 +33,7 @@ namespace EvvaVia {
             this.editButton = new System.Windows.Forms.Button();
             this.copyButton = new System.Windows.Forms.Button();
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
+            this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
             this.mainSplitter.Panel1.SuspendLayout();
             this.mainSplitter.Panel2.SuspendLayout();
             this.mainSplitter.SuspendLayout();

@@ -6,9 +6,8 @@ using System.Windows.Forms;
 using DalbeTec;
 using DalbeTec.Material;
 using ZedGraph;
-using Calculation;
-using MCCalc;
-using MCGEO;
+using Label = System.Windows.Forms.Label;
+using MC;
 using Singletons;
 
 namespace EvvaVia
@@ -60,22 +59,22 @@ namespace EvvaVia
         {
             InitializeComponent();
             InitializeUnitSystems();
-            Global.ModifyZedGraphControlPrintForI(this, chartControl);
+            SetFormat(chartControl);
         }
 
         //关联单位系统添加数据.
         private void InitializeUnitSystems()
         {
             unitSystems.Clear();
-            unitSystems.Add(StringPool.ReadString(7145), UnitSystemWidthNexuiz.SI);
-            unitSystems.Add(StringPool.ReadString(7162), UnitSystemWidthNexuiz.SIMM);
-            unitSystems.Add(StringPool.ReadString(7179), UnitSystemWidthNexuiz.CGS);
-            unitSystems.Add(StringPool.ReadString(7188), UnitSystemWidthNexuiz.MMKS);
-            unitSystems.Add(StringPool.ReadString(7199), UnitSystemWidthNexuiz.MMNS);
-            unitSystems.Add(StringPool.ReadString(7214), UnitSystemWidthNexuiz.UMKS);
-            unitSystems.Add(StringPool.ReadString(7229), UnitSystemWidthNexuiz.FPS);
-            unitSystems.Add(StringPool.ReadString(7236), UnitSystemWidthNexuiz.IPS);
-            unitSystems.Add(StringPool.ReadString(7245), UnitSystemWidthNexuiz.USCS);
+            unitSystems.Add(StringPool.ReadString(7145), UnitSystemWidthNexuiz.Kip_Feet);
+            unitSystems.Add(StringPool.ReadString(7162), UnitSystemWidthNexuiz.Kip_Inch);
+            unitSystems.Add(StringPool.ReadString(7179), UnitSystemWidthNexuiz.KN_M);
+            unitSystems.Add(StringPool.ReadString(7188), UnitSystemWidthNexuiz.KN_MM);
+            unitSystems.Add(StringPool.ReadString(7199), UnitSystemWidthNexuiz.LB_Feet);
+            unitSystems.Add(StringPool.ReadString(7214), UnitSystemWidthNexuiz.LB_Inch);
+            unitSystems.Add(StringPool.ReadString(7229), UnitSystemWidthNexuiz.N_M);
+            unitSystems.Add(StringPool.ReadString(7236), UnitSystemWidthNexuiz.N_MM);
+            unitSystems.Add(StringPool.ReadString(7245), UnitSystemWidthNexuiz.None);
         }
 
         protected override void OnLoad(EventArgs e)
@@ -126,16 +125,16 @@ namespace EvvaVia
             {
                 names.Add(material.Name);
             }
-            if (ParentMaterialForm != null)
+            if (BuddyFrm != null)
             {
-                ParentMaterialForm.FilterMaterials(ParentMaterialForm.MaterialsTypeUD, names);
+                BuddyFrm.RefreshMaterialTypeAndNames(BuddyFrm.MaterialsTypeUD, names);
             }
             Close();
             // ContinueAdding is set only by ApplyUnitSystem, so the parent is flagged only after a
             // unit conversion happened while the dialog was shown.
             if (ContinueAdding)
             {
-                ParentMaterialForm.UpdateChecked = true;
+                BuddyFrm.IsShapesOrMaterailsChanged = true;
             }
         }
 
@@ -159,7 +158,7 @@ namespace EvvaVia
                 materials.Clear();
                 foreach (MaterialUserDefined material in sourceMaterials)
                 {
-                    materials.Add(material.Clone());
+                    materials.Add(material.Copym());
                 }
             }
         }
@@ -184,12 +183,12 @@ namespace EvvaVia
             base.OnVisibleChanged(e);
             if (Visible)
             {
-                if (ParentMaterialForm != null)
+                if (BuddyFrm != null)
                 {
                     // Capture the previous unit system before it is overwritten, because
                     // ApplyUnitSystem converts from this value to the new UnitSystem.
                     UnitSystemWidthNexuiz oldUnitSystem = UnitSystem;
-                    UnitSystem = ParentMaterialForm.UnitSystem;
+                    UnitSystem = BuddyFrm.Unit;
 
                     ApplyUnitSystem(oldUnitSystem);
                 }
@@ -203,7 +202,7 @@ namespace EvvaVia
                 {
                     // Clones keep the snapshot separate from edits made to the live materials
                     // while the dialog is open.
-                    sourceMaterials.Add(material.Clone());//初始值赋值为了后续操作中点击取消还原为初始值
+                    sourceMaterials.Add(material.Copym());//初始值赋值为了后续操作中点击取消还原为初始值
                 }
 
                 RefreshMaterialView();
@@ -215,7 +214,7 @@ namespace EvvaVia
             dataGrid.DataSource = null;
             nameTextBox.Text = "";
             BindMaterialTable();
-            ResetChart(chartControl);
+            ClearChartGraph(chartControl);
             // The selection is made before RefreshMaterialList runs, so an empty list leaves
             // nothing selected.
             if (materialListBox.Items.Count > 0)
@@ -233,7 +232,7 @@ namespace EvvaVia
             materialListBox.Items.Clear();
             materials.Clear();
             BindMaterialTable();
-            ResetChart(chartControl);
+            ClearChartGraph(chartControl);
         }
 
         /// <summary>
@@ -249,19 +248,19 @@ namespace EvvaVia
         {
             // The converter is built from the previous system (the argument) to the current
             // UnitSystem field, so UnitSystem must already hold the new value when this runs.
-            Calculation.UnitConvert unitconvert = Calculation.Product.GetUnitConvert((int)newUnitSystem, (int)UnitSystem);
+            MC.UnitConvert unitconvert = new MC.UnitConvert(UnitKey(newUnitSystem), UnitKey(UnitSystem));
 
             foreach (var item in materials)
             {
                 // Only the Y values (enthalpy) are converted. The X values (temperature) keep
                 // their numbers.
-                List<ChartItem> chartItems = item.TempAndEnthalpyChartitems;
+                List<ChartItem> chartItems = item.Items;
                 int chartCount = chartItems.Count;
 
                 for (int i = 0; i < chartCount; i++)
                 {
-                    chartItems[i].X = chartItems[i].X;
-                    chartItems[i].Y = unitconvert.iConvert(chartItems[i].Y);
+                    chartItems[i].Strain = chartItems[i].Strain;
+                    chartItems[i].Stress = unitconvert.Stress(chartItems[i].Stress);
                 }
             }
             materialListBox.Items.Clear();

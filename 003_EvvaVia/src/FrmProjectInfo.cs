@@ -1,8 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using MCCalc;
-using MCGeo.Entity2D;
+using DalbeTec;
 
 namespace EvvaVia
 {
@@ -114,7 +113,7 @@ namespace EvvaVia
             // buttonOk
             // 
             this.buttonOk.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-            this.buttonOk.Location = new System.Drawing.Point(240, 194);
+            this.buttonOk.Location = new System.Drawing.Point(165, 194);
             this.buttonOk.Name = "buttonOk";
             this.buttonOk.Size = new System.Drawing.Size(65, 22);
             this.buttonOk.TabIndex = 7;
@@ -173,10 +172,10 @@ namespace EvvaVia
             // The fields stay empty when there is no owner or no drawing, so Apply then stores
             // empty names.
             if (IGetProjectOwner() == null) return;
-            if (IGetProjectOwner().cadControl1.GetLogicDrawing() == null) return;
-            textBoxDesigner.Text = IGetProjectOwner().cadControl1.GetLogicDrawing().EDesingerName;
-            textBoxCheck.Text = IGetProjectOwner().cadControl1.GetLogicDrawing().EChecker;
-            textBoxAuditor.Text = IGetProjectOwner().cadControl1.GetLogicDrawing().EAuditor;
+            if (IGetProjectOwner().cadControl1.ProjectInfo == null) return;
+            textBoxDesigner.Text = IGetProjectOwner().cadControl1.ProjectInfo.Project;
+            textBoxCheck.Text = IGetProjectOwner().cadControl1.ProjectInfo.Company;
+            textBoxAuditor.Text = IGetProjectOwner().cadControl1.ProjectInfo.Engineer;
         }
 
         /// <summary>
@@ -187,9 +186,17 @@ namespace EvvaVia
         {
             if (IGetProjectOwner() != null)
             {
-                IGetProjectOwner().cadControl1.SetInfo(new ProjectInfo(textBoxDesigner.Text.Trim(), textBoxCheck.Text.Trim(), textBoxAuditor.Text.Trim()));
+                IGetProjectOwner().cadControl1.ProjectInfo = new ProjectInfo(textBoxDesigner.Text.Trim(), textBoxCheck.Text.Trim(), textBoxAuditor.Text.Trim());
             }
             Close();
+        }
+
+        /// <summary>
+        /// The main window that opened this dialog, or null.
+        /// </summary>
+        private FrmMain IGetProjectOwner()
+        {
+            return Owner as FrmMain;
         }
 
         private void buttonCancel_Click(object sender, EventArgs e)

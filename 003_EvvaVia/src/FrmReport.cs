@@ -79,22 +79,20 @@ namespace EvvaVia
 			this.btnSaveReport.UseVisualStyleBackColor = false;
 			this.btnSaveReport.Click += this.btnSaveReport_Click;
 			this.custReport1.BackColor = Color.White;
-			this.custReport1.SlabThick = null;
-			this.custReport1.BeamWidth = null;
-			this.custReport1.SetData(null);
-			this.custReport1.ImageName = StringPool.ReadString(11036);
+			this.custReport1.DtGeneral = null;
+			this.custReport1.FileName = StringPool.ReadString(11036);
 			this.custReport1.Font = new Font(StringPool.ReadString(11053), 9f);
-			this.custReport1.ShowTitle = true;
+			this.custReport1.IsShowBottomText = true;
 			this.custReport1.Location = new Point(225, 0);
 			this.custReport1.Margin = new Padding(4, 4, 4, 4);
 			this.custReport1.Name = StringPool.ReadString(11084);
-			projectInfo1.BuildUnit = "";
-			projectInfo1.DesignUnit = "";
-			projectInfo1.ProjectName = "";
-			this.custReport1.ProjectInfo = projectInfo1;
-			this.custReport1.UnitSystemWidth = UnitSystemWidthNexuiz.LandSplit;
+			projectInfo1.Company = "";
+			projectInfo1.Engineer = "";
+			projectInfo1.Project = "";
+			this.custReport1.ProjectInfos = projectInfo1;
+			this.custReport1.ReportUnit = UnitSystemWidthNexuiz.Kip_Feet;
 			this.custReport1.Size = new Size(714, 1300);
-			this.custReport1.ReportTitle = StringPool.ReadString(11107);
+			this.custReport1.SystemName = StringPool.ReadString(11107);
 			this.custReport1.TabIndex = 0;
 			this.pictureBxGraph.BackColor = Color.White;
 			this.pictureBxGraph.Dock = DockStyle.Left;
@@ -144,31 +142,29 @@ namespace EvvaVia
 		/// </summary>
 		private void SetFileToForm()
 		{
-			this.custReport1.ClearReport();
+			this.custReport1.Clear();
 			// With no owner, the report is only cleared and redrawn with whatever it already
 			// holds.
-			if (((FrmExamine)base.Owner) != null)
+			if (((FrmMain)base.Owner) != null)
 			{
-				((FrmExamine)base.Owner).cadControl2.AssignTo(this.custReport1.cadControl1);
-				DataTable tbl = ((FrmExamine)base.Owner).dgvGenaral.DataSource as DataTable;
-				this.custReport1.SetData(this.Table2Table(tbl));
-				((FrmExamine)base.Owner).DrawChart(this.custReport1.ZedChart);
-				this.custReport1.ProjectInfo = new ProjectInfo(((FrmExamine)base.Owner).cadControl1.ProjectInfo.ProjectName, ((FrmExamine)base.Owner).cadControl1.ProjectInfo.BuildUnit, ((FrmExamine)base.Owner).cadControl1.ProjectInfo.DesignUnit);
-				this.custReport1.BeamWidth = ((FrmExamine)base.Owner).beamWidth;
-				this.custReport1.SlabThick = ((FrmExamine)base.Owner).slabThick;
-				string value = ((FrmExamine)base.Owner).ProjectBackgroundImageName;
+				((FrmMain)base.Owner).cadControl2.CopyTo(this.custReport1.cadControl1);
+				DataTable tbl = ((FrmMain)base.Owner).dgvGenaral.DataSource as DataTable;
+				this.custReport1.DtGeneral = this.Table2Table(tbl);
+				((FrmMain)base.Owner).LoadReportChartData(this.custReport1.ZedChart);
+				this.custReport1.ProjectInfos = new ProjectInfo(((FrmMain)base.Owner).cadControl1.ProjectInfo.Project, ((FrmMain)base.Owner).cadControl1.ProjectInfo.Company, ((FrmMain)base.Owner).cadControl1.ProjectInfo.Engineer);
+				string value = ((FrmMain)base.Owner).OpenedFilePath;
 				string imageName = StringPool.ReadString(11208);
-				// Uses the background image's file name without its extension as the report image
+				// Uses the opened project file's name without its extension as the report file
 				// name. If the file does not exist, a pooled default name is used instead.
 				if (File.Exists(value))
 				{
 					FileInfo fileInfo = new FileInfo(value);
 					imageName = fileInfo.Name.Substring(0, fileInfo.Name.Length - fileInfo.Extension.Length);
 				}
-				this.custReport1.ImageName = imageName;
-				this.custReport1.UnitSystemWidth = ((FrmExamine)base.Owner).unitSystem;
+				this.custReport1.FileName = imageName;
+				this.custReport1.ReportUnit = ((FrmMain)base.Owner).Unit;
 			}
-			this.custReport1.UpdateReport();
+			this.custReport1.PrepareData();
 		}
 
 		/// <summary>
@@ -188,7 +184,7 @@ namespace EvvaVia
 				dataTable.Columns.Add(dataColumn.ColumnName);
 			}
 			// Labels depend on the owner's unitSystem and must be rebuilt before the row loop
-			// reads them. This needs a FrmExamine owner, which SetFileToForm checks before calling
+			// reads them. This needs a FrmMain owner, which SetFileToForm checks before calling
 			// here.
 			this.SetReportTitle();
 			int num = 0;
@@ -226,9 +222,9 @@ namespace EvvaVia
 		private void SetReportTitle()
 		{
 			this.reportTitleStr.Clear();
-			switch (((FrmExamine)base.Owner).unitSystem)
+			switch (((FrmMain)base.Owner).Unit)
 			{
-			case UnitSystemWidthNexuiz.Urban:
+			case UnitSystemWidthNexuiz.Kip_Inch:
 				this.reportTitleStr.Add(StringPool.ReadString(11245));
 				this.reportTitleStr.Add(StringPool.ReadString(11260));
 				this.reportTitleStr.Add(StringPool.ReadString(11279));
@@ -239,7 +235,7 @@ namespace EvvaVia
 				this.reportTitleStr.Add(StringPool.ReadString(11260));
 				this.reportTitleStr.Add(StringPool.ReadString(11313));
 				return;
-			case UnitSystemWidthNexuiz.LandSplit:
+			case UnitSystemWidthNexuiz.Kip_Feet:
 				this.reportTitleStr.Add(StringPool.ReadString(11245));
 				this.reportTitleStr.Add(StringPool.ReadString(11324));
 				this.reportTitleStr.Add(StringPool.ReadString(11343));
@@ -250,7 +246,7 @@ namespace EvvaVia
 				this.reportTitleStr.Add(StringPool.ReadString(11324));
 				this.reportTitleStr.Add(StringPool.ReadString(11313));
 				return;
-			case UnitSystemWidthNexuiz.Farmland:
+			case UnitSystemWidthNexuiz.KN_MM:
 				this.reportTitleStr.Add(StringPool.ReadString(11377));
 				this.reportTitleStr.Add(StringPool.ReadString(11390));
 				this.reportTitleStr.Add(StringPool.ReadString(11407));
@@ -261,7 +257,7 @@ namespace EvvaVia
 				this.reportTitleStr.Add(StringPool.ReadString(11390));
 				this.reportTitleStr.Add(StringPool.ReadString(11313));
 				return;
-			case UnitSystemWidthNexuiz.Forest:
+			case UnitSystemWidthNexuiz.KN_M:
 				this.reportTitleStr.Add(StringPool.ReadString(11377));
 				this.reportTitleStr.Add(StringPool.ReadString(11435));
 				this.reportTitleStr.Add(StringPool.ReadString(11454));
@@ -272,7 +268,7 @@ namespace EvvaVia
 				this.reportTitleStr.Add(StringPool.ReadString(11435));
 				this.reportTitleStr.Add(StringPool.ReadString(11313));
 				return;
-			case UnitSystemWidthNexuiz.Water:
+			case UnitSystemWidthNexuiz.LB_Inch:
 				this.reportTitleStr.Add(StringPool.ReadString(11486));
 				this.reportTitleStr.Add(StringPool.ReadString(11260));
 				this.reportTitleStr.Add(StringPool.ReadString(11279));
@@ -283,7 +279,7 @@ namespace EvvaVia
 				this.reportTitleStr.Add(StringPool.ReadString(11260));
 				this.reportTitleStr.Add(StringPool.ReadString(11313));
 				return;
-			case UnitSystemWidthNexuiz.Oilfield:
+			case UnitSystemWidthNexuiz.LB_Feet:
 				this.reportTitleStr.Add(StringPool.ReadString(11486));
 				this.reportTitleStr.Add(StringPool.ReadString(11324));
 				this.reportTitleStr.Add(StringPool.ReadString(11343));
@@ -294,7 +290,7 @@ namespace EvvaVia
 				this.reportTitleStr.Add(StringPool.ReadString(11324));
 				this.reportTitleStr.Add(StringPool.ReadString(11313));
 				return;
-			case UnitSystemWidthNexuiz.Railway:
+			case UnitSystemWidthNexuiz.N_MM:
 				this.reportTitleStr.Add(StringPool.ReadString(11537));
 				this.reportTitleStr.Add(StringPool.ReadString(11390));
 				this.reportTitleStr.Add(StringPool.ReadString(11407));
@@ -305,7 +301,7 @@ namespace EvvaVia
 				this.reportTitleStr.Add(StringPool.ReadString(11390));
 				this.reportTitleStr.Add(StringPool.ReadString(11313));
 				return;
-			case UnitSystemWidthNexuiz.Subway:
+			case UnitSystemWidthNexuiz.N_M:
 				this.reportTitleStr.Add(StringPool.ReadString(11537));
 				this.reportTitleStr.Add(StringPool.ReadString(11435));
 				this.reportTitleStr.Add(StringPool.ReadString(11454));
@@ -316,11 +312,11 @@ namespace EvvaVia
 				this.reportTitleStr.Add(StringPool.ReadString(11435));
 				this.reportTitleStr.Add(StringPool.ReadString(11313));
 				return;
-			// Education adds no labels, leaving the list empty, so Table2Table copies no rows for
+			// None adds no labels, leaving the list empty, so Table2Table copies no rows for
 			// this unit setting.
-			case UnitSystemWidthNexuiz.Education:
+			case UnitSystemWidthNexuiz.None:
 				break;
-			// Any other unit setting uses the same nine labels as LandSplit.
+			// Any other unit setting uses the same nine labels as Kip_Feet.
 			default:
 				this.reportTitleStr.Add(StringPool.ReadString(11245));
 				this.reportTitleStr.Add(StringPool.ReadString(11324));
@@ -342,7 +338,7 @@ namespace EvvaVia
 			this.Cursor = Cursors.WaitCursor;
 			this.pictureBxGraph.BackColor = Color.Transparent;
 			this.pictureBxGraph.Refresh();
-			this.custReport1.PrintReport();
+			this.custReport1.Print();
 			this.pictureBxGraph.BackColor = Color.White;
 			this.custReport1.Refresh();
 			this.button3.Refresh();

@@ -133,21 +133,21 @@ namespace EvvaVia
         {
             switch (snapSettings)
             {
-                case DalbeTec.ESnapObject.SOAll:
+                case DalbeTec.ESnapObject.ShapesAndGrid:
                     radioButtonAll.Checked=true;
                     break;
-                case DalbeTec.ESnapObject.SOPoint:
+                case DalbeTec.ESnapObject.Shapes:
                     radioButtonPoint.Checked=true;
                     break;
-                case DalbeTec.ESnapObject.SOMid:
+                case DalbeTec.ESnapObject.Grid:
                     radioButtonMid.Checked=true;
                     break;
-                case DalbeTec.ESnapObject.SOInt:
+                case DalbeTec.ESnapObject.None:
                     radioButtonInt.Checked=true;
                     break;
                 default:
-                    // Any value not matched above falls back to intersection snapping, so the
-                    // dialog always opens with one option checked.
+                    // Any value not matched above falls back to the last option, so the dialog
+                    // always opens with one option checked.
                     radioButtonInt.Checked=true;
                     break;
             }
@@ -171,19 +171,19 @@ namespace EvvaVia
             {
                 if (radioButtonMid.Checked)
                 {
-                    _snapSettings=DalbeTec.ESnapObject.SOMid;
+                    _snapSettings=DalbeTec.ESnapObject.Grid;
                 }
                 else if (radioButtonAll.Checked)
                 {
-                    _snapSettings=DalbeTec.ESnapObject.SOAll;
+                    _snapSettings=DalbeTec.ESnapObject.ShapesAndGrid;
                 }
                 else if (radioButtonPoint.Checked)
                 {
-                    _snapSettings=DalbeTec.ESnapObject.SOPoint;
+                    _snapSettings=DalbeTec.ESnapObject.Shapes;
                 }
                 else if (radioButtonInt.Checked)
                 {
-                    _snapSettings=DalbeTec.ESnapObject.SOInt;
+                    _snapSettings=DalbeTec.ESnapObject.None;
                 }
             }
             catch

@@ -1,4 +1,4 @@
-using Calculation;
+using MC;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -401,10 +401,8 @@ namespace EvvaVia
 
             var dt = new DataTable();
 
-            // Rows are filled by position, so dr[0] and dr[1] write into the first two columns
-            // added here in this order, and the third column stays empty.
-            dt.Columns.Add();
-
+            // Rows are filled by position, so dr[0] and dr[1] write into the two columns added
+            // here in this order.
             var colName = dt.Columns.Add("Information");
             var colValue = dt.Columns.Add("Value");
 

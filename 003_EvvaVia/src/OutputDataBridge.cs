@@ -10,9 +10,9 @@ namespace EvvaVia
         /// Copies a CAD shape into the engine's shape input, field by field, and rebuilds each
         /// vertex as an engine point.
         /// </summary>
-        public static Calculation.ShapeInput Convert(CadShapeInput shape)
+        public static MC.ShapeInput Convert(CadShapeInput shape)
         {
-            Calculation.ShapeInput result = new Calculation.ShapeInput();
+            MC.ShapeInput result = new MC.ShapeInput();
 
             result.includedShapes = shape.includedShapes;
             result.isMain = shape.isMain;
@@ -26,7 +26,7 @@ namespace EvvaVia
             {
                 // Vertices are added in their original order, so the outline's winding and
                 // sequence are kept.
-                result.vertices.Add(new Calculation.Point2d(item.X, item.Y));
+                result.vertices.Add(new MC.TPoint(item.X, item.Y));
             }
 
             return result;
@@ -35,9 +35,9 @@ namespace EvvaVia
         /// <summary>
         /// Copies a bar's area, position, prestrain and material reference unchanged.
         /// </summary>
-        public static Calculation.BarInput Convert(CadBarInput bar)
+        public static MC.BarInput Convert(CadBarInput bar)
         {
-            Calculation.BarInput result = new Calculation.BarInput();
+            MC.BarInput result = new MC.BarInput();
             result.barArea = bar.barArea;
             result.barName = bar.barName;
             result.materialName = bar.materialName;
@@ -50,75 +50,75 @@ namespace EvvaVia
         }
 
         
-        public static Calculation.ConfinedConcreteRectangular Convert(DalbeTec.Material.MaterialConfinedConcreteRect matOld)
+        public static MC.ConfinedConcreteRectangular Convert(DalbeTec.Material.MaterialConfinedConcreteRect matOld)
         {
-            Calculation.ConfinedConcreteRectangular result = new Calculation.ConfinedConcreteRectangular();
+            MC.ConfinedConcreteRectangular result = new MC.ConfinedConcreteRectangular();
 
             result.As = matOld.As;
-            result.bc = matOld.bc;
+            result.bc = matOld.Bc;
             // This maps only an exact true to true; if the source type allows null, null becomes
             // false.
-            result.detailedConfinemnt = matOld.detailedConfinemnt == true ? true : false;
-            result.esu = matOld.esu;
-            result.fc = matOld.fc;
-            result.ft = matOld.ft;
-            result.fyh = matOld.fyh;
-            result.hc = matOld.hc;
-            result.inputCoefficient = matOld.inputCoefficient;
-            result.name = matOld.name;
-            result.rox = matOld.rox;
-            result.roy = matOld.roy;
-            result.s_clr = matOld.s_clr;
-            result.transType = matOld.transType;
-            result.wi = matOld.wi;
+            result.detailedConfinemnt = matOld.Simple == true ? true : false;
+            result.esu = matOld.Esu;
+            result.fc = matOld.Fc;
+            result.ft = matOld.Ft;
+            result.fyh = matOld.Fyh;
+            result.hc = matOld.Dc;
+            result.inputCoefficient = matOld.InputKe;
+            result.name = matOld.Name;
+            result.rox = matOld.Xratio;
+            result.roy = matOld.Yratio;
+            result.s_clr = matOld.Sclear;
+            result.transType = matOld.TransType;
+            result.wi = matOld.Wi;
 
             return result;
         }
 
-        public static Calculation.ConfinedConcreteCircular Convert(DalbeTec.Material.MaterialConfinedConcreteCir matOld)
+        public static MC.ConfinedConcreteCircular Convert(DalbeTec.Material.MaterialConfinedConcreteCir matOld)
         {
-            Calculation.ConfinedConcreteCircular result = new Calculation.ConfinedConcreteCircular();
+            MC.ConfinedConcreteCircular result = new MC.ConfinedConcreteCircular();
             result.As = matOld.As;
             result.Asp = matOld.Asp;
-            result.coreDia = matOld.coreDia;
-            result.detailedConfinemnt = matOld.detailedConfinemnt == true ? true : false;
-            result.esu = matOld.esu;
-            result.fc = matOld.fc;
-            result.ft = matOld.ft;
-            result.fyh = matOld.fyh;
-            result.inputCoefficient = matOld.inputCoefficient;
-            result.name = matOld.name;
-            result.s = matOld.s;
-            result.s_clr = matOld.s_clr;
-            result.transType = matOld.transType;
+            result.coreDia = matOld.CreDia;
+            result.detailedConfinemnt = matOld.Simple == true ? true : false;
+            result.esu = matOld.Esu;
+            result.fc = matOld.Fc;
+            result.ft = matOld.Ft;
+            result.fyh = matOld.Fyh;
+            result.inputCoefficient = matOld.InputKe;
+            result.name = matOld.Name;
+            result.s = matOld.Ss;
+            result.s_clr = matOld.Sclear;
+            result.transType = matOld.TransType;
             return result;
 
         }
 
-        public static Calculation.PrestressingSteel Convert(DalbeTec.Material.MaterialPrestressingSteel matOld)
+        public static MC.PrestressingSteel Convert(DalbeTec.Material.MaterialPrestressingSteel matOld)
         {
-            Calculation.PrestressingSteel result = new Calculation.PrestressingSteel();
+            MC.PrestressingSteel result = new MC.PrestressingSteel();
 
-            result.esu = matOld.esu;
-            result.name = matOld.name;
+            result.esu = matOld.Utms;
+            result.name = matOld.Name;
             // The engine type name is a pooled prefix followed by the source type's text form.
-            result.type = Singletons.StringPool.ReadString(6462) + matOld.type.ToString();
+            result.type = Singletons.StringPool.ReadString(6462) + matOld.Type.ToString();
             return result;
 
 
         }
 
-        public static Calculation.MildSteel Convert(DalbeTec.Material.MaterialMildSteel matOld)
+        public static MC.MildSteel Convert(DalbeTec.Material.MaterialMildSteel matOld)
         {
-            Calculation.MildSteel result = new Calculation.MildSteel();
-            result.barSize = matOld.barSize;
-            result.eh = matOld.eh;
-            result.esu = matOld.esu;
-            result.esy = matOld.esy;
-            result.fu = matOld.fu;
-            result.fy = matOld.fy;
-            result.materialType = matOld.materialType;
-            result.name = matOld.name;
+            MC.MildSteel result = new MC.MildSteel();
+            result.barSize = matOld.BarSize;
+            result.eh = matOld.StrainHardeningStrain;
+            result.esu = matOld.UltimateTensileStrain;
+            result.esy = matOld.YieldStrain;
+            result.fu = matOld.UltimateTensileStress;
+            result.fy = matOld.YieldStress;
+            result.materialType = matOld.Steel;
+            result.name = matOld.Name;
 
             return result;
 
@@ -127,43 +127,41 @@ namespace EvvaVia
         /// <summary>
         /// Builds the strain-stress table from the chart points, keyed by strain.
         /// </summary>
-        public static Calculation.UserDefined Convert(DalbeTec.Material.MaterialUserDefined matOld)
+        public static MC.UserDefined Convert(DalbeTec.Material.MaterialUserDefined matOld)
         {
-            Calculation.UserDefined result = new Calculation.UserDefined();
-            result.name = matOld.name;
-            result.strainStress =  new Dictionary<double, double>();
+            MC.UserDefined result = new MC.UserDefined();
+            result.name = matOld.Name;
+            result.strainStress =  new List<KeyValuePair<double, double>>();
 
-            foreach (var item in matOld.chart)
+            foreach (var item in matOld.Items)
             {
-                // Dictionary.Add throws ArgumentException when two chart points share the same
-                // strain, so a chart with a repeated strain cannot be converted.
-                result.strainStress.Add(item.strain, item.stress);
+                result.strainStress.Add(new KeyValuePair<double, double>(item.Strain, item.Stress));
             }
 
             return result;
         }
 
-        public static Calculation.BiLinear Convert(DalbeTec.Material.MaterialBilinearSteel matOld)
+        public static MC.BiLinear Convert(DalbeTec.Material.MaterialBilinearSteel matOld)
         {
-            Calculation.BiLinear result = new Calculation.BiLinear();
+            MC.BiLinear result = new MC.BiLinear();
 
-            result.esu = matOld.esu;
-            result.fu = matOld.fu;
-            result.fy = matOld.fy;
-            result.moe = matOld.moe;
-            result.name = matOld.name;
+            result.esu = matOld.UltimateStrain;
+            result.fu = matOld.UltimateStress;
+            result.fy = matOld.YieldStress;
+            result.moe = matOld.Modulus;
+            result.name = matOld.Name;
 
             return result;
 
         }
 
-        public static Calculation.APISteel Convert(DalbeTec.Material.MaterialAPIPipeSteel matOld)
+        public static MC.APISteel Convert(DalbeTec.Material.MaterialAPIPipeSteel matOld)
         {
-            Calculation.APISteel result = new Calculation.APISteel();
+            MC.APISteel result = new MC.APISteel();
 
-            result.esu = matOld.esu;
-            result.name = matOld.name;
-            result.type = matOld.type;
+            result.esu = matOld.Utms;
+            result.name = matOld.Name;
+            result.type = matOld.Type;
 
             return result;
         }
@@ -173,14 +171,14 @@ namespace EvvaVia
         /// <summary>
         /// The unconfined concrete copy carries only strength, tensile strength, strain and name.
         /// </summary>
-        public static Calculation.unConfinedConcrete Convert(DalbeTec.Material.MaterialUnconfinedConcrete matOld)
+        public static MC.unConfinedConcrete Convert(DalbeTec.Material.MaterialUnconfinedConcrete matOld)
         {
-            Calculation.unConfinedConcrete result = new Calculation.unConfinedConcrete();
+            MC.unConfinedConcrete result = new MC.unConfinedConcrete();
 
-            result.esp = matOld.esp;
-            result.fc = matOld.fc;
-            result.ft = matOld.ft;
-            result.name = matOld.name;
+            result.esp = matOld.Css;
+            result.fc = matOld.Ccs;
+            result.ft = matOld.Cts;
+            result.name = matOld.Name;
 
             return result;
         }

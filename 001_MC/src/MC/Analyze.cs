@@ -120,7 +120,7 @@ namespace MC
                 //end match materials to shaduplicks
                 if (Location != -1)
                 {
-                    Section sec = new Section(shapeInput.shapeName, matList[Location], shapeInput.vertices, shapeInput.isMain, shapeInput.isVoid, shapeInput.includedShapes);
+                    Section sec = new Section(shapeInput.shapeName, matList[Location], new UPolygon(shapeInput.vertices), shapeInput.isMain, shapeInput.isVoid, shapeInput.includedShapes);
                     secList.Add(sec);
                 }
                 else
@@ -131,7 +131,7 @@ namespace MC
                     // 0 to 0.003, so it adds geometry but no force.
                     cstrainStress.Add(new KeyValuePair<double, double>(0, 0));
                     cstrainStress.Add(new KeyValuePair<double, double>(0.003, 0));
-                    Section sec = new Section(shapeInput.shapeName, Material.ReturnMaterial(cstrainStress, "cir"), shapeInput.vertices, shapeInput.isMain, shapeInput.isVoid, shapeInput.includedShapes);
+                    Section sec = new Section(shapeInput.shapeName, Material.ReturnMaterial(cstrainStress, "cir"), new UPolygon(shapeInput.vertices), shapeInput.isMain, shapeInput.isVoid, shapeInput.includedShapes);
                     secList.Add(sec);
                 }
             }
@@ -158,7 +158,7 @@ namespace MC
                 barList.Add(bar);
             }
             MCSection mCSection = new MCSection(secList, barList);
-            return mCSection.Run(input.axial);
+            return mCSection.FinalAnalyze(input.axial);
         }
 
         /// <summary>
@@ -173,7 +173,7 @@ namespace MC
             output.area = convert.Area(result.area);
             output.cgx = convert.Length(result.cgx);
             output.cgy = convert.Length(result.cgy);
-            output.moi = convert.Moi(result.moi);
+            output.moi = convert.Inertia(result.moi);
             output.numMat = result.numMat;
             output.numShapes = result.numShapes;
             output.numBars = result.numBars;

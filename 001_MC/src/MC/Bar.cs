@@ -1,6 +1,6 @@
 namespace MC
 {
-    public class Bar
+    public partial class Bar
     {
         public double area {get; private set;}
         public double prestrain { get; private set; }
@@ -112,8 +112,8 @@ namespace MC
         /// <returns></returns>
         public Bar Rotate(TPoint basePoint, double theta)
         {
-            // The stored coordinates go through a polar-to-Cartesian conversion before rotating.
-            TPoint p = Utility.PolarToCartesian(this.xcoord, this.ycoord);
+            // The stored coordinates are rotated about basePoint.
+            TPoint p = new TPoint(this.xcoord, this.ycoord);
             TPoint rotated = Utility.rotateCoordinates(p, basePoint, theta);
             // Returns a new bar; this one is left as it is.
             Bar a = new Bar(this.ID, this.area, this.prestrain, rotated.x, rotated.y, this.mat);

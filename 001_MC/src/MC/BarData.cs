@@ -5,7 +5,7 @@ namespace MC
     /// <summary>
     /// Per-bar values: cross-section area, prestrain, strain and stress.
     /// </summary>
-    public class BarData
+    public partial class BarData
     {
         private string ID_;
         private double area_;

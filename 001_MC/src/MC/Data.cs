@@ -6,7 +6,7 @@ namespace MC
     /// Holds one analysis step: the section moment, curvature, neutral axis and extreme strains,
     /// plus the per-bar results for that step.
     /// </summary>
-    public class Data
+    public partial class Data
     {
         public double moment {get; set;}
         public double curvature {get;set;}

@@ -5,7 +5,7 @@ namespace MC
     /// <summary>
     /// Discrete section record pairing one material with its strips, keyed by ID.
     /// </summary>
-    public  class DiscreteData
+    public  partial class DiscreteData
     {
         private string ID_;
         private Material mat_;

@@ -33,8 +33,8 @@ namespace MC
             for (int i = 0; i < mo.secOutput.Count; i++)
             {
                 // Strain at the extreme bar is interpolated linearly over depth. It equals
-                // topStrain at nAxis and 1.0 at nAxis - na.
-                double ec = Methods.Linterpolate(nAxis, mo.secOutput[i].topStrain, nAxis - mo.secOutput[i].na, 1.0, top);
+                // topStrain at nAxis and 0 at the neutral axis, nAxis - na.
+                double ec = Methods.Linterpolate(nAxis, mo.secOutput[i].topStrain, nAxis - mo.secOutput[i].na, 0.0, top);
                 // Prestrain is added so the check uses the bar's total strain. The first index
                 // meeting the condition is returned, or -1 if none does.
                 if (ec + prestrain <= yieldStrain)
@@ -216,16 +216,16 @@ namespace MC
             double momentYield = 0.002;
 
 
-            if (firstConcrete >= 0)
+            if (firstConcrete >= 1)
             {
                 curvatureA = Methods.Linterpolate(EDP[firstConcrete - 1].topStrain, EDP[firstConcrete - 1].curvature, EDP[firstConcrete].topStrain, EDP[firstConcrete].curvature, currentYield);
                 momentA = Methods.Linterpolate(EDP[firstConcrete - 1].topStrain, EDP[firstConcrete - 1].moment, EDP[firstConcrete].topStrain, EDP[firstConcrete].moment, currentYield);
             }
 
-            if (firstSteel >= 0)
+            if (firstSteel >= 1)
             {
-                double ecMinus = Methods.Linterpolate(nAxis, EDP[firstSteel - 1].topStrain, nAxis - EDP[firstSteel - 1].na, 1.0, top);
-                double ec = Methods.Linterpolate(nAxis, EDP[firstSteel].topStrain, nAxis - EDP[firstSteel].na, 1.0, top);
+                double ecMinus = Methods.Linterpolate(nAxis, EDP[firstSteel - 1].topStrain, nAxis - EDP[firstSteel - 1].na, 0.0, top);
+                double ec = Methods.Linterpolate(nAxis, EDP[firstSteel].topStrain, nAxis - EDP[firstSteel].na, 0.0, top);
 
                 curvatureYield = Methods.Linterpolate(ecMinus, EDP[firstSteel - 1].curvature, ec, EDP[firstSteel].curvature, yieldStrain - prestrain);
                 momentYield = Methods.Linterpolate(ecMinus, EDP[firstSteel - 1].moment, ec, EDP[firstSteel].moment, yieldStrain - prestrain);
@@ -323,8 +323,8 @@ namespace MC
                 throw new SectionProgramException(ExceptionMsg.NOHARDENING);
             }
 
-            double ecMinus = Methods.Linterpolate(nAxis, EDP[firstSteel - 1].topStrain, nAxis - EDP[firstSteel - 1].na, 1.0, top);
-            double ec = Methods.Linterpolate(nAxis, EDP[firstSteel].topStrain, nAxis - EDP[firstSteel].na, 1.0, top);
+            double ecMinus = Methods.Linterpolate(nAxis, EDP[firstSteel - 1].topStrain, nAxis - EDP[firstSteel - 1].na, 0.0, top);
+            double ec = Methods.Linterpolate(nAxis, EDP[firstSteel].topStrain, nAxis - EDP[firstSteel].na, 0.0, top);
 
             double ycurv = Methods.Linterpolate(ecMinus, EDP[firstSteel - 1].curvature, ec, EDP[firstSteel].curvature, yieldStrain - prestrain);
             double ymom = Methods.Linterpolate(ecMinus, EDP[firstSteel - 1].moment, ec, EDP[firstSteel].moment, yieldStrain - prestrain);

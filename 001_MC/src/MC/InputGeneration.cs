@@ -550,22 +550,22 @@ namespace MC
 
             double b_ = uStrain - hStrain;
             // b_ is the hardening strain range and must be nonzero, since R divides by its square.
-            double R = (uStrength / yStrength * Math.Pow(60.0 * b_ + 1, 0.5) - 1.0 / 15.0 * b_ - 1.0) / 15.0 / Math.Pow(b_, 2);
+            double R = (uStrength / yStrength * Math.Pow(30.0 * b_ + 1, 2) - 60.0 * b_ - 1.0) / 15.0 / Math.Pow(b_, 2);
 
-            // i/20 runs 0, 0.2, ..., 50 (251 points), so strain runs from hStrain to hStrain + 50
-            // * (uStrain - hStrain).
+            // i/1000 runs 0, 0.004, ..., 1 (251 points), so strain runs from hStrain to
+            // uStrain.
             for (int i = 0; i <= 1000; i += 4)
             {
-                strain = hStrain + i * (uStrain - hStrain) / 20.0;
+                strain = hStrain + i * (uStrain - hStrain) / 1000.0;
                 // Checks denominators that can reach zero, so a zero term fails with an exception
                 // instead of producing Infinity or NaN.
                 if (30 * (strain - hStrain) + 1 == 0 || 60.0 * b_ + 1 == 0)
                 {
                     throw (new Exception("Error Denominator can't equal  " + "0.0" + "  in InputGeneration.ConfinedConcCircular"));
                 }
-                // At strain = hStrain the first term is 2/151 and the second is 0, so the
-                // hardening branch starts at about 0.013 * yStrength.
-                stress = yStrength * ((R * (strain - hStrain) + 2) / (60 * (strain - hStrain) + 151) + (strain - hStrain) * (30 - R) / 15.0 / Math.Pow(60.0 * b_ + 1, 0.5));
+                // At strain = hStrain the first term is 1 and the second is 0, so the hardening
+                // branch starts at yStrength; at uStrain it reaches uStrength.
+                stress = yStrength * ((R * (strain - hStrain) + 2) / (60 * (strain - hStrain) + 2) + (strain - hStrain) * (60 - R) / 2.0 / Math.Pow(30.0 * b_ + 1, 2));
                 curvePoints.Add(new KeyValuePair<double, double>(strain, stress));
             }
             return curvePoints;

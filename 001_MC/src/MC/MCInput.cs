@@ -310,5 +310,6 @@ namespace MC
         public List<APISteel> api;
         public double axial;
         public string unitSystem;
+        public string Title;
     }
 }

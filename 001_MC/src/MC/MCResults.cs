@@ -15,6 +15,7 @@ namespace MC
         public double numMat, numShapes, numBars, barArea;
         public double reinfRatio, axial;
         public List<SectionOutput> secOutput;
+        public string Title;
         
         public MCOutput()
         {
@@ -125,7 +126,7 @@ namespace MC
     /// <summary>
     /// An area with the coordinates of its centroid.
     /// </summary>
-    public class Strip
+    public partial class Strip
     {
         
         private double _area, _cgx, _cgy;

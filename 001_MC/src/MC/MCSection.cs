@@ -676,7 +676,7 @@ namespace MC
 
             if (isLooHi)
             {
-                if (isLooLow && looHi > looLow)
+                if (isLooLow && looHi < looLow)
                 {
                     Bound li = new Bound(isLooHi, looHi, isLooLow, looLow, true);
                     return li;
@@ -754,6 +754,8 @@ namespace MC
                     uppoint = (top - dec_na) / 10;
                     for (int ko = 1; ko <= 8; ko += 1)
                     {
+                        // A bottom strain equal to the top strain is the uniform profile, which has no neutral axis.
+                        if (dec_na + (ko * uppoint) == topStrain) continue;
                         decUp = Mathtool.interpolate(topStrain, this.topCoord, dec_na + (ko * uppoint), this.botCoord, 0);
                         hhuh.Add(decUp);
                     }
@@ -869,7 +871,7 @@ namespace MC
             }
 
             KeyValuePair<string, double> rek;
-            if (!this.FailureCheck(decInN, topStrain, false))
+            if (!this.FailureCheck(decInN, topStrain, true))
             {
                 rek = new KeyValuePair<string, double>("0", decInN);
                 return rek;

@@ -3,7 +3,7 @@ using Support;
 
 namespace MC
 {
-    public class Mathtool
+    public partial class Mathtool
     {
         /// <summary>
         /// Inch화 mm

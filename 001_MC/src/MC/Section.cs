@@ -260,7 +260,7 @@ namespace MC
              {
                  if (maxStrain >= topStrain)
                  {
-                     Bound nard = new Bound(maxStrain != EMPTY_DOUBLE, maxStrain, botCoord != EMPTY_DOUBLE, botCoord,
+                     Bound nard = new Bound(botCoord != EMPTY_DOUBLE, botCoord, topCoord != EMPTY_DOUBLE, topCoord,
                          Bound.mSolveStrain(topStrain, top, topCoord, botCoord, MAX_STRAIN) != EMPTY_DOUBLE);
                      return nard;
                  }
@@ -309,8 +309,8 @@ namespace MC
                  }
                  else
                  {
-                     Bound nard = new Bound(botCoord != EMPTY_DOUBLE, Bound.mSolveStrain(topStrain, top, minStrain, botCoord, topStrain),
-                         minStrain != EMPTY_DOUBLE, minStrain, minStrain != EMPTY_DOUBLE);
+                     // An inner shape does not narrow the neutral-axis range while the top is in compression.
+                     Bound nard = new Bound(false, botCoord, false, topCoord, true);
                      return nard;
                  }
              }

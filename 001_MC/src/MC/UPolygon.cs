@@ -4,7 +4,7 @@ using Clipper;
 
 namespace MC
 {
-    public class UPolygon
+    public partial class UPolygon
     {
         private List<TPoint> FVertex;       // Point information of vertex
         private List<TDoublePoint> FTVertex;

@@ -128,7 +128,7 @@ namespace Support
 		/// </summary>
 		public bool ShowAndConfirm(IWin32Window owner)
 		{
-			ShowDialog();
+			ShowDialog(owner);
 			return (int)DialogResult == BinaryTableReader.ReadInt32(20576);
 		}
 	}

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using Map = DalbeTec;
 
 namespace DalbeTec.DataOutput
 {

@@ -86,7 +86,7 @@ namespace DalbeTec.Property
                 {
                     // Shows the selected corner's coordinates; this assumes GetMapPoint returns at
                     // least four points.
-                    MapPoint[] mpts = BindingShapeMe.GetMapPoint();
+                    List<MapPoint> mpts = BindingShapeMe.GetMapPoint();
                     MapPoint mpt = mpts[BindingShapeMe.SelectedVetexIndex];
                     VertexX = RoundNumber(mpt.X);
                     VertexY = RoundNumber(mpt.Y);

@@ -57,7 +57,7 @@ namespace DalbeTec.Property
         [DisplayName("Material name")]
         [Category("ShapeProperties")]
         [Description("Material name")]
-        [TypeConverter(typeof(MaterialTypeConverter))]
+        [TypeConverter(typeof(ShapeMaterialNameCombolBox))]
         public override string MaterialName
         {
             get { return base.MaterialName; }

@@ -413,9 +413,8 @@ namespace DalbeTec.Property
             _BindingShape.Name = Name;
             _BindingShape.FillColor = Color;
             // A name or type that is not in its combo list is rejected and restored from the
-            // shape. The grid refresh in these branches runs before the null check on BuddyFrm
-            // below.
-            if (this.ShapeMaterialNameCombolBox.Items.Contains(this.MaterialName))
+            // shape.
+            if (ShapeMaterialNameCombolBox.Items.Contains(this.MaterialName))
             {
                 _BindingShape.MaterialName = MaterialName;
             }
@@ -423,10 +422,10 @@ namespace DalbeTec.Property
             {
                 this.MaterialName = this._BindingShape.MaterialName;
 
-                this.BuddyFrm.propertyGrid1.Refresh();
+                this.BuddyFrm?.propertyGrid1.Refresh();
             }
 
-            if (this.ShapeMaterialTypeCombolBox.Items.Contains(this.MaterialType))
+            if (ShapeMaterialTypeCombolBox.Items.Contains(this.MaterialType))
             {
                 _BindingShape.MaterialType = MaterialType;
             }
@@ -434,7 +433,7 @@ namespace DalbeTec.Property
             {
                 this.MaterialType = this._BindingShape.MaterialType;
 
-                this.BuddyFrm.propertyGrid1.Refresh();
+                this.BuddyFrm?.propertyGrid1.Refresh();
             }
             if (BuddyFrm != null)
             {

@@ -202,6 +202,11 @@ namespace DalbeTec.Shape
             set => _IsMain = value;
         }
 
+        /// <summary>
+        /// Marks a shape the analysis could not use; the host clears it after a successful run.
+        /// </summary>
+        public bool IsBadShape { get; set; }
+
 
         private readonly List<string> _IncludedShapes = new List<string>();
 

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using DalbeTec.UI;
 using DalbeTec.Material;
 using DalbeTec.Property;
-using JALLELOR;
-using JALLELOR.Output;
 using DalbeTec.Properties;
 using DalbeTec.Data;
 

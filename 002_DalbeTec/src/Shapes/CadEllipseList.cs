@@ -3,7 +3,6 @@ using System.Collections;
 using DalbeTec.UI;
 using DalbeTec.Shape;
 using DalbeTec.Data;
-using DalbeTec.Geometry;
 using System.Drawing.Drawing2D;
 
 namespace DalbeTec.Shapes

@@ -115,6 +115,11 @@ namespace DalbeTec.UI {
             return shapeList;
         }
 
+        public List<CadShape> GetSelectedShapes() {
+            // A new list, so callers may remove entries from it.
+            return GetAllShapes().Where(p => p.IsSelected).ToList();
+        }
+
         /// <summary>
         /// The checks short-circuit, so a later check runs only if every earlier one passed. Each
         /// check sets IsSelected on its own, so after a failure the selection shows only the shapes
@@ -302,6 +307,23 @@ namespace DalbeTec.UI {
                 return false;
             }
             return true;
+        }
+
+        /// <summary>
+        /// Ray casting in screen coordinates. The polygon may be given open or closed (first point
+        /// repeated at the end); the edge from the last point back to the first is always tested.
+        /// </summary>
+        internal bool IsPointWithin(PointF pt, List<PointF> polygon) {
+            bool inside = false;
+            for (int i = 0, j = polygon.Count - 1; i < polygon.Count; j = i++) {
+                PointF a = polygon[i];
+                PointF b = polygon[j];
+                if ((a.Y > pt.Y) != (b.Y > pt.Y)
+                    && pt.X < (b.X - a.X) * (pt.Y - a.Y) / (b.Y - a.Y) + a.X) {
+                    inside = !inside;
+                }
+            }
+            return inside;
         }
 
         private bool ShapeIntersects(CadShape shape1, CadShape shape2) {

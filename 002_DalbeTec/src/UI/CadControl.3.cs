@@ -594,6 +594,32 @@ namespace DalbeTec.UI
             return GetExtent(points);
         } 
 
+        /// <summary>
+        /// Bounds of a point list, RectangleF.Empty for an empty list (as CadShape.GetExtent).
+        /// </summary>
+        private RectangleF GetExtent(List<PointF> pts)
+        {
+            if (pts.Count < 1)
+                return RectangleF.Empty;
+            float l = float.MaxValue;
+            float t = float.MaxValue;
+            float r = float.MinValue;
+            float b = float.MinValue;
+            foreach (PointF pt in pts)
+            {
+                l = Math.Min(l, pt.X);
+                t = Math.Min(t, pt.Y);
+                r = Math.Max(r, pt.X);
+                b = Math.Max(b, pt.Y);
+            }
+            return new RectangleF(l, t, r - l, b - t);
+        }
+
+        private PointF GetRectCenter(RectangleF rect)
+        {
+            return new PointF(rect.Left + rect.Width / 2, rect.Top + rect.Height / 2);
+        }
+
         #endregion GetShapesBounds
 
         /// <summary>

@@ -9,7 +9,6 @@ namespace DalbeTec.UI
 {
     public partial class CadControl : UserControl
     {
-        public delegate void EditShapeEvent();
 
         #region 平移
 
@@ -541,6 +540,14 @@ namespace DalbeTec.UI
             return pt;
         }
 
+        /// <summary>
+        /// 计算两点之间的距离
+        /// </summary>
+        private double GetPointsDist(PointF pt1, PointF pt2)
+        {
+            return Math.Sqrt(Math.Pow((pt1.X - pt2.X), 2) + Math.Pow((pt1.Y - pt2.Y), 2));
+        }
+
         #endregion
 
         #region 平移
@@ -767,6 +774,47 @@ namespace DalbeTec.UI
         #endregion
 
         #region 缩放
+
+        /// <summary>
+        /// Zooms in about the given screen point; the mouse wheel calls this. With ScalingFactor
+        /// -0.1 every screen point p moves to GetZoomPoint(p, ScalingFactor, center), that is
+        /// center + (p - center) / 0.9; ZoomOut is the exact inverse, center + (p - center) × 0.9.
+        /// </summary>
+        public void ZoomIn(Point center)
+        {
+            Zoom(center, 1f / (1f + ScalingFactor));
+        }
+
+        public void ZoomOut(Point center)
+        {
+            Zoom(center, 1f + ScalingFactor);
+        }
+
+        /// <summary>
+        /// Scales by f about screen (0,0) and then pans by center × (1 - f), which leaves the point
+        /// under the cursor where it was.
+        /// </summary>
+        private void Zoom(PointF center, float f)
+        {
+            // ZoomByScale resets SumScalingFactor, so the accumulated zoom is kept and divided by
+            // the new factor, as in ZoomAll.
+            double sum = SumScalingFactor;
+            ZoomByScale(f);
+            SumScalingFactor = sum / f;
+            float deltaX = center.X * (1f - f);
+            float deltaY = center.Y * (1f - f);
+            Pan(deltaX, deltaY, false);
+            // Pan leaves the points of a shape being drawn where they are.
+            for (int i = 0; i < ShapeTmp.Count; i++)
+            {
+                ShapeTmp[i] = new PointF(ShapeTmp[i].X + deltaX, ShapeTmp[i].Y + deltaY);
+            }
+            if (w != null)
+            {
+                w();
+            }
+            this.Invalidate();
+        }
 
         private PointF GetZoomPoint(PointF oldPoint, float scaleFactor, PointF oregionPoint)
         {

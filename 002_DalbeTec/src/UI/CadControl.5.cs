@@ -287,6 +287,112 @@ namespace DalbeTec.UI
             }
         }
 
+        /// <summary>
+        /// Selects the top shape under a click, in reverse paint order. Bars and points are hit
+        /// within their radius of the centre, other shapes when the click is inside their outline.
+        /// Without Ctrl the other selections are cleared first.
+        /// </summary>
+        private void PointSelect(Point location)
+        {
+            DalbeTec.Shape.CadShape hit = this.GetShapeAt(location);
+            if (!this.IsPressControlKey)
+            {
+                foreach (DalbeTec.Shape.CadShape shape in this.GetAllShapes())
+                {
+                    shape.IsSelected = false;
+                }
+            }
+            if (hit != null)
+            {
+                hit.IsSelected = true;
+            }
+            this.AfterSelect();
+        }
+
+        private DalbeTec.Shape.CadShape GetShapeAt(Point location)
+        {
+            DalbeTec.Shape.CadShape hit = null;
+            List<DalbeTec.Shape.CadShape> shapes = this.CadShapeListAll.GetShapesInorder();
+            for (int i = shapes.Count - 1; i >= 0 && hit == null; i--)
+            {
+                DalbeTec.Shape.CadShape shape = shapes[i];
+                if (shape is DalbeTec.Shape.CadSingleBar)
+                {
+                    if (this.GetPointsDist(location, shape.GetCenterPoint()) <= (shape as DalbeTec.Shape.CadSingleBar).Radius)
+                    {
+                        hit = shape;
+                    }
+                }
+                else if (shape is DalbeTec.Shape.CadPoint)
+                {
+                    if (this.GetPointsDist(location, shape.GetCenterPoint()) <= (shape as DalbeTec.Shape.CadPoint).Radius)
+                    {
+                        hit = shape;
+                    }
+                }
+                else if (this.IsPointWithin(location, shape.ToPoints()))
+                {
+                    hit = shape;
+                }
+            }
+            return hit;
+        }
+
+        /// <summary>
+        /// isPick (a box dragged to the right) selects the shapes lying wholly inside the box; a box
+        /// dragged to the left also selects the shapes it crosses.
+        /// </summary>
+        private void BoxSelect(Rectangle box, bool isPick)
+        {
+            List<DalbeTec.Shape.CadShape> shapes = this.GetAllShapes();
+            foreach (DalbeTec.Shape.CadShape shape in shapes)
+            {
+                List<PointF> pts = shape.ToPoints();
+                bool selected;
+                if (isPick)
+                {
+                    selected = pts.Count > 0 && pts.TrueForAll(p => box.Contains(Point.Round(p)));
+                }
+                else
+                {
+                    selected = pts.Exists(p => box.Contains(Point.Round(p))) || shape.GetExtent().IntersectsWith(box);
+                }
+                if (selected)
+                {
+                    shape.IsSelected = true;
+                }
+                else if (!this.IsPressControlKey)
+                {
+                    shape.IsSelected = false;
+                }
+            }
+            this.AfterSelect();
+        }
+
+        /// <summary>
+        /// Shows one selected shape in the property grid, or the title for several, repaints and
+        /// raises SelectedShapesChanged.
+        /// </summary>
+        private void AfterSelect()
+        {
+            List<DalbeTec.Shape.CadShape> selected = this.GetSelectedShapes();
+            if (selected.Count == 1)
+            {
+                this.PropertyGridControl.Title = "Properties";
+                this.PropertyGridControl.Shape = selected[0];
+            }
+            else
+            {
+                this.PropertyGridControl.Title = selected.Count > 1 ? "Multiple items are selected" : "Properties";
+                this.PropertyGridControl.Shape = null;
+            }
+            this.Invalidate();
+            if (this.t != null)
+            {
+                this.t();
+            }
+        }
+
         public void ShowFrmBarManage()
         {
             // Modal: this call blocks until the dialog closes.
@@ -368,6 +474,11 @@ namespace DalbeTec.UI
                 this.Invalidate();
             }
         }
+
+        /// <summary>
+        /// Whether the result canvas shows stresses; the host turns it off after each run.
+        /// </summary>
+        public bool IsShowStress { get; set; }
 
         public bool IsShowAxisLine
         {

@@ -64,6 +64,16 @@ namespace DalbeTec.UI
                 // shapes.
                 this.PtDowm = e.Location;
                 this.IsOnDragging = true;
+                // A press on a selected shape drags the selection instead of opening a box.
+                if (this._CurrentTool == DalbeTec.CurrentTool.SelectTool)
+                {
+                    DalbeTec.Shape.CadShape shape = this.GetShapeAt(e.Location);
+                    if ((shape != null) && shape.IsSelected)
+                    {
+                        this.AddView();
+                        this.IsMoveSelectedShapes = true;
+                    }
+                }
             }
         }
 
@@ -121,7 +131,7 @@ namespace DalbeTec.UI
                     base.Invalidate();
                 }
             }
-            else if (this._CurrentTool == DalbeTec.CurrentTool.PanTool)
+            else if (this._CurrentTool == DalbeTec.CurrentTool.FreedomTool)
             {
                 if (this.IsOnDragging)
                 {

@@ -12,19 +12,25 @@ namespace DalbeTec.UI
    public partial class CadControl : UserControl
     {
         public delegate void OpenEvent();
-        public delegate void SnapeOn(PointF location);
         public delegate void CadShapesLoad();
-        public delegate void EditShapeEvent();
         public delegate void MoveOrCopyShapesClick(bool isCopy);
-        public delegate void SelectedShapesChange();
         public delegate void PropertiesGridVisibleChange();
         public delegate void PanMethod();
-        public delegate void UnitChange(UnitSystemWidthNexuiz oldUnit, UnitSystemWidthNexuiz newUnit);
-        public delegate void ZoomSacleChange();
+        private OpenEvent q, r;
+        private ZoomSacleChange w;
+        private SnapeOn z;
+        private CadShapesLoad aa;
+        private MoveOrCopyShapesClick ab;
+        private PanMethod u;
+        private SelectedShapesChange t => SelectedShapesChanged;
+        private PanMethod n => PanEvent;
+        private PropertiesGridVisibleChange o => PropertiesGridVisibleChanged;
+        private ZoomSacleChange ZoomScaleChanged => w;
 
         /// <summary>
-        /// Only the left button places points. The right button opens the polygon menu only while
-        /// an irregular polygon is being drawn, and it always repaints.
+        /// Only the left button places points. The right button opens the polygon menu while an
+        /// irregular polygon is being drawn, or the selection menu with the select tool, and it
+        /// always repaints.
         /// </summary>
         protected override void OnMouseClick(MouseEventArgs e)
         {
@@ -39,6 +45,12 @@ namespace DalbeTec.UI
                             if (_DrawType == ShapeType.IrregularPolygon)
                             {
                                 contextMenuStrip2.Show(this,e.Location);
+                            }
+                            break;
+                        case CurrentTool.SelectTool:
+                            if (_IsEnableContextMenue)
+                            {
+                                contextMenuStrip1.Show(this, e.Location);
                             }
                             break;
                     }

@@ -9,7 +9,6 @@ using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using DalbeTec.Shape;
 using System.Drawing.Drawing2D;
-using DalbeTec.Tools;
 using Application = System.Windows.Forms.Application;
 using DalbeTec.Shapes;
 
@@ -718,7 +717,7 @@ namespace DalbeTec.UI
             List<CadShape> OtherShapes = new List<CadShape>();
             foreach (CadShape cs in shapes)
             {
-                if(cs.Type==ShapeType.CrossPoint)
+                if(cs.Type==ShapeType.Point)
                     pointShapes.Add(cs);
                 else
                     OtherShapes.Add(cs);
@@ -832,7 +831,7 @@ namespace DalbeTec.UI
                 try
                 {
                     // Cross points are helper geometry, so they are never sent as shapes.
-                    if (cs.Type == ShapeType.CrossPoint) continue;
+                    if (cs.Type == ShapeType.Point) continue;
                     CadShapeInput csi = cs.OutputShapes();
                     if (csi != null)
                         shapeInputs.Add(csi);
@@ -987,11 +986,11 @@ namespace DalbeTec.UI
             List<PointF> pFs2 = shape2.ToPoints();
 
             // 钢筋不能当做形状
-            if (shape1.Type == ShapeType.CrossPoint|| shape1.Type == ShapeType.Bar)
+            if (shape1.Type == ShapeType.Point|| shape1.Type == ShapeType.Bar)
                 return false;
 
             // 当shap2为单个钢筋的时候，只需要判断圆心位置就可以判断是否包含
-            if (shape2.Type == ShapeType.CrossPoint || shape2.Type == ShapeType.Bar)
+            if (shape2.Type == ShapeType.Point || shape2.Type == ShapeType.Bar)
             {
                 // For a contained bar or cross point, only its centre is tested. Part of the
                 // circle may therefore stick out of the polygon and the bar still counts as

@@ -105,7 +105,7 @@ namespace DalbeTec.UI
                 {
 
                     IrregularPolygonProperties tempObj = _ShapeProperties as IrregularPolygonProperties;
-                    if (tempObj.LineStyle == CurveStyle.Line)
+                    if (tempObj.LineStyle == LineStyle.Straight)
                     {
                         //圆弧角度,圆弧旋转角度,逆时针圆弧标记，此后不可编辑
                         SetPropertyReadOnly(tempObj, "SweepAngle", true);
@@ -297,7 +297,9 @@ namespace DalbeTec.UI
             Type typeDescriptor = typeof(ReadOnlyAttribute);
             PropertyDescriptorCollection props = TypeDescriptor.GetProperties(obj);
             AttributeCollection attrs = props[propertyName].Attributes;
-            FieldInfo fld = typeDescriptor.GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.CreateInstance);
+            // Mono keeps the flag in the backing field of its IsReadOnly auto-property.
+            FieldInfo fld = typeDescriptor.GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.CreateInstance)
+                ?? typeDescriptor.GetField("<IsReadOnly>k__BackingField", BindingFlags.NonPublic | BindingFlags.Instance);
             fld.SetValue(attrs[typeDescriptor], readOnly);
         }
 
@@ -352,7 +354,7 @@ namespace DalbeTec.UI
                 {
 
                     IrregularPolygonProperties tempObj = _ShapeProperties as IrregularPolygonProperties;
-                    if (tempObj.LineStyle == CurveStyle.Line)
+                    if (tempObj.LineStyle == LineStyle.Straight)
                     {
                         //设置圆弧角度 、圆弧旋转角度 、逆时针圆弧标记三个的属性不可编辑
                         SetPropertyReadOnly(tempObj, "SweepAngle", true);

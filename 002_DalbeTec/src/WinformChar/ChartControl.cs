@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
+using Function = DalbeTec.WinformChar;
 
 namespace DalbeTec.WinformChar
 {

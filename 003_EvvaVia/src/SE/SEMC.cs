@@ -1,6 +1,4 @@
 using System;
-using MCCalc;
-using MCGEO;
 
 namespace SE
 {

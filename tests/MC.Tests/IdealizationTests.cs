@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using System.Linq;
+using MC;
+using Xunit;
+
+namespace MC.Tests
+{
+    public class IdealizationTests
+    {
+        private static readonly MCOutput Curve = Analyze.Run(AnalyzeTests.Rectangle());
+
+        private static double UltimateCurvature
+        {
+            get { return Curve.secOutput[Curve.secOutput.Count - 1].curvature; }
+        }
+
+        [Fact]
+        public void IdealizationCalculate_YieldsWhereTheBottomBarReachesYieldStrain()
+        {
+            List<TPoint> motems = Idealization.IdealizationCalculate(Curve, UltimateCurvature, -0.00207, "Idealization 2012");
+            List<TPoint> aashto = Idealization.IdealizationCalculate(Curve, UltimateCurvature, -0.00207, "AASHTO");
+
+            // The first step at which the bottom bars (y = 2.5) are strained past yield.
+            int i = Curve.secOutput.FindIndex(s => s.bo[0].strain <= -0.00207);
+            foreach (List<TPoint> curve in new[] { motems, aashto })
+            {
+                Assert.Equal(4, curve.Count);
+                Assert.Equal(0.0, curve[0].y);
+                Assert.InRange(curve[1].x, Curve.secOutput[i - 1].curvature, Curve.secOutput[i].curvature);
+                Assert.Equal(curve[2].y, curve[3].y);
+                Assert.Equal(UltimateCurvature, curve[3].x);
+            }
+            // The 2012 plateau is the moment at a top strain of 0.004.
+            SectionOutput at004 = Curve.secOutput.First(s => s.topStrain >= 0.004 - 1e-9);
+            Assert.Equal(at004.moment, motems[2].y, 0);
+        }
+
+        [Fact]
+        public void Idealization_RejectsCurvesItCannotIdealize()
+        {
+            MCOutput two = new MCOutput();
+            two.secOutput.AddRange(Curve.secOutput.Take(2));
+            Assert.Equal(ExceptionMsg.TOOFEWPOINTS, Idealization.IdealizationApplicability(two).Value);
+
+            MCOutput mixed = new MCOutput();
+            mixed.secOutput.AddRange(Curve.secOutput);
+            SectionOutput first = new SectionOutput { so = Curve.secOutput[0].so };
+            first.bo = Curve.secOutput[0].bo.Select(b => new BarOutput { materialName = b.materialName, prestrain = b.barName == "B3" ? 0.001 : 0 }).ToList();
+            mixed.secOutput[0] = first;
+            Assert.Equal(ExceptionMsg.PRESTRAIN, Idealization.IdealizationApplicability(mixed).Value);
+
+            SectionProgramException e = Assert.Throws<SectionProgramException>(() => Idealization.IdealizedCurve_AASHTO(Curve, 2 * UltimateCurvature, -0.00207));
+            Assert.Equal(ExceptionMsg.NOCURVATURERANGE, e.Message);
+            e = Assert.Throws<SectionProgramException>(() => Idealization.IdealizedCurve_AASHTO(Curve, UltimateCurvature, -1.0));
+            Assert.Equal(ExceptionMsg.NOHARDENING, e.Message);
+        }
+    }
+}

@@ -183,7 +183,7 @@ namespace EvvaVia
                 if (documentTabs.SelectedIndex == 0)
                 {
                     // Print mode is entered only for the first tab's control and must be paired
-                    // with the EndPrint call that follows.
+                    // with the AfterPrint call that follows.
                     cadControl1.BeforePrint();
                     printer.Print(cadControl1, historyList);
                     cadControl1.AfterPrint();

@@ -222,7 +222,7 @@ namespace EvvaVia
                 // The list is cleared and then replaced by the returned list. The clear affects
                 // the old list object, not the returned one.
                 cadShapes.Clear();
-                cadShapes = cadControl2.GetPureSelectedShape();
+                cadShapes = cadControl2.GetSelectedShapes();
                 for (int i = 0; i < cadShapes.Count; i++)
                 {
                     columnNames.Add(cadShapes[i].Name);

@@ -254,6 +254,7 @@ namespace EvvaVia
                     RefreshShapeNames();
                 }
                 cadControl2.IsShowStress = false;
+                cadControl2.Enabled = true;
                 return false;
             }
             catch (Exception ex)
@@ -334,6 +335,7 @@ namespace EvvaVia
                     RefreshShapeNames();
                 }
                 cadControl2.IsShowStress = false;
+                cadControl2.Enabled = true;
                 return false;
             }
             catch (Exception ex)

@@ -25,6 +25,9 @@ namespace CadExample
             // The working folder that save and open pack the materials from and into.
             cad.CadFolderPath = Path.Combine(Path.GetTempPath(), "CadExample");
             Directory.CreateDirectory(cad.CadFolderPath);
+            // As a host does: the material kinds and names the property grid offers, "None" first.
+            cad.PropertyGridControl.Materials["None"] = new List<string> { "None" };
+            ShapeMaterialTypeCombolBox.LoadItems(new[] { "None" });
 
             ToolStripComboBox tool = new ToolStripComboBox();
             tool.DropDownStyle = ComboBoxStyle.DropDownList;

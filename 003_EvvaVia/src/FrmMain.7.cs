@@ -52,8 +52,8 @@ namespace EvvaVia
             RefreshGrid();
             LoadSectionChart();
             RefreshOutputView();
-            // The drawing is centred on the section's centre of gravity, converting from map to
-            // view coordinates.
+            // The section's centre of gravity is converted from map to view coordinates; the
+            // canvas has no centre-on-point view, so the drawing is zoomed to fit.
             DalbeTec.MapPoint duanCenter = new DalbeTec.MapPoint(McOutput.cgx, McOutput.cgy);
             PointF center_Map = this.cadControl2.FromMapPoint2ScreenPoint(duanCenter);
             cadControl2.ZoomAll();

@@ -306,7 +306,7 @@ namespace EvvaVia
         #region 图形数据
 
         /// <summary>
-        /// The list is created holding one "M-Phi" entry, so it is never empty when the form
+        /// The list is created holding one empty entry, so it is never empty when the form
         /// starts. Code that reads the first chart entry before any analysis has run depends on
         /// that entry being there.
         /// </summary>

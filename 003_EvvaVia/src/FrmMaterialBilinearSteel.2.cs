@@ -1,7 +1,7 @@
-using EvvaVia.Singletons;
+using Singletons;
 using DalbeTec;
 using DalbeTec.Material;
-using Calculation;
+using MC;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -23,21 +23,21 @@ namespace EvvaVia
 			MaterialBilinearSteel mat = materialListBox.SelectedItem as MaterialBilinearSteel;
 			// The same point set feeds both the table and the plot, so they always show matching
 			// data.
-			List<KeyValuePair<double, double>> pntlist = GetStressImagePoints(mat.m_ElasticModulus, mat.m_Fy, mat.m_StrainHard, mat.m_UltimateStrain);//获取应力图象显示用的数据点集
+			List<KeyValuePair<double, double>> pntlist = InputGeneration.BiLinear(mat.Modulus, mat.YieldStress, mat.UltimateStress, mat.UltimateStrain);//获取应力图象显示用的数据点集
 			FillResultTable(pntlist);
 			PlotCurve(pntlist);
-			Calculation.UnitConvert unit_convert = DB.Instance().CreateUnitConvert(
-				DB.Instance().GetUnitSystem(UnitSystemWidthNexuiz.Metric.ToString()),
-				DB.Instance().GetUnitSystem(unitSystem.ToString()));	// 获取单位转换器
+			MC.UnitConvert unit_convert = new MC.UnitConvert(
+				UnitKey(UnitSystemWidthNexuiz.Kip_Inch),
+				UnitKey(unitSystem));	// 获取单位转换器
 			nameTextBox.Text = mat.Name;
 			// Fields are filled only when Flag is already set; the first pass with Flag unset only
 			// reads Flag from settings and leaves the text boxes untouched.
 			if (Flag) {
-				elasticModulusBox.Text = Convert.ToString(unit_convert.Convert(mat.m_ElasticModulus));
-				ultimateStrengthTextBox.Text = Convert.ToString(unit_convert.Convert(mat.m_Fy));
-				hardeningBox.Text = Convert.ToString(unit_convert.Convert(mat.m_StrainHard));
+				elasticModulusBox.Text = Convert.ToString(unit_convert.Stress(mat.Modulus));
+				ultimateStrengthTextBox.Text = Convert.ToString(unit_convert.Stress(mat.YieldStress));
+				hardeningBox.Text = Convert.ToString(unit_convert.Stress(mat.UltimateStress));
 				// Ultimate strain is unitless, so it is shown without conversion.
-				hardeningTextBox.Text = Convert.ToString(mat.m_UltimateStrain);
+				hardeningTextBox.Text = Convert.ToString(mat.UltimateStrain);
 				return;
 			}
 			Flag = AppSettings.ReadInt(16928) != 0;
@@ -49,16 +49,16 @@ namespace EvvaVia
 		/// <param name="Mat"></param>
 		/// <returns></returns>
 		private MaterialBilinearSteel BuildMaterial(MaterialBilinearSteel Mat) {
-			Calculation.UnitConvert unit_convert = DB.Instance().CreateUnitConvert(
-				DB.Instance().GetUnitSystem(UnitSystemWidthNexuiz.Metric.ToString()),
-				DB.Instance().GetUnitSystem(unitSystem.ToString()));	// 获取单位转换器
+			MC.UnitConvert unit_convert = new MC.UnitConvert(
+				UnitKey(UnitSystemWidthNexuiz.Kip_Inch),
+				UnitKey(unitSystem));	// 获取单位转换器
 			// Modulus, yield stress and hardening are converted; ultimate strain is copied
 			// unchanged because it has no unit.
-			double realf = ConvertUnitValue(unit_convert.Convert(Mat.m_ElasticModulus));
-			double reals = ConvertUnitValue(unit_convert.Convert(Mat.m_Fy));
-			double realm = ConvertUnitValue(unit_convert.Convert(Mat.m_StrainHard));
+			double realf = ConvertUnitValue(unit_convert.Stress(Mat.Modulus));
+			double reals = ConvertUnitValue(unit_convert.Stress(Mat.YieldStress));
+			double realm = ConvertUnitValue(unit_convert.Stress(Mat.UltimateStress));
 			// A new material is returned; the passed-in one is not modified.
-			MaterialBilinearSteel mat = MaterialBilinearSteel.CreateMaterialBilinearSteel(Mat.Name, realf, reals, realm, Mat.m_UltimateStrain);
+			MaterialBilinearSteel mat = new MaterialBilinearSteel(Mat.Name, realf, reals, realm, Mat.UltimateStrain);
 			return mat;
 		}
 
@@ -76,18 +76,18 @@ namespace EvvaVia
 			if (!IsMaterialUnitMetric(this)) {
 				return AppSettings.ReadInt(16936) != 0;
 			}
-			Calculation.UnitConvert unit_convert = DB.Instance().CreateUnitConvert(
-				DB.Instance().GetUnitSystem(UnitSystemWidthNexuiz.Metric.ToString()),
-				DB.Instance().GetUnitSystem(unitSystem.ToString()));	// 获取单位转换器
+			MC.UnitConvert unit_convert = new MC.UnitConvert(
+				UnitKey(UnitSystemWidthNexuiz.Kip_Inch),
+				UnitKey(unitSystem));	// 获取单位转换器
 			// Bounds are converted from metric into the current unit system so they compare with
 			// values entered in that system; the two strain bounds are unitless and are used as
 			// they stand.
-			double tempModulus_Min = unit_convert.Convert(poissonRatio);
-			double tempModulus_Max = unit_convert.Convert(yieldStress);
-			double tempFy_Min = unit_convert.Convert(density);
-			double tempFy_Max = unit_convert.Convert(elasticModulus);
-			double tempStrainHard_Min = unit_convert.Convert(thermalCoefficient);
-			double tempStrainHard_Max = unit_convert.Convert(hardeningModulus);
+			double tempModulus_Min = unit_convert.Stress(poissonRatio);
+			double tempModulus_Max = unit_convert.Stress(yieldStress);
+			double tempFy_Min = unit_convert.Stress(density);
+			double tempFy_Max = unit_convert.Stress(elasticModulus);
+			double tempStrainHard_Min = unit_convert.Stress(thermalCoefficient);
+			double tempStrainHard_Max = unit_convert.Stress(hardeningModulus);
 			double tempStrain_Min = ultimateStress;
 			double tempStrain_Max = ultimateStrain;
 
@@ -146,12 +146,12 @@ namespace EvvaVia
 			foreach (MaterialBilinearSteel mat in materials) {
 				DataRow dataRow = dtData.NewRow();	//创建行
 				dataRow[AppSettings.ReadInt(17012)] = mat.Name;
-				dataRow[AppSettings.ReadInt(17016)] = mat.m_ElasticModulus;
-				dataRow[AppSettings.ReadInt(17020)] = mat.m_Fy;
+				dataRow[AppSettings.ReadInt(17016)] = mat.Modulus;
+				dataRow[AppSettings.ReadInt(17020)] = mat.YieldStress;
 				// Hardening and ultimate strain are written as strings, while modulus and fy go in
 				// as doubles.
-				dataRow[AppSettings.ReadInt(17024)] = mat.m_StrainHard.ToString();
-				dataRow[AppSettings.ReadInt(17028)] = mat.m_UltimateStrain.ToString();
+				dataRow[AppSettings.ReadInt(17024)] = mat.UltimateStress.ToString();
+				dataRow[AppSettings.ReadInt(17028)] = mat.UltimateStrain.ToString();
 				dtData.Rows.Add(dataRow);	//添加行
 			}
 			// The tips form is shown only while the table is written; an exception in between
@@ -165,12 +165,12 @@ namespace EvvaVia
 			// an empty editor.
 			ResetEditor();
 
-			string fileName = Path.Combine(ParentForm.Text, ResourceText.ReadString(1461), exportFolder);
+			string fileName = Path.Combine(BuddyFrm.CadFolderPath, ResourceText.ReadString(1461), exportFolder);
 			FileInfo fileInfo = new FileInfo(fileName);
 			if (!fileInfo.Exists) {
 				return;
 			}
-			DataTable dt = DataTableUtil.ReadFromFile(fileName);
+			DataTable dt = DataTable2Txt.Open(fileName);
 			if (dt == null) {
 				return;
 			}
@@ -178,7 +178,7 @@ namespace EvvaVia
 			materials.Clear();						//清空数据集
 			foreach (DataRow dataRow in dt.Rows) {
 				if (dataRow[AppSettings.ReadInt(17032)] != DBNull.Value) {
-					materials.Add(MaterialBilinearSteel.CreateMaterialBilinearSteel(Convert.ToString(dataRow[AppSettings.ReadInt(17036)])
+					materials.Add(new MaterialBilinearSteel(Convert.ToString(dataRow[AppSettings.ReadInt(17036)])
 		, Convert.ToDouble(dataRow[AppSettings.ReadInt(17040)])
 		, Convert.ToDouble(dataRow[AppSettings.ReadInt(17044)])
 		, Convert.ToDouble(dataRow[AppSettings.ReadInt(17048)])
@@ -205,6 +205,21 @@ namespace EvvaVia
 		#region 私有方法
 
 		/// <summary>
+		/// 材料单位是否为公制
+		/// </summary>
+		private static bool IsMaterialUnitMetric(FrmMaterialBilinearSteel form) {
+			switch (form.unitSystem) {
+				case UnitSystemWidthNexuiz.KN_MM:
+				case UnitSystemWidthNexuiz.KN_M:
+				case UnitSystemWidthNexuiz.N_MM:
+				case UnitSystemWidthNexuiz.N_M:
+					return true;
+				default:
+					return false;
+			}
+		}
+
+		/// <summary>
 		/// 清除界面中所有的绘图及数据信息
 		/// </summary>
 		private void ResetEditor() {
@@ -212,7 +227,7 @@ namespace EvvaVia
 			materialListBox.Items.Clear();
 			materials.Clear();
 			dataGrid.DataSource = null;
-			GraphUtil.ResetGraph(this, curveGraph);
+			ClearChartGraph(curveGraph);
 		}
 		#endregion
 	}

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using DalbeTec.Material;
 using DalbeTec;
 using System.Linq;
+using Singletons;
 
 namespace EvvaVia
 {
@@ -14,14 +15,14 @@ namespace EvvaVia
     {
         private void SaveDataTable(DataTable new_table)
         {
-            string prefix = this.GetType().Namespace + "\\Resources\\";
+            string prefix = Path.Combine(BuddyFrm.CadFolderPath, ResourceText.ReadString(1461));
             if (!String.IsNullOrEmpty(prefix))
             {
-                DirectoryInfo di_prefix = new DirectoryInfo(prefix);
+                DirectoryInfo di_prefix = Directory.CreateDirectory(prefix);
             }
-            string filePath = this.GetType().Namespace + "\\Resources\\" + exportFolder;
+            string filePath = Path.Combine(prefix, exportFolder);
             string path = filePath;
-            OleDbOperation.ExcelToTableForXLSX(new_table, path);
+            DataTable2Txt.Save(new_table, path);
         }
 
         public List<DalbeTec.ReportMaterialData> GetReportData()
@@ -40,8 +41,8 @@ namespace EvvaVia
                 var data = new ReportMaterialData();
                 data.Name = m.Name;
                 data.Type = "MaterialType";
-                data.MaterialType = m.ShowColumnName;
-                data.Table = this.BuildReportTable(dataGrid.DataSource as DataTable);
+                data.InputDataTable = m.ToDataTable();
+                data.ChartDataTable = this.BuildReportTable(dataGrid.DataSource as DataTable);
                 list.Add(data);
             }
             return list;
@@ -83,7 +84,7 @@ namespace EvvaVia
                 if (saveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     string name = saveFileDialog1.FileName;
-                    this.excelOperation = OleDbOperation.GetInstance(name);//设置Excel的路径
+                    this.excelOperation = new ExcelOperation(name);//设置Excel的路径
                     List<DataTable> sourceTables = new List<DataTable>();
                     List<string> sheetNames = new List<string>();
                     var dt = this.BuildReportTable(dataGrid.DataSource as DataTable);
@@ -104,7 +105,7 @@ namespace EvvaVia
                     // the chosen file untouched.
                     if (sourceTables.Count > 0)
                     {
-                        this.excelOperation.MultiTableToExcelSheetForXLSX(sourceTables, sheetNames.ToArray());
+                        this.excelOperation.ToExcelMultiSheets(sourceTables, sheetNames.ToArray());
                     }
                 }
                 this.Cursor = Cursors.Default;

@@ -2,9 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using Calculation;
+using MC;
 using Singletons;
 using ZedGraph;
+using Color = System.Drawing.Color;
 
 namespace EvvaVia
 {
@@ -62,7 +63,7 @@ namespace EvvaVia
 		public FrmMaterialBilinearSteel()
 		{
 			this.InitializeComponent();
-			InitZedGraph(this, curveGraph);
+			SetFormat(curveGraph);
 		}
 
 		protected override void OnLoad(EventArgs e)
@@ -75,29 +76,29 @@ namespace EvvaVia
             saveChanges = EmbeddedDataReader.ReadInt(16688) != 0;
 			if (!isDirty)
 			{
-				RefreshMaterialList(this);
+				Close();
 				return;
 			}
-			List<string> typeList = HCommFunc.GetSteelMaterialsTypeList();
+			List<string> typeList = new List<string>();
 			foreach (DalbeTec.Material.MaterialBilinearSteel materialBilinearSteel in materials)
 			{
-				typeList.Add(materialBilinearSteel.MaterialsType());
+				typeList.Add(materialBilinearSteel.Name);
 			}
-			if (MaterialManagerWithHT.SteelSeries != null)
+			if (BuddyFrm != null)
 			{
-				MaterialManagerWithHT.SetLstMaterialsTypeHT(MaterialManagerWithHT.SteelSeries, MaterialManagerWithHT.SteelSeries.MaterialsTypeBS, typeList);
+				BuddyFrm.RefreshMaterialTypeAndNames(BuddyFrm.MaterialsTypeBS, typeList);
 			}
-			RefreshMaterialList(this);
+			Close();
 			if (isCheckEnabled)
 			{
-				UpdateMaterialsTypeFyFuDisplay(MaterialManagerWithHT.SteelSeries, EmbeddedDataReader.ReadInt(16692) != 0);
+				BuddyFrm.IsShapesOrMaterailsChanged = EmbeddedDataReader.ReadInt(16692) != 0;
 			}
 		}
 
 		private void OnSaveFlagChanged(object sender, EventArgs e)
 		{
             saveChanges = EmbeddedDataReader.ReadInt(16696) != 0;
-			RefreshMaterialList(this);
+			Close();
 		}
 
 		private void SyncMaterialsFromSource()
@@ -107,7 +108,7 @@ namespace EvvaVia
 				materials.Clear();
 				foreach (DalbeTec.Material.MaterialBilinearSteel materialBilinearSteel in selectedMaterials)
 				{
-					materials.Add(materialBilinearSteel.GetNewMaterialBilinearSteelWithSame());
+					materials.Add(materialBilinearSteel.Copym());
 				}
 			}
 		}
@@ -123,16 +124,16 @@ namespace EvvaVia
 			base.OnVisibleChanged(e);
 			if (Visible)
 			{
-				if (MaterialManagerWithHT.SteelSeries != null)
+				if (BuddyFrm != null)
 				{
-					unitSystem = GlobalMethods.GetUnitSystemWidthNexuizByStandard(MaterialManagerWithHT.SteelSeries);
+					unitSystem = BuddyFrm.Unit;
 				}
 				isDirty = EmbeddedDataReader.ReadInt(16700) != 0;
 			    isCheckEnabled = EmbeddedDataReader.ReadInt(16704) != 0;
 				selectedMaterials.Clear();
 				foreach (DalbeTec.Material.MaterialBilinearSteel materialBilinearSteel in materials)
 				{
-					selectedMaterials.Add(materialBilinearSteel.GetNewMaterialBilinearSteelWithSame());
+					selectedMaterials.Add(materialBilinearSteel.Copym());
 				}
 				ResetView();
 			}
@@ -151,7 +152,7 @@ namespace EvvaVia
             ClearInputBoxes();
             nameTextBox.Text = "";
             dataGrid.DataSource = null;
-            LoadChartSetting(this, this.curveGraph);
+            ClearChartGraph(this.curveGraph);
             if (this.materialListBox.Items.Count > EmbeddedDataReader.ReadInt(16708))
 			{
 				this.materialListBox.SelectedIndex = EmbeddedDataReader.ReadInt(16712);
@@ -185,19 +186,19 @@ namespace EvvaVia
 		{
 			try
 			{
-				double fy = Convert.ToDouble(elasticModulusBox.Text);
-				double fu = Convert.ToDouble(ultimateStrengthTextBox.Text);
-				double es = Convert.ToDouble(hardeningBox.Text);
+				double es = Convert.ToDouble(elasticModulusBox.Text);
+				double fy = Convert.ToDouble(ultimateStrengthTextBox.Text);
+				double fu = Convert.ToDouble(hardeningBox.Text);
 				double rdalpha = Convert.ToDouble(hardeningTextBox.Text);
-                if (!ValidateCurvePoints(fy, fu, es, rdalpha))
+                if (!ValidateCurvePoints(es, fy, fu, rdalpha))
                 {
                     return;
                 }
-				UnitConvert uc = new UnitConvert((DalbeTec.UnitSystemWidthNexuiz)Enum.Parse(typeof(DalbeTec.UnitSystemWidthNexuiz), unitSystem.ToString()), (DalbeTec.UnitSystemWidthNexuiz)Enum.Parse(typeof(DalbeTec.UnitSystemWidthNexuiz), DalbeTec.UnitSystemWidthNexuiz.CH_SI.ToString()));
-				double FYNew = ConvertUnitValue(uc.GP(fy));
-				double FUNew = ConvertUnitValue(uc.GP(fu));
-				double ESNew = ConvertUnitValue(uc.GP(es));
-				List<KeyValuePair<double, double>> lstBEAM = DalbeTec.Material.MaterialBilinearSteel.GetBEAM(FYNew, FUNew, ESNew, rdalpha);
+				UnitConvert uc = new UnitConvert(UnitKey((DalbeTec.UnitSystemWidthNexuiz)Enum.Parse(typeof(DalbeTec.UnitSystemWidthNexuiz), unitSystem.ToString())), UnitKey((DalbeTec.UnitSystemWidthNexuiz)Enum.Parse(typeof(DalbeTec.UnitSystemWidthNexuiz), DalbeTec.UnitSystemWidthNexuiz.Kip_Inch.ToString())));
+				double FYNew = ConvertUnitValue(uc.Stress(fy));
+				double FUNew = ConvertUnitValue(uc.Stress(fu));
+				double ESNew = ConvertUnitValue(uc.Stress(es));
+				List<KeyValuePair<double, double>> lstBEAM = InputGeneration.BiLinear(ESNew, FYNew, FUNew, rdalpha);
                 FillResultTable(lstBEAM);     
 				PlotCurve(lstBEAM);
 			}
@@ -231,14 +232,14 @@ namespace EvvaVia
             DataColumn dc1 = DTb.Columns.Add(StringPool.ReadString(48));
             DataColumn dc2 = DTb.Columns.Add(StringPool.ReadString(61));
             int dw = EmbeddedDataReader.ReadInt(16744);
-            UnitConvert dw1 = new UnitConvert((DalbeTec.UnitSystemWidthNexuiz)Enum.Parse(typeof(DalbeTec.UnitSystemWidthNexuiz), DalbeTec.UnitSystemWidthNexuiz.CH_SI.ToString()), (DalbeTec.UnitSystemWidthNexuiz)Enum.Parse(typeof(DalbeTec.UnitSystemWidthNexuiz), unitSystem.ToString()));
+            UnitConvert dw1 = new UnitConvert(UnitKey((DalbeTec.UnitSystemWidthNexuiz)Enum.Parse(typeof(DalbeTec.UnitSystemWidthNexuiz), DalbeTec.UnitSystemWidthNexuiz.Kip_Inch.ToString())), UnitKey((DalbeTec.UnitSystemWidthNexuiz)Enum.Parse(typeof(DalbeTec.UnitSystemWidthNexuiz), unitSystem.ToString())));
             foreach (KeyValuePair<double, double> res in points)
             {
                 dw += EmbeddedDataReader.ReadInt(16752);
                 DataRow DRow = DTb.NewRow();
                 DRow[EmbeddedDataReader.ReadInt(16756)] = dw.ToString();
                 DRow[EmbeddedDataReader.ReadInt(16760)] = Math.Round(res.Key, EmbeddedDataReader.ReadInt(16764));
-                DRow[EmbeddedDataReader.ReadInt(16768)] = Math.Round(dw1.GP(res.Value), EmbeddedDataReader.ReadInt(16772));
+                DRow[EmbeddedDataReader.ReadInt(16768)] = Math.Round(dw1.Stress(res.Value), EmbeddedDataReader.ReadInt(16772));
                 DTb.Rows.Add(DRow);
             }
             dataGrid.DataSource = DTb;
@@ -252,18 +253,18 @@ namespace EvvaVia
 		{
 			try
 			{
-				LoadChartSetting(this, curveGraph);
+				ClearChartGraph(curveGraph);
 				PointPairList pointList = new PointPairList();
-				UnitConvert uc = new UnitConvert((DalbeTec.UnitSystemWidthNexuiz)Enum.Parse(typeof(DalbeTec.UnitSystemWidthNexuiz), DalbeTec.UnitSystemWidthNexuiz.CH_SI.ToString()), (DalbeTec.UnitSystemWidthNexuiz)Enum.Parse(typeof(DalbeTec.UnitSystemWidthNexuiz), unitSystem.ToString()));
+				UnitConvert uc = new UnitConvert(UnitKey((DalbeTec.UnitSystemWidthNexuiz)Enum.Parse(typeof(DalbeTec.UnitSystemWidthNexuiz), DalbeTec.UnitSystemWidthNexuiz.Kip_Inch.ToString())), UnitKey((DalbeTec.UnitSystemWidthNexuiz)Enum.Parse(typeof(DalbeTec.UnitSystemWidthNexuiz), unitSystem.ToString())));
 				foreach (KeyValuePair<double, double> baseItem in lstBEAM)
 				{
 					double strain = baseItem.Key;
-					double stress = uc.GP(baseItem.Value);
+					double stress = uc.Stress(baseItem.Value);
 					pointList.Add(strain, stress);
 				}
 				string xtitle = StringPool.ReadString(48);
 				string ytitle = StringPool.ReadString(61);
-				Draw2DChart(this, curveGraph, pointList, StrConvert.String_Iteration_Tips, "", xtitle, ytitle);
+				CreateGraph(curveGraph, pointList, Color.Blue, "", xtitle, ytitle);
 			}
 			catch
 			{

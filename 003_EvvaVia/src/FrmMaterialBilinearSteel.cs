@@ -15,7 +15,7 @@ namespace EvvaVia
             try
             {
                 string name = this.nameTextBox.Text.Trim();
-                if (base.IsEmptyOrNull(name))
+                if (string.IsNullOrEmpty(name))
                 {
                     DialogResult result = MessageBox.Show(Singletons.StringPool.ReadString(0x1b4), Singletons.StringPool.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
@@ -32,7 +32,7 @@ namespace EvvaVia
                         }
                     }
                     // Besides the user list, the name must not clash with built-in materials.
-                    if (base.IsContainSeed(this, name))
+                    if (base.BuddyFrm.GetMaterialNames().Contains(name))
                     {
                         DialogResult ok = MessageBox.Show(Singletons.StringPool.ReadString(0x1eb), Singletons.StringPool.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
@@ -50,10 +50,10 @@ namespace EvvaVia
                     }
                     // Stresses are converted from the form's unit system to SI. hardeningRatio is
                     // stored as entered, without conversion.
-                    Calculation.UnitConvert unitConvert = new Calculation.UnitConvert(Singletons.ObjectCaster.Invoke(Singletons.Token87.Invoke(this.unitSystem)), Singletons.ObjectCaster.Invoke(Singletons.Token87.Invoke(DalbeTec.UnitSystemWidthNexuiz.SI)));
-                    double num5 = this.ConvertUnitValue(unitConvert.ConvertStressToSI(elasticModulus));
-                    double num6 = this.ConvertUnitValue(unitConvert.ConvertStressToSI(ultimateStrength));
-                    double num7 = this.ConvertUnitValue(unitConvert.ConvertStressToSI(hardening));
+                    MC.UnitConvert unitConvert = new MC.UnitConvert(Singletons.ObjectCaster.Invoke(Singletons.Token87.Invoke(this.unitSystem)), Singletons.ObjectCaster.Invoke(Singletons.Token87.Invoke(DalbeTec.UnitSystemWidthNexuiz.Kip_Inch)));
+                    double num5 = this.ConvertUnitValue(unitConvert.Stress(elasticModulus));
+                    double num6 = this.ConvertUnitValue(unitConvert.Stress(ultimateStrength));
+                    double num7 = this.ConvertUnitValue(unitConvert.Stress(hardening));
                     Singletons.InstanceHolder142.Invoke(material, this.nameTextBox.Text.Trim());
                     Singletons.ModulusSetter.Invoke(material, num5);
                     Singletons.InstanceHolder054.Invoke(material, num6);
@@ -63,7 +63,7 @@ namespace EvvaVia
                     // The new item is appended and selected as the last entry.
                     int num8 = this.materialListBox.Items.Add(material);
                     this.materialListBox.SelectedIndex = this.materialListBox.Items.Count - 1;
-                    this.isDirty = false;
+                    this.isDirty = true;
                 }
             }
             catch (Exception exception)
@@ -90,7 +90,7 @@ namespace EvvaVia
                 if (this.materialListBox.SelectedItem != null)
                 {
                     string name = this.nameTextBox.Text.Trim();
-                    if (base.IsEmptyOrNull(name))
+                    if (string.IsNullOrEmpty(name))
                     {
                         DialogResult ok = MessageBox.Show(Singletons.StringPool.ReadString(0x1b4), Singletons.StringPool.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Information);
                         this.RestoreSelection();
@@ -132,7 +132,7 @@ namespace EvvaVia
                         // changes, so an existing name is not rejected against itself.
                         if (name != item.Name)
                         {
-                            if (base.IsContainSeed(this, name))
+                            if (base.BuddyFrm.GetMaterialNames().Contains(name))
                             {
                                 DialogResult ok = MessageBox.Show(Singletons.StringPool.ReadString(0x1eb), Singletons.StringPool.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 return;
@@ -149,10 +149,10 @@ namespace EvvaVia
                         // This is set only after every check has passed, just before the item is
                         // changed in place.
                         this.Flag = true;
-                        Calculation.UnitConvert unitConvert = new Calculation.UnitConvert(Singletons.ObjectCaster.Invoke(Singletons.Token87.Invoke(this.unitSystem)), Singletons.ObjectCaster.Invoke(Singletons.Token87.Invoke(DalbeTec.UnitSystemWidthNexuiz.SI)));
-                        double num5 = this.ConvertUnitValue(unitConvert.ConvertStressToSI(elasticModulus));
-                        double num6 = this.ConvertUnitValue(unitConvert.ConvertStressToSI(ultimateStrength));
-                        double num7 = this.ConvertUnitValue(unitConvert.ConvertStressToSI(hardening));
+                        MC.UnitConvert unitConvert = new MC.UnitConvert(Singletons.ObjectCaster.Invoke(Singletons.Token87.Invoke(this.unitSystem)), Singletons.ObjectCaster.Invoke(Singletons.Token87.Invoke(DalbeTec.UnitSystemWidthNexuiz.Kip_Inch)));
+                        double num5 = this.ConvertUnitValue(unitConvert.Stress(elasticModulus));
+                        double num6 = this.ConvertUnitValue(unitConvert.Stress(ultimateStrength));
+                        double num7 = this.ConvertUnitValue(unitConvert.Stress(hardening));
                         Singletons.InstanceHolder142.Invoke(item, this.nameTextBox.Text.Trim());
                         Singletons.ModulusSetter.Invoke(item, num5);
                         Singletons.InstanceHolder054.Invoke(item, num6);
@@ -161,7 +161,7 @@ namespace EvvaVia
                         // The item is changed in place, so the list box is rebuilt to refresh its
                         // displayed text.
                         this.RebuildListItems();
-                        this.isDirty = false;
+                        this.isDirty = true;
                         if (flag)
                         {
                             this.isCheckEnabled = true;
@@ -229,7 +229,7 @@ namespace EvvaVia
                     // After removal the last item is selected. An emptied list gives Count - 1 =
                     // -1, which clears the selection.
                     this.materialListBox.SelectedIndex = this.materialListBox.Items.Count - 1;
-                    this.isDirty = false;
+                    this.isDirty = true;
                 }
             }
         }

@@ -79,7 +79,7 @@ namespace EvvaVia
 			MC.UnitConvert unit_convert = new MC.UnitConvert(
 				UnitKey(UnitSystemWidthNexuiz.Kip_Inch),
 				UnitKey(unitSystem));	// 获取单位转换器
-			// Bounds are converted from metric into the current unit system so they compare with
+			// Bounds are converted from the storage unit (Kip_Inch) into the current unit system so they compare with
 			// values entered in that system; the two strain bounds are unitless and are used as
 			// they stand.
 			double tempModulus_Min = unit_convert.Stress(poissonRatio);

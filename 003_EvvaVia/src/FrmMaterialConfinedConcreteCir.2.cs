@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using DalbeTec;
 using DalbeTec.Material;
 
-using Calculation;
+using MC;
 using ZedGraph;
 
 namespace EvvaVia
@@ -33,7 +33,7 @@ namespace EvvaVia
             //创建应力应变关系
             int i = Matcon.Zero;
             //单位转换
-            UnitConvert unit = UnitConvert.UnitConvertWith((UnitSystemWidthNexuiz)GeoParaConfigIni.GtPara, unitSystem);
+            UnitConvert unit = new UnitConvert(UnitKey(UnitSystemWidthNexuiz.Kip_Inch), UnitKey(unitSystem));
             // Rows are numbered from 1 in list order. Strain and stress are rounded to 4 decimals
             // for display only.
             foreach (KeyValuePair<double, double> keyValue in strainStress)
@@ -44,7 +44,7 @@ namespace EvvaVia
                 dataRow[Matcon.Strain] = Math.Round(keyValue.Key, 4);
                 // Stress is converted from the configured base units into the form's unit system
                 // before rounding, so the table shows the user's units.
-                dataRow[Matcon.Stress] = Math.Round(unit.ConvertAny2Any(keyValue.Value), 4);
+                dataRow[Matcon.Stress] = Math.Round(unit.Stress(keyValue.Value), 4);
                 datatable.Rows.Add(dataRow);
             }
 
@@ -71,23 +71,23 @@ namespace EvvaVia
                 // The chart is cleared before drawing, so an exception leaves an empty chart and
                 // not a stale curve. The empty catch keeps drawing failures from reaching the
                 // user.
-                ZedChartForm.DrawEmpty(this, GraphControl);
+                ClearChartGraph(GraphControl);
                 PointPairList stressStrainPointPairList = new PointPairList();
 
                 //单位转换
-                UnitConvert unit = UnitConvert.UnitConvertWith((UnitSystemWidthNexuiz)GeoParaConfigIni.GtPara, unitSystem);
+                UnitConvert unit = new UnitConvert(UnitKey(UnitSystemWidthNexuiz.Kip_Inch), UnitKey(unitSystem));
                 foreach (KeyValuePair<double, double> keyValue in strainStress)
                 {
                     double strain = keyValue.Key;
                     // Only stress is converted for display. Strain is dimensionless and plotted as
                     // is.
-                    double stress = unit.ConvertAny2Any(keyValue.Value);
+                    double stress = unit.Stress(keyValue.Value);
                     stressStrainPointPairList.Add(strain, stress);
                 }
 
                 string strNameX = Matcon.Strain;
                 string strNameY = Matcon.Stress;
-                ZedChartForm.DrawCurve(this, GraphControl, stressStrainPointPairList, Color.Blue, "", strNameX, strNameY);
+                CreateGraph(GraphControl, stressStrainPointPairList, Color.Blue, "", strNameX, strNameY);
             }
             catch
             {
@@ -120,20 +120,20 @@ namespace EvvaVia
                 }
 
                 //材料名称合法性检查
-                if (IsMaterialNameExist(matName))
+                if (BuddyFrm.GetMaterialNames().Contains(matName))
                 {
                     DialogResult resultCircular = MessageBox.Show(Matcon.CircularNameExist, Matcon.ArchCAD, MessageBoxButtons.OK,
                         MessageBoxIcon.Information);
                     return;
                 }
 
-                double paramG = DoubleF.ConvertToDouble(ParamGBox.Text);
-                double paramH = DoubleF.ConvertToDouble(ParamHBox.Text);
-                double paramI = DoubleF.ConvertToDouble(ParamIBox.Text);
-                double paramJ = DoubleF.ConvertToDouble(ParamJBox.Text);
-                double paramK = DoubleF.ConvertToDouble(ParamKBox.Text);
-                double paramL = DoubleF.ConvertToDouble(ParamLBox.Text);
-                double paramM = DoubleF.ConvertToDouble(ParamMBox.Text);
+                double paramG = Convert.ToDouble(ParamGBox.Text);
+                double paramH = Convert.ToDouble(ParamHBox.Text);
+                double paramI = Convert.ToDouble(ParamIBox.Text);
+                double paramJ = Convert.ToDouble(ParamJBox.Text);
+                double paramK = Convert.ToDouble(ParamKBox.Text);
+                double paramL = Convert.ToDouble(ParamLBox.Text);
+                double paramM = Convert.ToDouble(ParamMBox.Text);
                 string materialType = MaterialTypeBox.Text.ToString();
                 bool isCircularStirrup = typeComboBox.SelectedIndex == Matcon.Zero;
                 double paramP = 0.0;
@@ -143,12 +143,12 @@ namespace EvvaVia
                 // the hidden boxes cannot raise a parse error.
                 if (typeComboBox.SelectedIndex == Matcon.Zero)
                 {
-                    paramP = DoubleF.ConvertToDouble(ParamPBox.Text);
+                    paramP = Convert.ToDouble(ParamPBox.Text);
                 }
                 else
                 {
-                    paramQ = DoubleF.ConvertToDouble(ParamQBox.Text);
-                    paramR = DoubleF.ConvertToDouble(ParamRBox.Text);
+                    paramQ = Convert.ToDouble(ParamQBox.Text);
+                    paramR = Convert.ToDouble(ParamRBox.Text);
                 }
 
                 //判断参数合理性
@@ -159,17 +159,17 @@ namespace EvvaVia
                 }
 
                 //单位转换
-                UnitConvert unitRevert = UnitConvert.UnitConvertWith(unitSystem, (UnitSystemWidthNexuiz)GeoParaConfigIni.GtPara);
+                UnitConvert unitRevert = new UnitConvert(UnitKey(unitSystem), UnitKey(UnitSystemWidthNexuiz.Kip_Inch));
                 // Reverse conversion: user units go back to the configured base units, the
                 // opposite direction to the one used when filling the grid and the chart.
-                double convertedG = unitRevert.ConvertAny2Any(paramG);
-                double convertedH = unitRevert.ConvertAny2Any(paramH);
-                double convertedI = unitRevert.ConvertAny2Length(paramI);
-                double convertedJ = unitRevert.ConvertAny2Force(paramJ);
-                double convertedK = unitRevert.ConvertAny2Any(paramK);
-                double convertedM = unitRevert.ConvertAny2Force(paramM);
-                double convertedQ = unitRevert.ConvertAny2Force(paramQ);
-                double convertedR = unitRevert.ConvertAny2Length(paramR);
+                double convertedG = unitRevert.Stress(paramG);
+                double convertedH = unitRevert.Stress(paramH);
+                double convertedI = unitRevert.Area(paramI);
+                double convertedJ = unitRevert.Length(paramJ);
+                double convertedK = unitRevert.Stress(paramK);
+                double convertedM = unitRevert.Length(paramM);
+                double convertedQ = unitRevert.Length(paramQ);
+                double convertedR = unitRevert.Area(paramR);
 
                 // paramL and paramP are passed unconverted, so they are treated as unitless. Q and
                 // R are zero when the second stirrup type is chosen, and P is zero otherwise.

@@ -29,7 +29,7 @@ namespace EvvaVia
                 var mcc = (materialListBox.SelectedItem as DalbeTec.Material.MaterialConfinedConcreteCir);
                 // In-use status is taken from the name before editing; it blocks renaming and
                 // later marks the save as touching a used material.
-                var isInUse = this.UsedMaterialNames.Contains(mcc.Name);
+                var isInUse = BuddyFrm.IsMaterialBeUsed(mcc.Name);
 
                 if (newMatName != mcc.Name)
                 {
@@ -53,39 +53,39 @@ namespace EvvaVia
                 }
                 // Unlike the other rejections, this path returns without restoring the list
                 // selection.
-                if (newMatName != mcc.Name && this.IsMaterialNameUsed(newMatName))
+                if (newMatName != mcc.Name && BuddyFrm.GetMaterialNames().Contains(newMatName))
                 {
                     MessageBox.Show("已含有名为 的材料, 请选用其他名称.",
                                 "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
                 #endregion
-                var densityCC = HelpMethod.convertStrToDouble(this.ParamGBox.Text);
-                var reinforcedCCVolume = HelpMethod.convertStrToDouble(this.ParamHBox.Text);
-                var reinforcedCC = HelpMethod.convertStrToDouble(this.ParamIBox.Text);
-                var dia = HelpMethod.convertStrToDouble(this.ParamJBox.Text);
-                var cc = HelpMethod.convertStrToDouble(this.ParamKBox.Text);
-                var strengthCC = HelpMethod.convertStrToDouble(this.ParamLBox.Text);
-                var mduBetton = HelpMethod.convertStrToDouble(this.ParamMBox.Text);
+                var densityCC = Convert.ToDouble(this.ParamGBox.Text);
+                var reinforcedCCVolume = Convert.ToDouble(this.ParamHBox.Text);
+                var reinforcedCC = Convert.ToDouble(this.ParamIBox.Text);
+                var dia = Convert.ToDouble(this.ParamJBox.Text);
+                var cc = Convert.ToDouble(this.ParamKBox.Text);
+                var strengthCC = Convert.ToDouble(this.ParamLBox.Text);
+                var mduBetton = Convert.ToDouble(this.ParamMBox.Text);
                 var strssCoreMethod = (this.MaterialTypeBox.Text.Trim());
-                var prettyCC = true;
+                var prettyCC = false;
                 if (this.typeComboBox.SelectedIndex == 0)
                 {
                     prettyCC = true;
                 }
                 // The fields the chosen type does not use keep this marker value, so only one of
                 // the two sets of inputs is stored.
-                var hoopRestrainedFactor = MacroForCAD.CdblUnrealize;
-                var massSpacing = MacroForCAD.CdblUnrealize;
-                var clearSpacing = MacroForCAD.CdblUnrealize;
+                var hoopRestrainedFactor = 0.0;
+                var massSpacing = 0.0;
+                var clearSpacing = 0.0;
                 if (this.typeComboBox.SelectedIndex == 0)
                 {
-                    hoopRestrainedFactor = HelpMethod.convertStrToDouble(this.ParamPBox.Text);
+                    hoopRestrainedFactor = Convert.ToDouble(this.ParamPBox.Text);
                 }
                 else
                 {
-                    massSpacing = HelpMethod.convertStrToDouble(this.ParamQBox.Text);
-                    clearSpacing = HelpMethod.convertStrToDouble(this.ParamRBox.Text);
+                    massSpacing = Convert.ToDouble(this.ParamQBox.Text);
+                    clearSpacing = Convert.ToDouble(this.ParamRBox.Text);
                 }
                 if (!this.ValidateInputs(densityCC, reinforcedCCVolume, strengthCC, reinforcedCC, cc, mduBetton, dia, hoopRestrainedFactor, clearSpacing, massSpacing,
                     this.typeComboBox.SelectedIndex))
@@ -94,36 +94,36 @@ namespace EvvaVia
                 }
                 // The flag is set only after validation passes.
                 this.Flag = true;
-                // Entered values are in the dialog's current unit system and are converted to SI
-                // before they are stored.
-                var unitConvert = new Calculation.UnitConvert(
-                    Calculation.UnitConvert.GetUnitSystem(unitSystem.ToString()),
-                    Calculation.UnitConvert.GetUnitSystem(DalbeTec.UnitSystemWidthNexuiz.SI.ToString()));
+                // Entered values are in the dialog's current unit system and are converted to the
+                // storage unit (Kip_Inch) before they are stored.
+                var unitConvert = new MC.UnitConvert(
+                    UnitKey(unitSystem),
+                    UnitKey(DalbeTec.UnitSystemWidthNexuiz.Kip_Inch));
 
                 #region 各项赋值
-                var newDensityCC = unitConvert.ConvertStress(densityCC);
-                var newReinforcedAreaVolume = unitConvert.ConvertStress(reinforcedCCVolume);
-                var newReinforcedArea = unitConvert.ConvertArea(reinforcedCC);
-                var newDia = unitConvert.ConvertLength(dia);
-                var newCC = unitConvert.ConvertStress(cc);
-                var newMdub = unitConvert.ConvertLength(mduBetton);
-                var newMassSpacing = unitConvert.ConvertLength(massSpacing);
-                var newClearSpacing = unitConvert.ConvertArea(clearSpacing);
+                var newDensityCC = unitConvert.Stress(densityCC);
+                var newReinforcedAreaVolume = unitConvert.Stress(reinforcedCCVolume);
+                var newReinforcedArea = unitConvert.Area(reinforcedCC);
+                var newDia = unitConvert.Length(dia);
+                var newCC = unitConvert.Stress(cc);
+                var newMdub = unitConvert.Length(mduBetton);
+                var newMassSpacing = unitConvert.Length(massSpacing);
+                var newClearSpacing = unitConvert.Area(clearSpacing);
                 mcc.Name = newMatName;
-                mcc.ClearSpacing = newClearSpacing;
-                mcc.ReinforcedArea = newReinforcedArea;
-                mcc.Mdu = newMdub;
-                // The confined strength is stored as entered, without unit conversion.
-                mcc.StrengthConfined = strengthCC;
-                mcc.Nu = newDensityCC;
-                mcc.ReinforcedAreaVolume = newReinforcedAreaVolume;
-                mcc.C = newCC;
-                // The hoop factor is stored without conversion.
-                mcc.C1 = hoopRestrainedFactor;
-                mcc.MassSpacing = newMassSpacing;
-                mcc.PrometheusTf = prettyCC;
-                mcc.Dia = newDia;
-                mcc.StrssCoreMethod = strssCoreMethod;
+                mcc.As = newClearSpacing;
+                mcc.Asp = newReinforcedArea;
+                mcc.CreDia = newMdub;
+                // The ultimate strain is stored as entered, without unit conversion.
+                mcc.Esu = strengthCC;
+                mcc.Fc = newDensityCC;
+                mcc.Ft = newReinforcedAreaVolume;
+                mcc.Fyh = newCC;
+                // The confinement effectiveness is stored without conversion.
+                mcc.InputKe = hoopRestrainedFactor;
+                mcc.Sclear = newMassSpacing;
+                mcc.Simple = prettyCC;
+                mcc.Ss = newDia;
+                mcc.TransType = strssCoreMethod;
 
                 #endregion
                 // The list is rebuilt after the assignments so that a changed name shows in it.

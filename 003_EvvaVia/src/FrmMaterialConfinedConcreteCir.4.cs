@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using MCGEO;
-using MCCalc;
 using DalbeTec;
 namespace EvvaVia
 {
@@ -28,7 +26,7 @@ namespace EvvaVia
             // Builds one converter from the unit system stored in settings to the form's current
             // unit system. Every converted limit below uses it, so both ends of a range are always
             // in the same units.
-            Calculation.UnitConvert ConvertRatio = Singletons.UnitConverterFactory.Invoke(
+            MC.UnitConvert ConvertRatio = Singletons.UnitConverterFactory.Invoke(
                 Singletons.UnitSystemGetter.Invoke(Singletons.ObjectConverter.Invoke((UnitSystemWidthNexuiz)Singletons.AppSettings.ReadInt(18480))),
                 Singletons.UnitSystemGetter.Invoke(Singletons.ObjectConverter.Invoke(unitSystem)));
             // Different quantities go through different conversion calls (UnitConvertCaller,

@@ -3,7 +3,7 @@ namespace EvvaVia
 	using System;
 	using System.Data;
 	using System.Windows.Forms;
-	using Calculation;
+	using MC;
 	using DalbeTec;
 	using DalbeTec.Material;
 	using Singletons;
@@ -23,16 +23,16 @@ namespace EvvaVia
 			// Values on the material are held in the unit system read from embedded data and are
 			// converted into the current unitSystem only for display; the stored material itself
 			// is left unchanged.
-			UnitConvert uni = new UnitConvert(((UnitSystemWidthNexuiz)EmbeddedDataReader.ReadInt(18644)).ToString().Trim(), unitSystem.ToString().Trim());
+			UnitConvert uni = new UnitConvert(UnitKey((UnitSystemWidthNexuiz)EmbeddedDataReader.ReadInt(18644)), UnitKey(unitSystem));
 
-			double f1_R = uni.ConvertStress(materialitem.f1_R);
-			double f1_rebar = uni.ConvertStress(materialitem.f1_rebar);
-			double Area_concrete = uni.ConvertLength(materialitem.Area_concrete);
-			double Area_rebar = uni.ConvertArea(materialitem.Area_rebar);
-			double f_cu = uni.ConvertStress(materialitem.f_cu);
-			double f_ft = uni.ConvertArea(materialitem.f_ft);
-			double f_fc = uni.ConvertArea(materialitem.f_fc);
-			double Ld = uni.ConvertLength(materialitem.Ld);
+			double f1_R = uni.Stress(materialitem.Fc);
+			double f1_rebar = uni.Stress(materialitem.Ft);
+			double Area_concrete = uni.Area(materialitem.Asp);
+			double Area_rebar = uni.Length(materialitem.Ss);
+			double f_cu = uni.Stress(materialitem.Fyh);
+			double f_ft = uni.Length(materialitem.CreDia);
+			double f_fc = uni.Length(materialitem.Sclear);
+			double Ld = uni.Area(materialitem.As);
 
 			// When Flag is false, the text boxes keep their contents on this pass and Flag is
 			// reset from embedded data, so a later selection can fill them; the name and the curve
@@ -45,15 +45,15 @@ namespace EvvaVia
 				ParamIBox.Text = Convert.ToString(Area_concrete);
 				ParamJBox.Text = Convert.ToString(Area_rebar);
 				ParamKBox.Text = Convert.ToString(f_cu);
-				// MaxDiaRebar is shown as stored, without any unit conversion.
-				ParamLBox.Text = Convert.ToString(materialitem.MaxDiaRebar);
+				// The ultimate strain is shown as stored, without any unit conversion.
+				ParamLBox.Text = Convert.ToString(materialitem.Esu);
 				ParamMBox.Text = Convert.ToString(f_ft);
 				// The group-rebar and single-rebar cases are exclusive: the P box is filled only
 				// for grouped rebar, and the Q and R boxes only for single rebar, so the unused
 				// boxes are cleared rather than left showing the previous material.
-				if (materialitem.IsGroupRebar)
+				if (materialitem.Simple)
 				{
-					ParamPBox.Text = Convert.ToString(materialitem.DiaGroupRebar);
+					ParamPBox.Text = Convert.ToString(materialitem.InputKe);
 					ParamQBox.Text = "";
 					ParamRBox.Text = "";
 				}
@@ -63,8 +63,8 @@ namespace EvvaVia
 					ParamQBox.Text = Convert.ToString(f_fc);
 					ParamRBox.Text = Convert.ToString(Ld);
 				}
-				MaterialTypeBox.Text = materialitem.Hooping;
-				if (materialitem.IsGroupRebar)
+				MaterialTypeBox.Text = materialitem.TransType;
+				if (materialitem.Simple)
 				{
 					typeComboBox.SelectedIndex = EmbeddedDataReader.ReadInt(18648);
 				}
@@ -112,19 +112,19 @@ namespace EvvaVia
 				// Cells are set by index, so the indices read here must line up with the order in
 				// which the thirteen columns were added above.
 				dataRow[EmbeddedDataReader.ReadInt(18660)] = materialitem.Name;
-				dataRow[EmbeddedDataReader.ReadInt(18664)] = (object)materialitem.f1_R;
-				dataRow[EmbeddedDataReader.ReadInt(18668)] = (object)materialitem.f1_rebar;
-				dataRow[EmbeddedDataReader.ReadInt(18672)] = materialitem.Area_concrete.ToString();
-				dataRow[EmbeddedDataReader.ReadInt(18676)] = materialitem.Area_rebar.ToString();
-				dataRow[EmbeddedDataReader.ReadInt(18680)] = materialitem.f_cu.ToString();
-				dataRow[EmbeddedDataReader.ReadInt(18684)] = materialitem.MaxDiaRebar.ToString();
-				dataRow[EmbeddedDataReader.ReadInt(18688)] = materialitem.f_ft.ToString();
-				dataRow[EmbeddedDataReader.ReadInt(18692)] = materialitem.Hooping.ToString();
-				bool isGroupRebar = materialitem.IsGroupRebar;
+				dataRow[EmbeddedDataReader.ReadInt(18664)] = (object)materialitem.Fc;
+				dataRow[EmbeddedDataReader.ReadInt(18668)] = (object)materialitem.Ft;
+				dataRow[EmbeddedDataReader.ReadInt(18672)] = materialitem.Asp.ToString();
+				dataRow[EmbeddedDataReader.ReadInt(18676)] = materialitem.Ss.ToString();
+				dataRow[EmbeddedDataReader.ReadInt(18680)] = materialitem.Fyh.ToString();
+				dataRow[EmbeddedDataReader.ReadInt(18684)] = materialitem.Esu.ToString();
+				dataRow[EmbeddedDataReader.ReadInt(18688)] = materialitem.CreDia.ToString();
+				dataRow[EmbeddedDataReader.ReadInt(18692)] = materialitem.TransType.ToString();
+				bool isGroupRebar = materialitem.Simple;
 				dataRow[EmbeddedDataReader.ReadInt(18696)] = isGroupRebar.ToString();
-				dataRow[EmbeddedDataReader.ReadInt(18700)] = materialitem.DiaGroupRebar.ToString();
-				dataRow[EmbeddedDataReader.ReadInt(18704)] = materialitem.f_fc.ToString();
-				dataRow[EmbeddedDataReader.ReadInt(18708)] = materialitem.Ld.ToString();
+				dataRow[EmbeddedDataReader.ReadInt(18700)] = materialitem.InputKe.ToString();
+				dataRow[EmbeddedDataReader.ReadInt(18704)] = materialitem.Sclear.ToString();
+				dataRow[EmbeddedDataReader.ReadInt(18708)] = materialitem.As.ToString();
 				dtCir.Rows.Add(dataRow);
 			}
 			SaveTableToFile(dtCir);
@@ -168,7 +168,7 @@ namespace EvvaVia
 			materialListBox.Items.Clear();
 			materials.Clear();
 			DataGrid.DataSource = null;
-			ResetGraph(GraphControl);
+			ClearChartGraph(GraphControl);
 		}
 		#endregion
 	}

@@ -6,7 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 using DalbeTec;
 using DalbeTec.Material;
-using Calculation;
+using MC;
 using ZedGraph;
 
 namespace EvvaVia
@@ -26,21 +26,21 @@ namespace EvvaVia
             // returns early, keeping the materials list and list box as they were.
             ResetControls();
 
-            var path = Path.Combine(Parent.读取用户目录(), @"DATA\", fileName);
+            var path = Path.Combine(BuddyFrm.CadFolderPath, @"DATA\", fileName);
             var searchFile = new FileInfo(path);
             if (!searchFile.Exists) return;
-            var dt = DataRead.XmlFileRead(path);
+            var dt = DataTable2Txt.Open(path);
             if (dt == null) return;
 
             materials.Clear();
             foreach (DataRow row in dt.Rows)
             {
-                // Rows whose column 18 is DBNull are skipped. A non-null row with any unparsable
+                // Rows whose column 0 is DBNull are skipped. A non-null row with any unparsable
                 // numeric field throws from Convert.
-                if (row[18] != DBNull.Value)
-                    materials.Add(new MaterialConfinedConcreteCir(Convert.ToString(row[18]), Convert.ToDouble(row[19]), Convert.ToDouble(row[20]), Convert.ToDouble(row[21]),
-                        Convert.ToDouble(row[22]), Convert.ToDouble(row[23]), Convert.ToDouble(row[24]), Convert.ToDouble(row[25]), Convert.ToString(row[26]), Convert.ToInt32(row[27]),
-                        Convert.ToDouble(row[28]), Convert.ToDouble(row[29]), Convert.ToDouble(row[30])));
+                if (row[0] != DBNull.Value)
+                    materials.Add(new MaterialConfinedConcreteCir(Convert.ToString(row[0]), Convert.ToDouble(row[1]), Convert.ToDouble(row[2]), Convert.ToDouble(row[3]),
+                        Convert.ToDouble(row[4]), Convert.ToDouble(row[5]), Convert.ToDouble(row[6]), Convert.ToDouble(row[7]), Convert.ToString(row[8]), Convert.ToBoolean(row[9]),
+                        Convert.ToDouble(row[10]), Convert.ToDouble(row[11]), Convert.ToDouble(row[12])));
             }
 
             materialListBox.Items.Clear();
@@ -65,18 +65,18 @@ namespace EvvaVia
         /// <param name="dataTable"></param>
         private void SaveTableToFile(DataTable dataTable)
         {
-            var path = Path.Combine(Parent.读取用户目录(), @"DATA\");
+            var path = Path.Combine(BuddyFrm.CadFolderPath, @"DATA\");
 
-            // CreateDirectory is only needed on first save; XmlFileWrite writes into this folder.
+            // CreateDirectory is only needed on first save; DataTable2Txt.Save writes into this folder.
             if (!Directory.Exists(path))
             {
                 var directory = Directory.CreateDirectory(path);
             }
 
-            var file = Path.Combine(Parent.读取用户目录(), @"DATA\", fileName);
+            var file = Path.Combine(BuddyFrm.CadFolderPath, @"DATA\", fileName);
 
             var fullName = file;
-            DataRead.XmlFileWrite(dataTable, fullName);
+            DataTable2Txt.Save(dataTable, fullName);
         }
 
         /// <summary>
@@ -86,23 +86,23 @@ namespace EvvaVia
         /// <returns></returns>
         private MaterialConfinedConcreteCir ConvertMaterial(MaterialConfinedConcreteCir materialConfinedConcrete)
         {
-            // Values are converted from the Standard unit system into the unit system captured
-            // from the parent window when the dialog became visible. A fresh instance is returned,
-            // so the stored material keeps its Standard values.
-            var unit = new UnitConvert(UnitSystemWidthNexuiz.Standard.ToString().ToUpper(), unitSystem.ToString().ToUpper());
-            var fpt1 = unit.ConvertStress(materialConfinedConcrete.fpt1);
-            var fpc1 = unit.ConvertStress(materialConfinedConcrete.fpc1);
-            var ept1 = unit.ConvertStrain(materialConfinedConcrete.ept1);
-            // The conversion kind (stress, strain or modulus) differs field by field. Changing one
+            // Values are converted from the storage unit (Kip_Inch) into the unit system captured
+            // from the main window when the dialog became visible. A fresh instance is returned,
+            // so the stored material keeps its stored values.
+            var unit = new UnitConvert(UnitKey(UnitSystemWidthNexuiz.Kip_Inch), UnitKey(unitSystem));
+            var fpt1 = unit.Stress(materialConfinedConcrete.Fc);
+            var fpc1 = unit.Stress(materialConfinedConcrete.Ft);
+            var ept1 = unit.Area(materialConfinedConcrete.Asp);
+            // The conversion kind (stress, length or area) differs field by field. Changing one
             // changes the number handed to the component module.
-            var epc1 = unit.ConvertModulus(materialConfinedConcrete.epc1);
-            var enu = unit.ConvertStress(materialConfinedConcrete.enu);
-            var ept2 = unit.ConvertModulus(materialConfinedConcrete.ept2);
-            var fyv = unit.ConvertModulus(materialConfinedConcrete.fyv);
-            var pv = unit.ConvertStrain(materialConfinedConcrete.pv);
-            // aita, ara, epc2 and ebt pass through unconverted.
-            var MaterialConfinedConcrete = new MaterialConfinedConcreteCir(materialConfinedConcrete.Name, fpt1, fpc1, ept1, epc1, enu, materialConfinedConcrete.aita,
-                ept2, materialConfinedConcrete.ara, materialConfinedConcrete.epc2, materialConfinedConcrete.ebt, fyv, pv);
+            var epc1 = unit.Length(materialConfinedConcrete.Ss);
+            var enu = unit.Stress(materialConfinedConcrete.Fyh);
+            var ept2 = unit.Length(materialConfinedConcrete.CreDia);
+            var fyv = unit.Length(materialConfinedConcrete.Sclear);
+            var pv = unit.Area(materialConfinedConcrete.As);
+            // Esu, TransType, Simple and InputKe pass through unconverted.
+            var MaterialConfinedConcrete = new MaterialConfinedConcreteCir(materialConfinedConcrete.Name, fpt1, fpc1, ept1, epc1, enu, materialConfinedConcrete.Esu,
+                ept2, materialConfinedConcrete.TransType, materialConfinedConcrete.Simple, materialConfinedConcrete.InputKe, fyv, pv);
 
             return MaterialConfinedConcrete;
         }
@@ -123,12 +123,12 @@ namespace EvvaVia
                 materialListBox.SelectedIndex = i;
                 var curr = materialListBox.SelectedItem as MaterialConfinedConcreteCir;
                 var data = new ReportMaterialData();
-                data.SetData(curr.Name);
-                data.SetSubtitle("约束混凝土");
-                data.SetUnitType(curr.Units);
+                data.Name = curr.Name;
+                data.Type = "约束混凝土";
+                data.InputDataTable = curr.ToDataTable();
                 // The table is built from the grid's current source, so it reflects the material
                 // selected on the line above.
-                data.SetTable(BuildReportTable(DataGrid.DataSource as DataTable));
+                data.ChartDataTable = BuildReportTable(DataGrid.DataSource as DataTable);
                 list.Add(data);
             }
 
@@ -177,7 +177,7 @@ namespace EvvaVia
             // With no changes, the dialog closes without updating the parent.
             if (!IsModified)
             {
-                DataRead.CloseFrm(this);
+                Close();
                 return;
             }
 
@@ -187,18 +187,18 @@ namespace EvvaVia
                 plainConcreteList.Add(item.Name);
             }
 
-            if (Parent != null)
+            if (BuddyFrm != null)
             {
-                Parent.SetSelectedConstitutive(Parent.MaterialsTypeCCC, plainConcreteList);
+                BuddyFrm.RefreshMaterialTypeAndNames(BuddyFrm.MaterialsTypeCCC, plainConcreteList);
             }
 
-            // The form is closed before the parent hides the sub-window; the flag is set whenever
-            // the dialog is shown or loaded.
-            DataRead.CloseFrm(this);
+            // The form is closed before the main window is marked as changed; the flag is set
+            // whenever the dialog is shown or loaded.
+            Close();
 
             if (hasExtraOption)
             {
-                Parent.显示或隐藏约束混凝土子窗口(Convert.ToBoolean(0));
+                BuddyFrm.IsShapesOrMaterailsChanged = true;
             }
         }
 
@@ -211,7 +211,7 @@ namespace EvvaVia
         {
             // Setting the flag makes OnClosing restore the backup taken when the dialog was shown.
             isEnabledFromSettings = Convert.ToBoolean(1);
-            DataRead.CloseFrm(this);
+            Close();
         }
 
         /// <summary>
@@ -227,7 +227,7 @@ namespace EvvaVia
 
                 foreach (var concrete in originalMaterials)
                 {
-                    materials.Add(concrete.Clone());
+                    materials.Add(concrete.Copym());
                 }
             }
         }
@@ -255,9 +255,9 @@ namespace EvvaVia
             base.OnVisibleChanged(e);
             if (Visible)
             {
-                if (Parent != null)
+                if (BuddyFrm != null)
                 {
-                    unitSystem = Parent.GetUnit();
+                    unitSystem = BuddyFrm.Unit;
                 }
 
                 IsModified = Convert.ToBoolean(0);
@@ -267,7 +267,7 @@ namespace EvvaVia
                 originalMaterials.Clear();
                 foreach (var item in materials)
                 {
-                    originalMaterials.Add(item.Clone());
+                    originalMaterials.Add(item.Copym());
                 }
 
                 InitializeControls();

@@ -1,3 +1,4 @@
+using DalbeTec;
 using DalbeTec.Material;
 using System;
 using System.Collections.Generic;
@@ -35,7 +36,7 @@ namespace EvvaVia
             // Detaching the source before the chart and list are rebuilt leaves no rows from a
             // previous material in the grid.
             this.DataGrid.DataSource = null;
-            this.InitZedGraph(this, this.GraphControl);
+            this.ClearChartGraph(this.GraphControl);
             if (this.materialListBox.Items.Count > 0)
             {
                 // The selection is set before RebuildList, and only when the list has items;
@@ -56,12 +57,12 @@ namespace EvvaVia
                 if (dr == DialogResult.OK)
                 {
                     string filePath = this.saveFileDialog1.FileName;
-                    this.excelOperation = ExcelOperation.OpenSpecifyExcel(filePath);
+                    this.excelOperation = new ExcelOperation(filePath);
                     List<DataTable> tableList = new List<DataTable>();
                     List<string> sheetList = new List<string>();
                     // The grid source may not be a DataTable; the cast then yields null and
                     // nothing is exported.
-                    DataTable sectionDt = GetMaterialDataTableFromDataGridView(this, this.DataGrid.DataSource as DataTable);
+                    DataTable sectionDt = this.DataGrid.DataSource as DataTable;
                     if (sectionDt != null)
                     {
                         tableList.Add(sectionDt);
@@ -78,7 +79,7 @@ namespace EvvaVia
                     // creates no sheet.
                     if (tableList.Count > 0)
                     {
-                        ExcelOperation.ExportToExcelByOpenXml(this.excelOperation, tableList, sheetList.ToArray());
+                        this.excelOperation.ToExcelMultiSheets(tableList, sheetList.ToArray());
                     }
                 }
                 this.Cursor = Cursors.Default;
@@ -94,7 +95,7 @@ namespace EvvaVia
             List<string> list = new List<string>();
             foreach (MaterialConfinedConcreteCir mat in this.materials)
             {
-                list.Add(mat.MatNum);
+                list.Add(mat.Name);
             }
             return list;
         }

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Calculation;
-using MCCalc;
+using MC;
 using Singletons;
 using DalbeTec.Material;
 
@@ -135,7 +134,7 @@ namespace EvvaVia
 
             // Language text is applied after InitializeComponent, once the controls and the graph
             // exist.
-            Global.Language.UpdateUI(this, this.GraphControl);
+            SetFormat(this.GraphControl);
         }
 
         /// <summary>
@@ -228,17 +227,17 @@ namespace EvvaVia
                 // Every box is parsed through Global.Convert.StringToFloat and widened to double.
                 // A box that cannot be parsed ends in the catch below instead of reaching
                 // validation.
-                double _poissonsRatio = (double)Global.Convert.StringToFloat(this.ParamGBox.Text);
-                double _fck = (double)Global.Convert.StringToFloat(this.ParamHBox.Text);
-                double _elasticModulus = (double)Global.Convert.StringToFloat(this.ParamIBox.Text);
-                double _strainMaximumCompression = (double)Global.Convert.StringToFloat(this.ParamJBox.Text);
+                double _poissonsRatio = (double)Convert.ToDouble(this.ParamGBox.Text);
+                double _fck = (double)Convert.ToDouble(this.ParamHBox.Text);
+                double _elasticModulus = (double)Convert.ToDouble(this.ParamIBox.Text);
+                double _strainMaximumCompression = (double)Convert.ToDouble(this.ParamJBox.Text);
 
-                double _fYEu = (double)Global.Convert.StringToFloat(this.ParamKBox.Text);
-                double _strainSteelMaximum = (double)Global.Convert.StringToFloat(this.ParamLBox.Text);
-                double _selfweightDensity = (double)Global.Convert.StringToFloat(this.ParamMBox.Text);
+                double _fYEu = (double)Convert.ToDouble(this.ParamKBox.Text);
+                double _strainSteelMaximum = (double)Convert.ToDouble(this.ParamLBox.Text);
+                double _selfweightDensity = (double)Convert.ToDouble(this.ParamMBox.Text);
                 // The text shown in the material type box is passed to the calculation as the
                 // material name.
-                string _materialName = (string)Global.Convert.ObjectToString(this.MaterialTypeBox.Text);
+                string _materialName = (string)Convert.ToString(this.MaterialTypeBox.Text);
 
                 // These embedded values are only defaults. The branch below overwrites the ones
                 // that belong to the selected type, so the rest reach the calculation as read
@@ -254,12 +253,12 @@ namespace EvvaVia
                 if (this.typeComboBox.SelectedIndex == 0)
                 {
                     _optimizedStatsuConstraintStirrup = EmbeddedDataReader.ReadInt(18228) != 0;
-                    _optimizedRatioMinStirrup = (double)Global.Convert.StringToFloat(this.ParamPBox.Text);
+                    _optimizedRatioMinStirrup = (double)Convert.ToDouble(this.ParamPBox.Text);
                 }
                 else
                 {
-                    _optimizedRatioYieldStrength = (double)Global.Convert.StringToFloat(this.ParamQBox.Text);
-                    _levelHeightSR = (double)Global.Convert.StringToFloat(this.ParamRBox.Text);
+                    _optimizedRatioYieldStrength = (double)Convert.ToDouble(this.ParamQBox.Text);
+                    _levelHeightSR = (double)Convert.ToDouble(this.ParamRBox.Text);
                 }
 
                 // Validation runs on the values as typed, before unit conversion. The selected
@@ -274,23 +273,23 @@ namespace EvvaVia
                     // previous contents.
                     return;
                 }
-                UnitConvert unit = new UnitConvert(unitSystem,
-                    (DalbeTec.UnitSystemWidthNexuiz)EmbeddedDataReader.ReadInt(18232));
+                UnitConvert unit = new UnitConvert(UnitKey(unitSystem),
+                    UnitKey((DalbeTec.UnitSystemWidthNexuiz)EmbeddedDataReader.ReadInt(18232)));
                 // Each input is converted from the current unit system to the unit system read
-                // from 18232 before the calculation, so the values sent to MaterialCalculate are
+                // from 18232 before the calculation, so the values sent to InputGeneration are
                 // not the values shown in the boxes.
                 double _poissonsRatioNew = unit.Stress(_poissonsRatio);
                 double _compressiveStrengthNew = unit.Stress(_fck);
-                double _elasticModulusNew = unit.Force(_elasticModulus);
+                double _elasticModulusNew = unit.Area(_elasticModulus);
                 double _strainMaximumCompressionNew = unit.Length(_strainMaximumCompression);
                 double _steelYieldStrengthNew = unit.Stress(_fYEu);
                 double _selfweightDensityNew = unit.Length(_selfweightDensity);
                 double _optimizedRatioYieldStrengthNew = unit.Length(_optimizedRatioYieldStrength);
-                double _levelHeightSRNew = unit.Force(_levelHeightSR);
+                double _levelHeightSRNew = unit.Area(_levelHeightSR);
 
                 // The two values in each result pair are used unchanged as the table rows and as
                 // the chart points.
-                List<KeyValuePair<double, double>> listResultValue = MaterialCalculate.CalculateMaterialCir(_poissonsRatioNew,
+                List<KeyValuePair<double, double>> listResultValue = InputGeneration.ConfinedConcCircular(_poissonsRatioNew,
                     _compressiveStrengthNew, _elasticModulusNew, _strainMaximumCompressionNew, _steelYieldStrengthNew,
                     _strainSteelMaximum, _selfweightDensityNew, _materialName, _optimizedStatsuConstraintStirrup,
                     _optimizedRatioMinStirrup, _optimizedRatioYieldStrengthNew, _levelHeightSRNew);
@@ -325,11 +324,10 @@ namespace EvvaVia
         /// <returns></returns>
         private double ComputeCorrectedValue(double compressiveStrength)
         {
-            // Values below the threshold read from 18244 are rounded through CoreCalc.RoundNum and
-            // parsed back. Values at or above it use Math.Round. The two paths round to different
-            // numbers of places.
+            // Values below the threshold read from 18244 and values at or above it round to
+            // different numbers of places.
             if (compressiveStrength < EmbeddedDataReader.ReadDouble(18244))
-                return Global.Convert.StringToFloat(CoreCalc.RoundNum(compressiveStrength, EmbeddedDataReader.ReadInt(18252)));
+                return Math.Round(compressiveStrength, EmbeddedDataReader.ReadInt(18252));
             else
                 return Math.Round(compressiveStrength, EmbeddedDataReader.ReadInt(18256));
         }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Calculation;
+using MC;
 using Singletons;
 
 using DalbeTec;
@@ -127,9 +127,9 @@ namespace EvvaVia
             {
                 double dFirst = double.Parse(firstPropertyBox.Text);
                 double dHeight = double.Parse(heightTextBox.Text);
-                UnitConvert cUnitConvert = new UnitConvert(((UnitSystemWidthNexuiz)EmbeddedDataReader.ReadInt(312)).ToString().Normalize(), unitSystem.ToString().Normalize());
-                firstPropertyBox.Text = cUnitConvert.UnitConvertValue(dFirst).ToString();
-                heightTextBox.Text = cUnitConvert.UnitConvertValue(dHeight).ToString();
+                UnitConvert cUnitConvert = new UnitConvert(UnitKey((UnitSystemWidthNexuiz)EmbeddedDataReader.ReadInt(312)), UnitKey(unitSystem));
+                firstPropertyBox.Text = cUnitConvert.Stress(dFirst).ToString();
+                heightTextBox.Text = cUnitConvert.Stress(dHeight).ToString();
             }
         }
     }

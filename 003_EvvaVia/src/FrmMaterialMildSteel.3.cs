@@ -3,7 +3,8 @@ using System.Data;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ZedGraph;
-using Calculation;
+using Color = System.Drawing.Color;
+using MC;
 using DalbeTec;
 using DalbeTec.Material;
 using Singletons;
@@ -15,6 +16,8 @@ namespace EvvaVia
 	/// </summary>
 	public partial class FrmMaterialMildSteel : FrmMaterialBase
 	{
+		private const string lGong提示 = "提示";
+
 		#region 事件处理
 		/// <summary>
 		/// 绘制点应力-点应变曲线
@@ -23,12 +26,12 @@ namespace EvvaVia
 		{
 			try
 			{
-				double eH1 = u.DoubleX.StringToValue(firstPropertyBox.Text);
-				double eH2 = u.DoubleX.StringToValue(heightTextBox.Text);
+				double eH1 = Convert.ToDouble(firstPropertyBox.Text);
+				double eH2 = Convert.ToDouble(heightTextBox.Text);
 
-				double eP = u.DoubleX.StringToValue(densityBox.Text);
-				double eH3 = u.DoubleX.StringToValue(fourthPropertyBox.Text);
-				double ePS = u.DoubleX.StringToValue(elasticModulusTextBox.Text);
+				double eP = Convert.ToDouble(densityBox.Text);
+				double eH3 = Convert.ToDouble(fourthPropertyBox.Text);
+				double ePS = Convert.ToDouble(elasticModulusTextBox.Text);
 
 				if (!ValidateDimensions(eH2, eP, ePS, eH1, eH3))
 				{
@@ -38,14 +41,14 @@ namespace EvvaVia
 				// Entered stresses are converted from the display unit to the stored unit before
 				// use; the table and chart convert back the other way, so these two directions
 				// must stay paired.
-				UnitConvert unitConvert = UnitSystemWidthNexuiz.GetUnitConvert(unitSystem.Stress, currentUnit.Stress);
+				UnitConvert unitConvert = new UnitConvert(UnitKey(unitSystem), UnitKey(UnitSystemWidthNexuiz.Kip_Inch));
 				
-				double eH22 = RoundValue(unitConvert.Convert(eH2));
-				double eH12 = RoundValue(unitConvert.Convert(eH1));
+				double eH22 = RoundValue(unitConvert.Stress(eH2));
+				double eH12 = RoundValue(unitConvert.Stress(eH1));
 
 				// The curve is computed from the converted stresses, while strain and the other
 				// inputs are passed as entered.
-				List<KeyValuePair<double, double>> lines = MaterialMildSteel.CalU(eH12, eH22, eP, eH3, ePS);
+				List<KeyValuePair<double, double>> lines = InputGeneration.MildSteel(eH12, eH22, eP, eH3, ePS);
 
 				FillResultTable(lines);
 				
@@ -67,11 +70,11 @@ namespace EvvaVia
 			// digits.
 			if (stress < 1000000.0)
 			{
-				return u.DoubleF.Round(stress, 2);
+				return Math.Round(stress, 2);
 			}
 			else
 			{
-				return u.DoubleE.Round(stress, 5);
+				return Math.Round(stress, 5);
 			}
 		}
 
@@ -83,7 +86,7 @@ namespace EvvaVia
 			try
 			{
 				string name = materialNameBox.Text.Trim();
-				if(u.StringX.ZeroLen(name))
+				if(string.IsNullOrEmpty(name))
 				{
 					MessageBox.Show(l.msgGong设置不为空, lGong提示, MessageBoxButtons.OK, MessageBoxIcon.Information);
 					return;
@@ -93,50 +96,50 @@ namespace EvvaVia
 				// material; either match stops the add before anything is stored.
 				foreach (MaterialMildSteel item in materials)
 				{
-					if (u.StringX.Equal(item.GetName(), name))
+					if (item.Name == name)
 					{
 						MessageBox.Show(l.msg材料强度名称已存在 , lGong提示, MessageBoxButtons.OK, MessageBoxIcon.Information);
 						return;
 					}
 				}
 
-				if (DefinedByUser(name))
+				if (BuddyFrm.GetMaterialNames().Contains(name))
 				{
 					MessageBox.Show(l.msg材料强度名称已存在, lGong提示, MessageBoxButtons.OK, MessageBoxIcon.Information);
 					return;
 				}
 
 				MaterialMildSteel material = new MaterialMildSteel();
-				double eH1 = u.DoubleX.StringToValue(firstPropertyBox.Text);
-				double eH2 = u.DoubleX.StringToValue(heightTextBox.Text);
+				double eH1 = Convert.ToDouble(firstPropertyBox.Text);
+				double eH2 = Convert.ToDouble(heightTextBox.Text);
 
-				double eP = u.DoubleX.StringToValue(densityBox.Text);
-				double eH3 = u.DoubleX.StringToValue(fourthPropertyBox.Text);
-				double ePS = u.DoubleX.StringToValue(elasticModulusTextBox.Text);
+				double eP = Convert.ToDouble(densityBox.Text);
+				double eH3 = Convert.ToDouble(fourthPropertyBox.Text);
+				double ePS = Convert.ToDouble(elasticModulusTextBox.Text);
 
                 if (!ValidateDimensions(eH2, eP, ePS, eH1, eH3))
                 {
                     return;
                 }
 
-				UnitConvert unitConvert = UnitSystemWidthNexuiz.GetUnitConvert(unitSystem.Stress, currentUnit.Stress);
+				UnitConvert unitConvert = new UnitConvert(UnitKey(unitSystem), UnitKey(UnitSystemWidthNexuiz.Kip_Inch));
 
 				// Stored stresses are rounded the same way as in the plotted curve, so the saved
 				// material reproduces the curve the user saw.
-				double eH22 = RoundValue(unitConvert.Convert(eH2));
-				double eH12 = RoundValue(unitConvert.Convert(eH1));
+				double eH22 = RoundValue(unitConvert.Stress(eH2));
+				double eH12 = RoundValue(unitConvert.Stress(eH1));
 							
-				material.SetKIndex(eH12);
-				material.SetUPoint(eH22);
+				material.UltimateTensileStress = eH12;
+				material.YieldStress = eH22;
 
-				material.SetEPoint(eP);
-				material.SetH3Index(eH3);
-				material.SetPSPoint(ePS);
+				material.YieldStrain = eP;
+				material.StrainHardeningStrain = eH3;
+				material.UltimateTensileStrain = ePS;
 
 
-				material.SetName(materialNameBox.Text.Trim());
-				material.SetIntroduce(gradeComboBox.Text);
-				material.SetIsCheck(shapeComboBox.Text);
+				material.Name = materialNameBox.Text.Trim();
+				material.BarSize = gradeComboBox.Text;
+				material.Steel = shapeComboBox.Text;
 
 				materials.Add(material);
 				
@@ -169,16 +172,16 @@ namespace EvvaVia
 
 
 			int number = 0;
-			UnitConvert unitConvert = UnitSystemWidthNexuiz.GetUnitConvert(currentUnit.Stress, unitSystem.Stress);
+			UnitConvert unitConvert = new UnitConvert(UnitKey(UnitSystemWidthNexuiz.Kip_Inch), UnitKey(unitSystem));
 
 			foreach (KeyValuePair<double, double> item in lines)
 			{
 				number += 1;
 
 				DataRow row = dt.NewRow();
-				row[column.ColumnName] = u.IntX.IntToString(number);
-				row[column1.ColumnName] = u.DoubleF.ToString(item.Key, 6);
-				row[column2.ColumnName] = u.DoubleF.ToString(unitConvert.Convert(item.Value), 2);
+				row[column.ColumnName] = number.ToString();
+				row[column1.ColumnName] = Math.Round(item.Key, 6).ToString();
+				row[column2.ColumnName] = Math.Round(unitConvert.Stress(item.Value), 2).ToString();
 
 				dt.Rows.Add(row);
 			}
@@ -201,21 +204,21 @@ namespace EvvaVia
 			try
 			{
 				// The chart is set up again on every redraw, so earlier curves do not remain.
-				uZg.ZedGraph_Load(this, graphControl);
+				ClearChartGraph(graphControl);
 				PointPairList point = new PointPairList();
 
-				UnitConvert unitConvert = UnitSystemWidthNexuiz.GetUnitConvert(currentUnit.Stress, unitSystem.Stress);
+				UnitConvert unitConvert = new UnitConvert(UnitKey(UnitSystemWidthNexuiz.Kip_Inch), UnitKey(unitSystem));
 
 				foreach (KeyValuePair<double, double> items in lines)
 				{
 					double x = items.Key;
-					double y = unitConvert.Convert(items.Value);
+					double y = unitConvert.Stress(items.Value);
 					point.Add(x, y);
 				}
 
 				string xAxisLabel = l.strPointStn;
 				string yAxisLabel = l.strPointStr;
-				uZg.ZedGraph(this, graphControl, point, null, "", xAxisLabel, yAxisLabel);
+				CreateGraph(graphControl, point, Color.Blue, "", xAxisLabel, yAxisLabel);
 			}
 			catch
 			{
@@ -260,7 +263,7 @@ namespace EvvaVia
 
 			// The shape choice is enabled from a stored flag that depends on whether the grade
 			// matches one pooled grade name; the flag read differs for the two cases.
-			if (u.StringX.Equal(gradeComboBox.Text, StringPool.ReadString(321)))
+			if (gradeComboBox.Text == StringPool.ReadString(321))
 			{
 				shapeComboBox.Enabled = EmbeddedDataReader.ReadInt(316) != 0;
 				return;

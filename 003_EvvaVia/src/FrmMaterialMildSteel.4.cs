@@ -1,5 +1,5 @@
 using System;
-using Calculation;
+using MC;
 using DalbeTec;
 using DalbeTec.Material;
 using System.Windows.Forms;
@@ -26,14 +26,12 @@ namespace EvvaVia
                 }
                 #endregion 判断名称是否为空
                 MaterialMildSteel material = materialListBox.SelectedItem as MaterialMildSteel;
-                // The object under test is never null, so editTitle is true exactly when the
-                // selected item is a MaterialMildSteel.
-                bool editTitle = (null != this) && (null != material);
+                // True when the material, under the name it had before the edit, is in use.
+                bool editTitle = BuddyFrm.IsMaterialBeUsed(material.Name);
                 #region 判断名称是否重复
-                // When the trimmed name equals the selected entry's current name, the save stops
-                // here with a message and the list is reloaded, so the later unchanged-name branch
-                // is reached only when editTitle is false.
-                if (titleName == material.Name)
+                // A material in use cannot be renamed: the save stops here with a message and the
+                // list is reloaded.
+                if (titleName != material.Name)
                 {
                     if (editTitle)
                     {
@@ -55,19 +53,19 @@ namespace EvvaVia
                         RefreshMaterialList2();
                         return;
                     }
-                if (material.Name == titleName)
+                if (material.Name != titleName)
                 {
-                    if (Apply(titleName))
+                    if (BuddyFrm.GetMaterialNames().Contains(titleName))
                     {
                         DialogResult result = MessageBox.Show(new LangProvider("表格设定没有任何更改", "Import_EX").Str, OwnAssemblyInfo.Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
                     }
                 }
-                double firstValue = MyMath.StringToDouble(firstPropertyBox.Text);
-                double height = MyMath.StringToDouble(heightTextBox.Text);
-                double density = MyMath.StringToDouble(densityBox.Text);
-                double fourthValue = MyMath.StringToDouble(fourthPropertyBox.Text);
-                double elasticModulus = MyMath.StringToDouble(elasticModulusTextBox.Text);
+                double firstValue = Convert.ToDouble(firstPropertyBox.Text);
+                double height = Convert.ToDouble(heightTextBox.Text);
+                double density = Convert.ToDouble(densityBox.Text);
+                double fourthValue = Convert.ToDouble(fourthPropertyBox.Text);
+                double elasticModulus = Convert.ToDouble(elasticModulusTextBox.Text);
                 // Validation runs before any field is written, so a rejected input leaves the
                 // entry untouched.
                 if (!ValidateDimensions(height, density, elasticModulus, firstValue, fourthValue)) { return; }
@@ -76,21 +74,21 @@ namespace EvvaVia
                 // direction to the factory call in ValidateDimensions. That call converts the
                 // stored limits into the dialog's units so they can be compared with the raw
                 // input.
-                UnitConvert unitConvert = FactoryGlobalAccess.UnitConvertFactory(unitSystem, FactoryGlobalAccess.SelectUnitSystem());
+                UnitConvert unitConvert = new UnitConvert(UnitKey(unitSystem), UnitKey(UnitSystemWidthNexuiz.Kip_Inch));
                 // Only height and the first property are converted and rounded. Density, the
                 // fourth property and the elastic modulus are stored as entered.
-                double convertedHeight = RoundValue(unitConvert.UnitDfToSys(height));
-                double convertedFirst = RoundValue(unitConvert.UnitDfToSys(firstValue));
+                double convertedHeight = RoundValue(unitConvert.Stress(height));
+                double convertedFirst = RoundValue(unitConvert.Stress(firstValue));
                 // The name is assigned together with the other fields, after the duplicate checks,
                 // so the list never shows a name that clashes with another entry.
                 material.Name = titleName;
-                material.Width = convertedFirst;
-                material.Height = convertedHeight;
-                material.Density = density;
-                material.Thickness = fourthValue;
-                material.ElasticModulus = elasticModulus;
-                material.Grade = gradeComboBox.Text;
-                material.Shape = shapeComboBox.Text;
+                material.UltimateTensileStress = convertedFirst;
+                material.YieldStress = convertedHeight;
+                material.YieldStrain = density;
+                material.StrainHardeningStrain = fourthValue;
+                material.UltimateTensileStrain = elasticModulus;
+                material.BarSize = gradeComboBox.Text;
+                material.Steel = shapeComboBox.Text;
                 // The list is rebuilt so that the ToString text of the edited entry is
                 // redisplayed, while the selection is kept.
                 RefreshMaterialList();
@@ -125,11 +123,11 @@ namespace EvvaVia
             {
                 return false;
             }
-            UnitConvert unitConvert = FactoryGlobalAccess.UnitConvertFactory(FactoryGlobalAccess.SelectUnitSystem(), unitSystem);
-            double firstMin = unitConvert.UnitDfToSys(minFirst);
-            double firstMax = unitConvert.UnitDfToSys(maxFirst);
-            double secondMin = unitConvert.UnitDfToSys(minSecond);
-            double secondMax = unitConvert.UnitDfToSys(maxSecond);
+            UnitConvert unitConvert = new UnitConvert(UnitKey(UnitSystemWidthNexuiz.Kip_Inch), UnitKey(unitSystem));
+            double firstMin = unitConvert.Stress(minFirst);
+            double firstMax = unitConvert.Stress(maxFirst);
+            double secondMin = unitConvert.Stress(minSecond);
+            double secondMax = unitConvert.Stress(maxSecond);
             double fourthMin = minFourth;
             double fourthMax = maxFourth;
             double thirdMin = minThird;

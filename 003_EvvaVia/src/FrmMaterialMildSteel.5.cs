@@ -2,7 +2,8 @@ namespace EvvaVia
 {
     using DalbeTec;
     using DalbeTec.Material;
-    using Calculation;
+    using MC;
+    using Singletons;
     using System;
     using System.Collections.Generic;
     using System.Data;
@@ -24,8 +25,8 @@ namespace EvvaVia
                 return;
             }
             MaterialMildSteel selectedItem = this.materialListBox.SelectedItem as MaterialMildSteel;
-            string materialName = selectedItem.MaterialName;
-            if (MaterialOperate.MaterialNameIsModel(base.FrmRef, materialName))
+            string materialName = selectedItem.Name;
+            if (BuddyFrm.IsMaterialBeUsed(materialName))
             {
                 MessageBox.Show(ResCore.Resources.Table0081, ResCore.Resources.MsgWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -36,7 +37,7 @@ namespace EvvaVia
             // which clears the selection.
             this.materialListBox.SelectedIndex = this.materialListBox.Items.Count - 1;
             // Marks the list as changed since the last load.
-            this.isLoaded = false;
+            this.isLoaded = true;
         }
 
         private void ShowMaterialDetails(object sender, EventArgs e)
@@ -48,37 +49,37 @@ namespace EvvaVia
             MaterialMildSteel selectedItem = this.materialListBox.SelectedItem as MaterialMildSteel;
             // The curve and the grid are rebuilt on every selection, before the edit boxes are
             // filled.
-            List<KeyValuePair<double, double>> values = MaterialMildSteel.BASForceExtensionCurve(selectedItem.StrengthOfCompression, selectedItem.HardnessY, selectedItem.PropotionalLimit, selectedItem.SafetyFactorForEscalator, selectedItem.ModularVariable);
+            List<KeyValuePair<double, double>> values = InputGeneration.MildSteel(selectedItem.UltimateTensileStress, selectedItem.YieldStress, selectedItem.YieldStrain, selectedItem.StrainHardeningStrain, selectedItem.UltimateTensileStrain);
             this.FillResultTable(values);
             this.AddCurvePoints(values);
-            // Converts from meter-kilonewton-Celsius to the form's unit system. Only the two force
-            // values below pass through it; the other properties are shown as stored.
-            UnitConvert convert = UnitConvert.GetUnitConvert(UnitConvert.GetUnitSystem(UnitSystemWidthNexuiz.MeterKiloNewtonCelsius.ToString()), UnitConvert.GetUnitSystem(this.unitSystem.ToString()));
-            this.materialNameBox.Text = selectedItem.MaterialName;
+            // Converts from the storage unit (Kip_Inch) to the form's unit system. Only the two
+            // stresses below pass through it; the other properties are shown as stored.
+            UnitConvert convert = new UnitConvert(UnitKey(UnitSystemWidthNexuiz.Kip_Inch), UnitKey(this.unitSystem));
+            this.materialNameBox.Text = selectedItem.Name;
             // The first call only sets Flag and leaves the edit boxes untouched. Every later call
             // fills them.
             if (this.Flag)
             {
-                this.gradeComboBox.Text = selectedItem.MatKindFields.ToString();
-                this.shapeComboBox.Text = selectedItem.MatKind.ToString();
-                this.firstPropertyBox.Text = Convert.ToString(convert.UnitConvertForce(selectedItem.StrengthOfCompression));
-                this.heightTextBox.Text = Convert.ToString(convert.UnitConvertForce(selectedItem.HardnessY));
-                this.densityBox.Text = Convert.ToString(selectedItem.PropotionalLimit);
-                this.fourthPropertyBox.Text = Convert.ToString(selectedItem.SafetyFactorForEscalator);
-                this.elasticModulusTextBox.Text = Convert.ToString(selectedItem.ModularVariable);
+                this.gradeComboBox.Text = selectedItem.BarSize.ToString();
+                this.shapeComboBox.Text = selectedItem.Steel.ToString();
+                this.firstPropertyBox.Text = Convert.ToString(convert.Stress(selectedItem.UltimateTensileStress));
+                this.heightTextBox.Text = Convert.ToString(convert.Stress(selectedItem.YieldStress));
+                this.densityBox.Text = Convert.ToString(selectedItem.YieldStrain);
+                this.fourthPropertyBox.Text = Convert.ToString(selectedItem.StrainHardeningStrain);
+                this.elasticModulusTextBox.Text = Convert.ToString(selectedItem.UltimateTensileStrain);
                 return;
             }
             this.Flag = true;
         }
 
         /// <summary>
-        /// Column positions are the file format. Open reads cells 3 to 7 by index as HardnessY,
-        /// PropotionalLimit, ModularVariable, StrengthOfCompression and SafetyFactorForEscalator,
+        /// Column positions are the file format. Open reads cells 3 to 7 by index as YieldStress,
+        /// YieldStrain, UltimateTensileStrain, UltimateTensileStress and StrainHardeningStrain,
         /// so reordering columns here breaks loading.
         /// </summary>
         public void Save()
         {
-            TableProgress.ShowWaitForm(this.tipsForm);
+            this.tipsForm.ShowHitTips();
             DataTable saveTable = new DataTable();
             DataColumn matName = saveTable.Columns.Add(ResCore.Resources.MatProp00);
             DataColumn yXS = saveTable.Columns.Add(ResCore.Resources.SteelSafeName);
@@ -91,18 +92,18 @@ namespace EvvaVia
             foreach (MaterialMildSteel mat in this.materials)
             {
                 DataRow newRow = saveTable.NewRow();
-                newRow[0] = mat.MaterialName;
-                newRow[1] = mat.MatKindFields;
-                newRow[2] = mat.MatKind;
-                newRow[3] = mat.HardnessY.ToString();
-                newRow[4] = mat.PropotionalLimit.ToString();
-                newRow[5] = mat.ModularVariable.ToString();
-                newRow[6] = mat.StrengthOfCompression.ToString();
-                newRow[7] = mat.SafetyFactorForEscalator.ToString();
+                newRow[0] = mat.Name;
+                newRow[1] = mat.BarSize;
+                newRow[2] = mat.Steel;
+                newRow[3] = mat.YieldStress.ToString();
+                newRow[4] = mat.YieldStrain.ToString();
+                newRow[5] = mat.UltimateTensileStrain.ToString();
+                newRow[6] = mat.UltimateTensileStress.ToString();
+                newRow[7] = mat.StrainHardeningStrain.ToString();
                 saveTable.Rows.Add(newRow);
             }
             this.SaveTableToFile(saveTable);
-            TableProgress.HiddenWaitForm(this.tipsForm);
+            this.tipsForm.CloseHitTips();
         }
 
         public string TableName
@@ -125,7 +126,7 @@ namespace EvvaVia
             this.materialListBox.Items.Clear();
             this.materials.Clear();
             this.dataGrid.DataSource = null;
-            this.ClearChart(this.graphControl);
+            this.ClearChartGraph(this.graphControl);
         }
 
         public void Open()
@@ -133,13 +134,13 @@ namespace EvvaVia
             // Clears first, so a missing or unreadable file leaves the form empty rather than
             // showing stale entries.
             this.ResetControls();
-            string file = Path.Combine(TableProgress.GetTablePath(base.FrmRef), ResCore.Resources.Table0092, this.dataFileName);
+            string file = Path.Combine(BuddyFrm.CadFolderPath, StringPool.ReadString(1461), this.dataFileName);
             FileInfo info = new FileInfo(file);
             if (!info.Exists)
             {
                 return;
             }
-            DataTable xmlTable = TableProgress.GetXmlTable(file);
+            DataTable xmlTable = DataTable2Txt.Open(file);
             if (xmlTable == null)
             {
                 return;
@@ -172,16 +173,16 @@ namespace EvvaVia
 
         private void SaveTableToFile(DataTable table)
         {
-            string path = Path.Combine(TableProgress.GetTablePath(base.FrmRef), ResCore.Resources.Table0092);
+            string path = Path.Combine(BuddyFrm.CadFolderPath, StringPool.ReadString(1461));
             // The table folder may not exist yet in a new project, and the file cannot be written
             // until it does.
             if (!Directory.Exists(path))
             {
                 DirectoryInfo info = Directory.CreateDirectory(path);
             }
-            string file = Path.Combine(TableProgress.GetTablePath(base.FrmRef), ResCore.Resources.Table0092, this.dataFileName);
+            string file = Path.Combine(BuddyFrm.CadFolderPath, StringPool.ReadString(1461), this.dataFileName);
             string filename = file;
-            WriteXml.Write(table, filename);
+            DataTable2Txt.Save(table, filename);
         }
     }
 }

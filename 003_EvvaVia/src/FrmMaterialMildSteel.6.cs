@@ -6,10 +6,8 @@ using System.Text;
 using System.Windows.Forms;
 using DalbeTec.Material;
 using DalbeTec;
-using Calculation;
+using MC;
 using ZedGraph;
-using DalbeTec.Manager;
-using MCString = MCCalc.mcString;
 
 namespace EvvaVia
 {
@@ -17,13 +15,13 @@ namespace EvvaVia
     {
         private MaterialMildSteel ConvertMaterial(MaterialMildSteel material)
         {
-            // Stored strengths are in metric units; they are converted into the document's current
-            // unit system before display. Modulus and alpha are copied unconverted.
-            UnitConvert convert = new UnitConvert(UnitConvert.GetUnitSystem(UnitSystemWidthNexuiz.Metric.ToString()), UnitConvert.GetUnitSystem(unitSystem.ToString()));
-            double tension = RoundValue(convert.Convert(material.OriginalTension));
-            double shear = RoundValue(convert.Convert(material.OriginalShear));
-            MaterialMildSteel m = new MaterialMildSteel(material.Name, material.MaterialTypeName, material.Index, tension,
-                material.ModulusOfElasticity, material.Alpha, shear, material.FormulasType);
+            // Stored strengths are in the storage unit (Kip_Inch); they are converted into the
+            // document's current unit system before display. The strains are copied unconverted.
+            UnitConvert convert = new UnitConvert(UnitKey(UnitSystemWidthNexuiz.Kip_Inch), UnitKey(unitSystem));
+            double tension = RoundValue(convert.Stress(material.YieldStress));
+            double shear = RoundValue(convert.Stress(material.UltimateTensileStress));
+            MaterialMildSteel m = new MaterialMildSteel(material.Name, material.BarSize, material.Steel, tension,
+                material.YieldStrain, material.UltimateTensileStrain, shear, material.StrainHardeningStrain);
             return m;
         }
         /// <summary>
@@ -43,10 +41,10 @@ namespace EvvaVia
                 materialListBox.SelectedIndex = i;
                 MaterialMildSteel mm = materialListBox.SelectedItem as MaterialMildSteel;
                 ReportMaterialData rss = new ReportMaterialData();
-                rss.Title = mm.Name;
-                rss.InfoTitle.Add(ResourceStrings.ReportMaterialTypeMS);
-                rss.InfoParam.Add(mm.StandardName);
-                rss.TableData = BuildReportTable(dataGrid.DataSource as DataTable);
+                rss.Name = mm.Name;
+                rss.Type = ResourceStrings.ReportMaterialTypeMS;
+                rss.InputDataTable = mm.ToDataTable();
+                rss.ChartDataTable = BuildReportTable(dataGrid.DataSource as DataTable);
                 reportDatas.Add(rss);
                 i += 1;
             }
@@ -76,11 +74,11 @@ namespace EvvaVia
         }
         private void SaveMaterials(object o, EventArgs e)
         {
-            // Marked as changed even while not loaded, so a close still restores the backup.
-            hasChanges = true;
+            // Cleared so that the close keeps the applied list instead of restoring the backup.
+            hasChanges = false;
             if (!isLoaded)
             {
-                MainFormWndRefresh.WndRefresh(this);
+                Close();
                 return;
             }
             List<string> values = new List<string>();
@@ -88,22 +86,22 @@ namespace EvvaVia
             {
                 values.Add(m.Name);
             }
-            // Only the material list on the document needs a document; the later auto-save flag
-            // assumes Document is set.
-            if (Document != null)
+            // Only the material list on the main window needs the main window; the later dirty flag
+            // assumes BuddyFrm is set.
+            if (BuddyFrm != null)
             {
-                Document.SetMaterialsTypeMS(Document.MaterialsTypeMS, values);
+                BuddyFrm.RefreshMaterialTypeAndNames(BuddyFrm.MaterialsTypeMS, values);
             }
-            MainFormWndRefresh.WndRefresh(this);
+            Close();
             if (autoSaveEnabled)
             {
-                Document.IsUserDefined = true;
+                BuddyFrm.IsShapesOrMaterailsChanged = true;
             }
         }
         private void OnCheckedChanged(object o, EventArgs e)
         {
             hasChanges = true;
-            MainFormWndRefresh.WndRefresh(this);
+            Close();
         }
         /// <summary>
         /// Discards edits only when something changed, replacing the list with clones of the backup
@@ -116,7 +114,7 @@ namespace EvvaVia
                 materials.Clear();
                 foreach (MaterialMildSteel m in materialsBackup)
                 {
-                    materials.Add(m.Clone());
+                    materials.Add(m.Copym());
                 }
             }
         }
@@ -138,18 +136,18 @@ namespace EvvaVia
             base.OnVisibleChanged(e);
             if (this.Visible)
             {
-                if (Document != null)
+                if (BuddyFrm != null)
                 {
-                    // Unit system is taken from the document before the form is reset, so values
-                    // shown after the reset use the current units.
-                    unitSystem = Document.UnitSystem;
+                    // Unit system is taken from the main window before the form is reset, so
+                    // values shown after the reset use the current units.
+                    unitSystem = BuddyFrm.Unit;
                 }
                 isLoaded = true;
                 autoSaveEnabled = true;
                 materialsBackup.Clear();
                 foreach (MaterialMildSteel m in materials)
                 {
-                    materialsBackup.Add(m.Clone());
+                    materialsBackup.Add(m.Copym());
                 }
                 // Selects the first entry, if any, so the grid and graph show a material when the
                 // window opens.
@@ -169,7 +167,7 @@ namespace EvvaVia
             ClearInputs();
             materialNameBox.Text = "";
             dataGrid.DataSource = null;
-            GraphPaneManager.SetStressStrainCurveToGraph(this, graphControl);
+            ClearChartGraph(graphControl);
             if (materialListBox.Items.Count > 0)
             {
                 materialListBox.SelectedIndex = 0;
@@ -190,7 +188,7 @@ namespace EvvaVia
                     excelOperation = new ExcelOperation(fileName);
                     List<DataTable> tables = new List<DataTable>();
                     List<string> sheetNames = new List<string>();
-                    DataTable table = GetExportTable(dataGrid.DataSource as DataTable);
+                    DataTable table = dataGrid.DataSource as DataTable;
                     // A sheet is written only when the grid holds a table. Without a selected
                     // material the sheet takes the default name.
                     if (table != null)
@@ -205,7 +203,7 @@ namespace EvvaVia
                     }
                     if (tables.Count > 0)
                     {
-                        excelOperation.WriteTables(tables, sheetNames.ToArray());
+                        excelOperation.ToExcelMultiSheets(tables, sheetNames.ToArray());
                     }
                 }
                 Cursor = Cursors.Default;

@@ -6,6 +6,7 @@ using DalbeTec;
 using DalbeTec.Material;
 using Singletons;
 using ZedGraph;
+using Label = System.Windows.Forms.Label;
 
 namespace EvvaVia
 {
@@ -96,16 +97,16 @@ namespace EvvaVia
             // Controls must exist before the next call, which receives graphControl; run earlier,
             // it would get null.
             InitializeComponent();
-            SingletonHolder008.Invoke(this, graphControl);
+            SetFormat(graphControl);
         }
 
         /// <summary>
-        /// Base load handling runs through SingletonHolder12 first, so the combo boxes are set only
+        /// Base load handling runs first, so the combo boxes are set only
         /// after the base form has loaded.
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {
-            SingletonHolder12.Invoke(this, e);
+            base.OnLoad(e);
             // The starting grade and shape selections come from stored integers rather than being
             // fixed in the designer.
             SharedHolder69.Execute(gradeComboBox, EmbeddedDataReader.ReadInt(200));

@@ -43,12 +43,12 @@ namespace EvvaVia
                     double hardening = Singletons.InstanceHolder004.Call(this.hardeningBox.Text);
                     double hardeningRatio = Singletons.InstanceHolder004.Call(this.hardeningTextBox.Text);
                     // Validation runs on the values in the current unit system, before conversion
-                    // to SI.
+                    // to the storage unit.
                     if (!this.ValidateCurvePoints(elasticModulus, ultimateStrength, hardening, hardeningRatio))
                     {
                         return;
                     }
-                    // Stresses are converted from the form's unit system to SI. hardeningRatio is
+                    // Stresses are converted from the form's unit system to the storage unit (Kip_Inch). hardeningRatio is
                     // stored as entered, without conversion.
                     MC.UnitConvert unitConvert = new MC.UnitConvert(Singletons.ObjectCaster.Invoke(Singletons.Token87.Invoke(this.unitSystem)), Singletons.ObjectCaster.Invoke(Singletons.Token87.Invoke(DalbeTec.UnitSystemWidthNexuiz.Kip_Inch)));
                     double num5 = this.ConvertUnitValue(unitConvert.Stress(elasticModulus));

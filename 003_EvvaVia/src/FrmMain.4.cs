@@ -207,6 +207,8 @@ namespace EvvaVia
             }
         }
 
+        internal double? beamWidth, slabThick;
+
         public string OpenedFilePath {
             get {
                 return lastError;

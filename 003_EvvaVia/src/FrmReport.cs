@@ -79,6 +79,8 @@ namespace EvvaVia
 			this.btnSaveReport.UseVisualStyleBackColor = false;
 			this.btnSaveReport.Click += this.btnSaveReport_Click;
 			this.custReport1.BackColor = Color.White;
+			this.custReport1.SlabThick = null;
+			this.custReport1.BeamWidth = null;
 			this.custReport1.DtGeneral = null;
 			this.custReport1.FileName = StringPool.ReadString(11036);
 			this.custReport1.Font = new Font(StringPool.ReadString(11053), 9f);
@@ -152,6 +154,8 @@ namespace EvvaVia
 				this.custReport1.DtGeneral = this.Table2Table(tbl);
 				((FrmMain)base.Owner).LoadReportChartData(this.custReport1.ZedChart);
 				this.custReport1.ProjectInfos = new ProjectInfo(((FrmMain)base.Owner).cadControl1.ProjectInfo.Project, ((FrmMain)base.Owner).cadControl1.ProjectInfo.Company, ((FrmMain)base.Owner).cadControl1.ProjectInfo.Engineer);
+				this.custReport1.BeamWidth = ((FrmMain)base.Owner).beamWidth;
+				this.custReport1.SlabThick = ((FrmMain)base.Owner).slabThick;
 				string value = ((FrmMain)base.Owner).OpenedFilePath;
 				string imageName = StringPool.ReadString(11208);
 				// Uses the opened project file's name without its extension as the report file

@@ -132,6 +132,8 @@ namespace DalbeTec.UI
             exportdata.Click += new EventHandler(ExportData);
             menuStrip.Items.Add(exportdata);
         }
+        public double? SlabThick { get; set; }
+        public double? BeamWidth { get; set; }
         public DataTable ChartCTable { get; set; }
         public DataTable ChartCIdealizeTable { get; set; }
         protected void ExportData(object sender, EventArgs e)

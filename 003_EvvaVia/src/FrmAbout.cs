@@ -7,7 +7,7 @@ namespace EvvaVia
     /// <summary>
     /// The about box: product name and version of this program.
     /// </summary>
-    public class FrmAbout : Form
+    public class FrmAbout : FrmBaseDialog
     {
         public FrmAbout()
         {
@@ -24,11 +24,6 @@ namespace EvvaVia
             this.AcceptButton = btnOK;
             this.CancelButton = btnOK;
             this.ClientSize = new Size(290, 100);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "About";
         }
     }

@@ -8,7 +8,7 @@ namespace EvvaVia
     /// The analysis dialog: takes the axial load (in the current display unit). FrmMain hooks
     /// btnOK to start the analysis and reads txtAforce when it builds the input.
     /// </summary>
-    public class FrmAnalyze : Form
+    public class FrmAnalyze : FrmBaseDialog
     {
         private Label lblAforce;
         public TextBox txtAforce;
@@ -40,11 +40,6 @@ namespace EvvaVia
             this.AcceptButton = btnOK;
             this.CancelButton = btnCancel;
             this.ClientSize = new Size(240, 90);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Analysis";
         }
 

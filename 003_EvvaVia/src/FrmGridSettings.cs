@@ -10,7 +10,7 @@ namespace EvvaVia
     /// Edits the canvas grid: spacing and line count per axis. Show(cad, owner) loads the canvas's
     /// current settings; OK builds GridSetting, which FrmMain then hands to the canvas.
     /// </summary>
-    public class FrmGridSettings : Form
+    public class FrmGridSettings : FrmBaseDialog
     {
         private TextBox txtSpacingX;
         private TextBox txtSpacingY;
@@ -46,25 +46,9 @@ namespace EvvaVia
             this.AcceptButton = btnOK;
             this.CancelButton = btnCancel;
             this.ClientSize = new Size(240, 175);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Grid Settings";
         }
 
-        private void AddRow(string caption, Control box, int row)
-        {
-            Label label = new Label();
-            label.Text = caption;
-            label.AutoSize = true;
-            label.Location = new Point(12, 18 + row * 30);
-            box.Location = new Point(100, 15 + row * 30);
-            box.Width = 120;
-            this.Controls.Add(label);
-            this.Controls.Add(box);
-        }
 
         /// <summary>
         /// Loads the canvas's current grid into the fields; the dialog is then shown modally.

@@ -12,7 +12,7 @@ namespace EvvaVia
     /// idealized curve through the owner FrmMain: drawn over the section chart
     /// (LoadChartDataCSubData) and listed in the results grid (LoadIdealData).
     /// </summary>
-    public class FrmIdealizedCurve : Form
+    public class FrmIdealizedCurve : FrmBaseDialog
     {
         private TextBox txtUltCurvature;
         private TextBox txtYieldStrain;
@@ -45,25 +45,9 @@ namespace EvvaVia
             this.AcceptButton = btnCalculate;
             this.CancelButton = btnClose;
             this.ClientSize = new Size(270, 145);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Idealized Curve";
         }
 
-        private void AddRow(string caption, Control box, int row)
-        {
-            Label label = new Label();
-            label.Text = caption;
-            label.AutoSize = true;
-            label.Location = new Point(12, 18 + row * 30);
-            box.Location = new Point(130, 15 + row * 30);
-            box.Width = 120;
-            this.Controls.Add(label);
-            this.Controls.Add(box);
-        }
 
         /// <summary>
         /// Empties the inputs; FrmMain calls it when the model is cleared.

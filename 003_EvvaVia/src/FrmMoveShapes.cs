@@ -8,7 +8,7 @@ namespace EvvaVia
     /// Moves the shapes selected on FrmMain's drawing canvas by a distance, or, when IsCopy is
     /// set, places a number of copies of them at multiples of that distance.
     /// </summary>
-    public class FrmMoveShapes : Form
+    public class FrmMoveShapes : FrmBaseDialog
     {
         private TextBox txtDeltaX;
         private TextBox txtDeltaY;
@@ -44,25 +44,8 @@ namespace EvvaVia
             this.AcceptButton = btnOK;
             this.CancelButton = btnCancel;
             this.ClientSize = new Size(240, 145);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterParent;
         }
 
-        private Label AddRow(string caption, Control box, int row)
-        {
-            Label label = new Label();
-            label.Text = caption;
-            label.AutoSize = true;
-            label.Location = new Point(12, 18 + row * 30);
-            box.Location = new Point(100, 15 + row * 30);
-            box.Width = 120;
-            this.Controls.Add(label);
-            this.Controls.Add(box);
-            return label;
-        }
 
         protected override void OnShown(EventArgs e)
         {

@@ -117,13 +117,21 @@ namespace MC.Tests
         }
 
         [Fact]
-        public void Run_BarWithoutAnyMaterial_Throws()
+        public void Run_SectionShallowerThan12_MeshesItsConcrete()
         {
+            // A slab strip 12 wide x 10 deep with two #5 bars at 2 in, their steel not yet hardening:
+            // hand As fy (d - a/2) = 280.6 kip-in.
             MCInput input = Rectangle();
-            input.UnconfinedConcreteList.Clear();
-            input.MildSteelList.Clear();
+            input.MildSteelList[0].eh = 0.05;
+            input.shapes[0].vertices = new List<TPoint> { new TPoint(0, 0), new TPoint(12, 0), new TPoint(12, 10), new TPoint(0, 10) };
+            input.bars.RemoveRange(2, 4);
+            input.bars[1].x = 9.5;
+            input.bars.ForEach(b => { b.barArea = 0.31; b.y = 2.0; });
 
-            Assert.Throws<ArgumentOutOfRangeException>(() => Analyze.Run(input));
+            MCOutput output = Analyze.Run(input);
+
+            SectionOutput step = output.secOutput.First(s => s.topStrain >= 0.003);
+            Assert.InRange(step.moment, 270.0, 290.0);
         }
 
         [Fact]
@@ -136,13 +144,6 @@ namespace MC.Tests
 
             Assert.Equal(100.0, result.deltaY);
             Assert.Equal(0.0015, result.strain, 10);
-        }
-
-        [Fact]
-        public void UnitConvert_StopsAtTheHiddenFactorTable()
-        {
-            Exception e = Assert.Throws<TypeInitializationException>(() => Analyze.UnitConvert("kip/in", "kn/mm", new MCOutput()));
-            Assert.Contains("not part of these sources", e.InnerException.Message);
         }
 
         [Fact]

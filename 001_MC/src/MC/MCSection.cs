@@ -101,7 +101,7 @@ namespace MC
             for (int n = 0; n < decG - 1; n += 1)
             {
                 var decIn = this.vertexYs[n + 1] - this.vertexYs[n];
-                if (decIn >= 12)
+                if (decIn > 0)
                 {
                     if (Math.Abs(decIn / decTopBot) < 1000)
                     {

@@ -10,6 +10,7 @@ using DalbeTec.WinformChar;
 using DalbeTec;
 using System.Xml.Serialization;
 using MC;
+using Singletons;
 
 namespace EvvaVia
 {
@@ -520,7 +521,8 @@ namespace EvvaVia
             this.panelToolbar.Controls.Add(this.toolStripDraw);
             this.panelToolbar.Controls.Add(this.toolStripMain);
 
-            // Status bar, with the unit switch: each unit item sets its unit on both canvases.
+            // Status bar, with the unit switch: each unit item sets its unit on both canvases and
+            // carries the name of the unit its handler sets.
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.statusLabelLeft = new System.Windows.Forms.ToolStripStatusLabel();
             this.statusLabel = new System.Windows.Forms.ToolStripStatusLabel();
@@ -529,14 +531,14 @@ namespace EvvaVia
             this.statusLabelExtraOne.Spring = true;
             this.dropDownUnits = new System.Windows.Forms.ToolStripDropDownButton();
             this.dropDownUnits.DropDownItems.AddRange(new ToolStripItem[] {
-                SetupItem(menuReport, "kip, in", OnMenuReportClick),
-                SetupItem(menuCheck, "kip, ft", OnMenuCheckClick),
-                SetupItem(menuLoads, "kN, mm", OnMenuLoadsClick),
-                SetupItem(menuResults, "kN, m", OnMenuResultsClick),
-                SetupItem(menuMaterials, "lb, in", OnMenuMaterialsClick),
-                SetupItem(menuSection, "lb, ft", OnMenuSectionClick),
-                SetupItem(menuAnalysis, "N, mm", OnMenuAnalysisClick),
-                SetupItem(menuDesign, "N, m", OnMenuDesignClick) });
+                SetupItem(menuReport, ((UnitSystemWidthNexuiz)EmbeddedDataReader.ReadInt(12712)).ToString(), OnMenuReportClick),
+                SetupItem(menuCheck, ((UnitSystemWidthNexuiz)EmbeddedDataReader.ReadInt(12720)).ToString(), OnMenuCheckClick),
+                SetupItem(menuLoads, ((UnitSystemWidthNexuiz)EmbeddedDataReader.ReadInt(12696)).ToString(), OnMenuLoadsClick),
+                SetupItem(menuResults, ((UnitSystemWidthNexuiz)EmbeddedDataReader.ReadInt(12704)).ToString(), OnMenuResultsClick),
+                SetupItem(menuMaterials, ((UnitSystemWidthNexuiz)EmbeddedDataReader.ReadInt(12680)).ToString(), OnMenuMaterialsClick),
+                SetupItem(menuSection, ((UnitSystemWidthNexuiz)EmbeddedDataReader.ReadInt(12688)).ToString(), OnMenuSectionClick),
+                SetupItem(menuAnalysis, ((UnitSystemWidthNexuiz)EmbeddedDataReader.ReadInt(12664)).ToString(), OnMenuAnalysisClick),
+                SetupItem(menuDesign, ((UnitSystemWidthNexuiz)EmbeddedDataReader.ReadInt(12672)).ToString(), OnMenuDesignClick) });
             this.statusStrip.Items.AddRange(new ToolStripItem[] { statusLabelLeft, statusLabel, statusLabelExtraOne, statusLabelExtraTwo, dropDownUnits });
 
             this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();

@@ -6,12 +6,10 @@ namespace EvvaVia
     class LangProvider
     {
         private readonly string text;
-        private readonly string section;
 
         public LangProvider(string text, string section)
         {
             this.text = text;
-            this.section = section;
         }
 
         public string Str

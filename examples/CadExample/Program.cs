@@ -39,6 +39,8 @@ namespace CadExample
             {
                 shape.Items.Add(type);
             }
+            // New, also run at the start of Open, sets the control's tool: the list follows it.
+            cad.Newed += () => tool.SelectedItem = cad.CurrentTool;
             shape.SelectedIndexChanged += (s, e) =>
             {
                 cad.DrawType = (ShapeType)shape.SelectedItem;

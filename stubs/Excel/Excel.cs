@@ -1,7 +1,7 @@
 // Stand-in for Excel's COM automation (Microsoft.Office.Interop.Excel), which this machine lacks.
 // Only the types and members that DalbeTec's ExcelOperation, Data/DataHelper and
 // DataOutput/OutputDataHelper call. A workbook keeps the cells written to it and saves them as an
-// XML Spreadsheet 2003 file (SpreadsheetFile.cs); Workbooks.Add with a file name reads one back.
+// XML Spreadsheet 2003 file (SpreadsheetFile.cs).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -45,25 +45,15 @@ namespace Microsoft.Office.Interop.Excel
 
         private readonly List<Workbook> books = new List<Workbook>();
 
-        /// <summary>
-        /// A file name as the template opens that file; xlWBATWorksheet gives one sheet; anything
-        /// else gives the default sheet count.
-        /// </summary>
+        /// <summary>xlWBATWorksheet gives one sheet; anything else gives the default sheet count.</summary>
         public Workbook Add(object Template)
         {
             Workbook book = new Workbook(this);
-            if (Template is string)
+            for (int i = Template is XlWBATemplate ? 1 : SheetsInNewWorkbook; i > 0; i--)
             {
-                SpreadsheetFile.Read((string)Template, book);
+                book.Worksheets.Add(Missing.Value, book.Worksheets.Count > 0 ? book.Worksheets[book.Worksheets.Count] : Missing.Value, Missing.Value, Missing.Value);
             }
-            else
-            {
-                for (int i = Template is XlWBATemplate ? 1 : SheetsInNewWorkbook; i > 0; i--)
-                {
-                    book.Worksheets.Add(Missing.Value, book.Worksheets.Count > 0 ? book.Worksheets[book.Worksheets.Count] : Missing.Value, Missing.Value, Missing.Value);
-                }
-                book.Worksheets.Activate(1);
-            }
+            book.Worksheets.Activate(1);
             books.Add(book);
             return book;
         }
@@ -134,16 +124,12 @@ namespace Microsoft.Office.Interop.Excel
 
         public int Count { get { return list.Count; } }
 
-        /// <summary>By 1-based position or by name.</summary>
+        /// <summary>By 1-based position.</summary>
         [IndexerName("_Default")]
         public object this[object Index] { get { return get_Item(Index); } }
 
         public object get_Item(object Index)
         {
-            if (Index is string)
-            {
-                return list.First(s => s.Name == (string)Index);
-            }
             return list[Convert.ToInt32(Index) - 1];
         }
 
@@ -284,23 +270,14 @@ namespace Microsoft.Office.Interop.Excel
 
         /// <summary>
         /// Setting a one-dimensional array fills each row of the range from left to right; any
-        /// other value goes into every cell. Getting gives the value of a single cell, or a
-        /// 1-based object[,] for more.
+        /// other value goes into every cell. Getting gives the value of the top-left cell.
         /// </summary>
         public object Value2
         {
             get
             {
-                if (Row == LastRow && Column == LastColumn)
-                {
-                    Cell cell = sheet.GetCell(Row, Column, false);
-                    return cell == null ? null : cell.Value;
-                }
-                object[,] values = (object[,])Array.CreateInstance(typeof(object), new[] { LastRow - Row + 1, LastColumn - Column + 1 }, new[] { 1, 1 });
-                for (int r = Row; r <= LastRow; r++)
-                    for (int c = Column; c <= LastColumn; c++)
-                        values[r - Row + 1, c - Column + 1] = ((Range)this[r - Row + 1, c - Column + 1]).Value2;
-                return values;
+                Cell cell = sheet.GetCell(Row, Column, false);
+                return cell == null ? null : cell.Value;
             }
             set
             {

@@ -1,6 +1,5 @@
 // Part of the stand-in for Excel's COM automation (Microsoft.Office.Interop.Excel): writes a
-// workbook's sheets, cells and formats as an XML Spreadsheet 2003 file, and reads the sheets and
-// values of such a file back.
+// workbook's sheets, cells and formats as an XML Spreadsheet 2003 file.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -55,41 +54,6 @@ namespace Microsoft.Office.Interop.Excel
             new XDocument(new XDeclaration("1.0", "utf-8", null), new XProcessingInstruction("mso-application", "progid=\"Excel.Sheet\""), root).Save(path);
         }
 
-        /// <summary>Adds the sheets of the file to the workbook, with their values.</summary>
-        public static void Read(string path, Workbook book)
-        {
-            foreach (XElement sheetXml in XDocument.Load(path).Root.Elements(ss + "Worksheet"))
-            {
-                Worksheet sheet = (Worksheet)book.Worksheets.Add(Type.Missing, book.Worksheets.Count > 0 ? book.Worksheets[book.Worksheets.Count] : Type.Missing, Type.Missing, Type.Missing);
-                sheet.Name = (string)sheetXml.Attribute(ss + "Name");
-                int r = 0;
-                foreach (XElement rowXml in sheetXml.Elements(ss + "Table").Elements(ss + "Row"))
-                {
-                    r = IndexOf(rowXml, r);
-                    int c = 0;
-                    foreach (XElement cellXml in rowXml.Elements(ss + "Cell"))
-                    {
-                        c = IndexOf(cellXml, c);
-                        XElement data = cellXml.Element(ss + "Data");
-                        if (data != null)
-                        {
-                            sheet.GetCell(r, c, true).Value = Parse((string)data.Attribute(ss + "Type"), data.Value);
-                        }
-                    }
-                }
-            }
-            if (book.Worksheets.Count > 0)
-            {
-                book.Worksheets.Activate(1);
-            }
-        }
-
-        private static int IndexOf(XElement element, int previous)
-        {
-            XAttribute index = element.Attribute(ss + "Index");
-            return index == null ? previous + 1 : int.Parse(index.Value, CultureInfo.InvariantCulture);
-        }
-
         private static XElement Style(Cell cell)
         {
             XElement style = new XElement(ss + "Style");
@@ -125,17 +89,6 @@ namespace Microsoft.Office.Interop.Excel
             if (value is double) return ((double)value).ToString("R", CultureInfo.InvariantCulture);
             if (value is float) return ((float)value).ToString("R", CultureInfo.InvariantCulture);
             return Convert.ToString(value, CultureInfo.InvariantCulture);
-        }
-
-        private static object Parse(string type, string text)
-        {
-            switch (type)
-            {
-                case "Number": return double.Parse(text, CultureInfo.InvariantCulture);
-                case "Boolean": return text == "1";
-                case "DateTime": return DateTime.Parse(text, CultureInfo.InvariantCulture);
-                default: return text;
-            }
         }
     }
 }

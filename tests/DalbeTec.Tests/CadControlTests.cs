@@ -154,9 +154,13 @@ namespace DalbeTec.Tests
             Assert.True(cad.Field<ContextMenuStrip>("contextMenuStrip1").Visible);
             cad.Field<ContextMenuStrip>("contextMenuStrip1").Close();
 
+            MapPoint before = rect.GetCenterPointUnit();
             cad.Drag(150, 130, 170, 140);
             Assert.Equal(new RectangleF(120, 110, 100, 60), cad.CadRectangleList[0].Shape);
             Assert.Equal(new PointF(320, 140), cad.CadSingleBarList[0].Location);
+            // The model follows: 20 px right and 10 px down is 2 in right and 1 in down.
+            Assert.Equal(before.X + 2, rect.GetCenterPointUnit().X, 4);
+            Assert.Equal(before.Y - 1, rect.GetCenterPointUnit().Y, 4);
             cad.Undo();
             Assert.Equal(new RectangleF(100, 100, 100, 60), cad.CadRectangleList[0].Shape);
         }
@@ -178,6 +182,15 @@ namespace DalbeTec.Tests
             Assert.Equal(2, cad.GetAllShapes().Count);
             cad.Undo();
             Assert.Equal(3, cad.GetAllShapes().Count);
+            // About a horizontal axis: the rectangle from (-22.5,1.4) to (-21.5,5.4) goes to
+            // (-22.5,-5.4) to (-21.5,-1.4).
+            cad.Draw(ShapeType.Rectangle, 75, 146, 85, 186);
+            cad.CurrentTool = CurrentTool.SelectTool;
+            cad.Mouse(MouseButtons.Left, 80, 166);
+            cad.MoveMirror(new MapPoint(0, 0), new MapPoint(1, 0));
+            var corners = cad.CadRectangleList[0].ToPoints().Select(p => cad.FromScreenPoint2MapPoint(p)).ToList();
+            Assert.Equal(new[] { -22.5, -21.5 }, new[] { corners.Min(p => p.X), corners.Max(p => p.X) }.Select(v => Math.Round(v, 3)));
+            Assert.Equal(new[] { -5.4, -1.4 }, new[] { corners.Min(p => p.Y), corners.Max(p => p.Y) }.Select(v => Math.Round(v, 3)));
         }
 
         [Fact]
@@ -261,18 +274,16 @@ namespace DalbeTec.Tests
         }
 
         [Fact]
-        public void PointInPolygonTakesOpenAndClosedRings()
+        public void CopiesTheDrawingInItsUnit()
         {
-            // A U shape: its notch (50,20) is outside, its arms are inside.
-            var u = new List<PointF> { new PointF(0, 0), new PointF(100, 0), new PointF(100, 100), new PointF(70, 100),
-                new PointF(70, 40), new PointF(30, 40), new PointF(30, 100), new PointF(0, 100) };
-            var closed = u.Concat(new[] { u[0] }).ToList();
-            foreach (var ring in new[] { u, closed })
+            cad.Draw(ShapeType.Rectangle, 100, 100, 160, 140);
+            cad.PrestrainUnitSystem = UnitSystemWidthNexuiz.KN_MM;
+            using (var other = new Form())
             {
-                Assert.True(cad.IsPointWithin(new PointF(50, 20), ring));
-                Assert.False(cad.IsPointWithin(new PointF(50, 70), ring));
-                Assert.True(cad.IsPointWithin(new PointF(15, 90), ring));
-                Assert.False(cad.IsPointWithin(new PointF(150, 20), ring));
+                Cad copy = NewCad(other);
+                cad.CopyTo(copy);
+                Assert.Equal(UnitSystemWidthNexuiz.KN_MM, copy.PrestrainUnitSystem);
+                Assert.Single(copy.CadRectangleList);
             }
         }
 

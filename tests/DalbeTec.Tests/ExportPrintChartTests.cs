@@ -8,8 +8,8 @@ using System.Threading;
 using System.Windows.Forms;
 using DalbeTec.UI;
 using DalbeTec.WinformChar;
+using System.Xml.Linq;
 using Xunit;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace DalbeTec.Tests
 {
@@ -30,8 +30,11 @@ namespace DalbeTec.Tests
             Directory.Delete(dir, true);
         }
 
-        private static object Cell(Excel.Workbook book, object sheet, int row, int col) =>
-            ((Excel.Range)((Excel.Worksheet)book.Worksheets[sheet]).Cells[row, col]).Value2;
+        private static readonly XNamespace ss = "urn:schemas-microsoft-com:office:spreadsheet";
+
+        private static string Cell(XElement sheet, int row, int col) =>
+            (string)sheet.Descendants(ss + "Row").Single(r => (int)r.Attribute(ss + "Index") == row)
+                .Elements(ss + "Cell").Single(c => (int)c.Attribute(ss + "Index") == col).Element(ss + "Data");
 
         [Fact]
         public void ExportsTheSelectedShapesToExcel()
@@ -44,10 +47,11 @@ namespace DalbeTec.Tests
             cad.ExportSelectedShapes(path);
 
             // One sheet per shape, then "Bars", each with X and Y in map units (0.1 inch a pixel).
-            var book = new Excel.ApplicationClass().Workbooks.Add(path);
-            Assert.Equal(new object[] { "X", "Y", "-20", "10", "-14", "6" },
-                new[] { Cell(book, 1, 1, 1), Cell(book, 1, 1, 2), Cell(book, 1, 2, 1), Cell(book, 1, 2, 2), Cell(book, 1, 4, 1), Cell(book, 1, 4, 2) });
-            Assert.Equal(new object[] { "-24", "14" }, new[] { Cell(book, "Bars", 2, 1), Cell(book, "Bars", 2, 2) });
+            var sheets = XDocument.Load(path).Root.Elements(ss + "Worksheet").ToList();
+            XElement first = sheets[0], bars = sheets.Single(s => (string)s.Attribute(ss + "Name") == "Bars");
+            Assert.Equal(new[] { "X", "Y", "-20", "10", "-14", "6" },
+                new[] { Cell(first, 1, 1), Cell(first, 1, 2), Cell(first, 2, 1), Cell(first, 2, 2), Cell(first, 4, 1), Cell(first, 4, 2) });
+            Assert.Equal(new[] { "-24", "14" }, new[] { Cell(bars, 2, 1), Cell(bars, 2, 2) });
         }
 
         [Fact]

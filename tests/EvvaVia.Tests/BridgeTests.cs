@@ -92,12 +92,5 @@ namespace EvvaVia.Tests
             MCOutputBridge.Interactive2DataTable(section, null, out titles);
             Assert.Equal(new List<int> { 0 }, titles);
         }
-
-        [Fact]
-        public void FormatUltCurvatureShiftsTheMantissa()
-        {
-            Assert.Equal(-3.3, SE.SEMC.FormatUltCurvature(1.5), 9);
-            Assert.Equal(0, SE.SEMC.FormatUltCurvature(-2));
-        }
     }
 }

@@ -1,6 +1,4 @@
 using System;
-using System.Security.Cryptography;
-using System.Text;
 using System.Threading;
 
 namespace Support
@@ -42,15 +40,12 @@ namespace Support
         }
 
         /// <summary>
-        /// The hash the stored key must match: SHA-256 of this machine's name and this assembly's
-        /// name.
+        /// The hash the stored key must match. The licence's own hash is not part of these sources:
+        /// this computes nothing, so the check stays closed.
         /// </summary>
         internal byte[] ComputeHash()
         {
-            using (SHA256 sha = SHA256.Create())
-            {
-                return sha.ComputeHash(Encoding.UTF8.GetBytes(Environment.MachineName + "|" + SlotHolder01.Call().GetName().Name));
-            }
+            throw new NotSupportedException("The licence hash is not part of these sources; ComputeHash computes nothing.");
         }
 
         internal void ReleaseResources()

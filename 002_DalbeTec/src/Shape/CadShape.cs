@@ -844,7 +844,7 @@ namespace DalbeTec.Shape
             var horDist = Math.Sqrt(newOldPt.X * newOldPt.X + newOldPt.Y * newOldPt.Y);
             var oldHorDist = Math.Sqrt(oldPt.X * oldPt.X + oldPt.Y * oldPt.Y);
             var cosValue = (newOldPt.X * oldPt.X + newOldPt.Y * oldPt.Y) / (horDist * oldHorDist);
-            var reAngleV = Math.Acos(cosValue);
+            var reAngleV = Math.Acos(Math.Max(-1, Math.Min(1, cosValue)));
             var fushu = reAngleV * 180 / Math.PI;
 
             // The cross product of the old and mirrored diagonals gives the sign of the turn

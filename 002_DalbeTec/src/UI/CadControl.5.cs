@@ -136,8 +136,10 @@ namespace DalbeTec.UI
             {
                 // Must run before cloning so the copies carry no selection.
                 this.BeforeCopy();
-                // Runs before the clones are added, so they land on a fresh drawing.
+                // Runs before the clones are added, so they land on a fresh drawing, which then
+                // takes this canvas's unit back from the kip-inch that New sets.
                 otherCad.New();
+                otherCad.PrestrainUnitSystem = this.PrestrainUnitSystem;
                 foreach (DalbeTec.Shape.CadIrregularPolygon polygon in this._CadIrregularPolygonList)
                 {
                     otherCad.CadIrregularPolygonList.Add(polygon.Clone() as DalbeTec.Shape.CadIrregularPolygon);

@@ -220,8 +220,14 @@ namespace DalbeTec.UI
                     }
                     else
                     {
-                        // After shapes are dragged, the property grid is reloaded so it shows
-                        // their new values.
+                        // After shapes are dragged, their model data is recomputed from their new
+                        // screen place and the property grid is reloaded so it shows their new
+                        // values.
+                        foreach (DalbeTec.Shape.CadShape shape in this.GetSelectedShapes())
+                        {
+                            shape.InitMaps();
+                            shape.LoadMapPoints();
+                        }
                         this.PropertyGridControl.Reload();
                         this.IsMoveSelectedShapes = false;
                     }

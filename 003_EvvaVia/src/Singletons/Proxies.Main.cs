@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using DalbeTec;
 using DalbeTec.Shape;
@@ -170,14 +169,7 @@ namespace Singletons
         /// <summary>
         /// Whether the point lies inside the polygon through the given points.
         /// </summary>
-        internal static bool Invoke(CadControl cad, PointF point, List<PointF> polygon)
-        {
-            using (GraphicsPath path = new GraphicsPath())
-            {
-                path.AddPolygon(polygon.ToArray());
-                return path.IsVisible(point);
-            }
-        }
+        internal static bool Invoke(CadControl cad, PointF point, List<PointF> polygon) { return cad.IsPointWithin(point, polygon); }
     }
 
     static class Holder007

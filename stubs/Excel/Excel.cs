@@ -211,16 +211,16 @@ namespace Microsoft.Office.Interop.Excel
             return new Range(this, row, col, row, col);
         }
 
-        internal Cell GetCell(int row, int col, bool create)
+        /// <summary>The cell at row and col, made when it is not there yet.</summary>
+        internal Cell GetCell(int row, int col)
         {
             SortedDictionary<int, Cell> cells;
-            Cell cell = null;
+            Cell cell;
             if (!Rows.TryGetValue(row, out cells))
             {
-                if (!create) return null;
                 Rows[row] = cells = new SortedDictionary<int, Cell>();
             }
-            if (!cells.TryGetValue(col, out cell) && create)
+            if (!cells.TryGetValue(col, out cell))
             {
                 cells[col] = cell = new Cell();
             }
@@ -263,22 +263,16 @@ namespace Microsoft.Office.Interop.Excel
             }
             set
             {
-                Range cell = (Range)this[RowIndex, ColumnIndex];
-                cell.Value2 = value is Range ? ((Range)value).Value2 : value;
+                ((Range)this[RowIndex, ColumnIndex]).Value2 = value;
             }
         }
 
         /// <summary>
         /// Setting a one-dimensional array fills each row of the range from left to right; any
-        /// other value goes into every cell. Getting gives the value of the top-left cell.
+        /// other value goes into every cell.
         /// </summary>
         public object Value2
         {
-            get
-            {
-                Cell cell = sheet.GetCell(Row, Column, false);
-                return cell == null ? null : cell.Value;
-            }
             set
             {
                 Array array = value as Array;
@@ -287,9 +281,9 @@ namespace Microsoft.Office.Interop.Excel
                     for (int c = Column; c <= LastColumn; c++)
                     {
                         if (array == null)
-                            sheet.GetCell(r, c, true).Value = value;
+                            sheet.GetCell(r, c).Value = value;
                         else if (c - Column < array.Length)
-                            sheet.GetCell(r, c, true).Value = array.GetValue(array.GetLowerBound(0) + c - Column);
+                            sheet.GetCell(r, c).Value = array.GetValue(array.GetLowerBound(0) + c - Column);
                     }
                 }
             }
@@ -301,19 +295,16 @@ namespace Microsoft.Office.Interop.Excel
 
         public object HorizontalAlignment
         {
-            get { return First().HorizontalAlignment; }
             set { Each(cell => cell.HorizontalAlignment = value); }
         }
 
         public object NumberFormat
         {
-            get { return First().NumberFormat; }
             set { Each(cell => cell.NumberFormat = value); }
         }
 
         public object NumberFormatLocal
         {
-            get { return NumberFormat; }
             set { NumberFormat = value; }
         }
 
@@ -335,16 +326,11 @@ namespace Microsoft.Office.Interop.Excel
             return true;
         }
 
-        internal Cell First()
-        {
-            return sheet.GetCell(Row, Column, true);
-        }
-
         internal void Each(Action<Cell> set)
         {
             for (int r = Row; r <= LastRow; r++)
                 for (int c = Column; c <= LastColumn; c++)
-                    set(sheet.GetCell(r, c, true));
+                    set(sheet.GetCell(r, c));
         }
     }
 
@@ -359,13 +345,11 @@ namespace Microsoft.Office.Interop.Excel
 
         public object Size
         {
-            get { return range.First().Size; }
             set { range.Each(cell => cell.Size = value); }
         }
 
         public object Bold
         {
-            get { return range.First().Bold; }
             set { range.Each(cell => cell.Bold = value); }
         }
     }
@@ -382,7 +366,6 @@ namespace Microsoft.Office.Interop.Excel
         /// <summary>Kept on the cells; the saved file does not carry it (it names colours by RGB).</summary>
         public object ColorIndex
         {
-            get { return range.First().ColorIndex; }
             set { range.Each(cell => cell.ColorIndex = value); }
         }
     }

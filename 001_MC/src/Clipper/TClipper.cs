@@ -83,7 +83,7 @@ namespace Clipper
                 else
                     neighbour = other.Prev;
                 var start = neighbour;
-                // While the orientation is near zero, neighbour is reset from other's flag, and
+                // While the orientation is near zero, neighbour advances in other's flag direction, and
                 // the loop stops once it returns to start. If every point stays collinear, the
                 // final fallback result is returned.
                 do
@@ -92,9 +92,9 @@ namespace Clipper
                     if (Support.Widget.Abs(cross) < Support.BinaryTableReader.ReadDouble(6500))
                     {
                         if ((Support.BinaryTableReader.ReadInt32(6508) & (int)other.Flags) != 0)
-                            neighbour = other.Next;
+                            neighbour = neighbour.Next;
                         else
-                            neighbour = other.Prev;
+                            neighbour = neighbour.Prev;
                     }
                     else
                     {

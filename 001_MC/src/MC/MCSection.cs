@@ -234,7 +234,7 @@ namespace MC
             {
                 if (sec.isMain)
                 {
-                    this.MomentOfInertia = sec.GetReal().MomentOfInertia + sec.GetReal().Area * Math.Pow(this.CentroidY - sec.GetReal().GetCgy(), 2);
+                    this.MomentOfInertia += sec.GetReal().MomentOfInertia + sec.GetReal().Area * Math.Pow(this.CentroidY - sec.GetReal().GetCgy(), 2);
                 }
 
                 if (sec.isClip)

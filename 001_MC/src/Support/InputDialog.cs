@@ -80,9 +80,12 @@ namespace Support
 			Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName);
 			try
 			{
-				// The stream is disposed once the bitmap is built from it; a missing resource
+				// The stream is disposed once a copy of the bitmap is built from it; a missing resource
 				// gives a null stream, and Bitmap then throws.
-				return new Bitmap(stream);
+				using (Bitmap source = new Bitmap(stream))
+				{
+					return new Bitmap(source);
+				}
 			}
 			finally
 			{

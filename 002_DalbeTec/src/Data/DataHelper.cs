@@ -60,10 +60,11 @@ namespace DalbeTec.Data
         /// <returns>如果导入的表格或文件不正确，返回为null</returns>
         public static DataTable FromExcel(string filePath)
         {
+            OleDbConnection oleCon = null;
             try
             {
                 string strConn = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + filePath + ";Extended Properties='Excel 8.0;HDR=False;IMEX=1'";
-                OleDbConnection oleCon = new OleDbConnection(strConn);
+                oleCon = new OleDbConnection(strConn);
                 oleCon.Open();
                 string strExcel = string.Format("SELECT * FROM  [{0}$]", (TableName ?? "").Replace("]", ""));
                 OleDbDataAdapter adp = new OleDbDataAdapter(strExcel, oleCon);
@@ -74,6 +75,10 @@ namespace DalbeTec.Data
             }
             catch (Exception)
             {
+                if (oleCon != null)
+                {
+                    oleCon.Close();
+                }
                 return null;
             }
         }
@@ -178,6 +183,7 @@ namespace DalbeTec.Data
                     {
                     }
                 }
+                throw;
             }
         }
 

@@ -153,8 +153,8 @@ namespace DalbeTec.Data
                 InitTypeStr();
             }
             Shape.CadShape result = null;
-            // An unknown or null Type yields null. A null Type would throw in ContainsKey.
-            if (String2Type.ContainsKey(Type))
+            // An unknown or null Type yields null.
+            if (Type != null && String2Type.ContainsKey(Type))
             {
                 var type = String2Type[Type];
                 switch (type)

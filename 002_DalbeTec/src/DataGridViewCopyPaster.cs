@@ -43,8 +43,10 @@ namespace DalbeTec
         void DataGridViewEnableCopy(DataGridView p_Data)
         {
             // Copies only what the grid reports as clipboard content for its current selection.
-            // The data is stored under the plain text format.
-            Clipboard.SetData(DataFormats.Text, p_Data.GetClipboardContent());
+            // The grid's data object is placed on the clipboard with all of its formats.
+            DataObject content = p_Data.GetClipboardContent();
+            if (content != null)
+                Clipboard.SetDataObject(content);
         }
 
 

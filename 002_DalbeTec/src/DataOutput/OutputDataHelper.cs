@@ -145,6 +145,7 @@ namespace DalbeTec.DataOutput
                     }
                     catch { }
                 }
+                throw;
             }
         }
     }

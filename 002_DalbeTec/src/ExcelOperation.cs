@@ -208,8 +208,8 @@ namespace DalbeTec
                         {
 
                             // Date cells are written as their ToString() text rather than as the
-                            // DateTime value. A null Value in such a cell throws here.
-                            a[j] = dataGridView1[j, i].Value.ToString();
+                            // DateTime value. A null Value in such a cell becomes an empty string.
+                            a[j] = Convert.ToString(dataGridView1[j, i].Value);
                         }
                         else
                         {
@@ -250,8 +250,8 @@ namespace DalbeTec
                 try
                 {
                     // Any existing file is deleted before the new workbook is built. If a later
-                    // step fails, the old file is gone and no new one is written, because the
-                    // outer catch discards the error.
+                    // step fails, the old file is gone and no new one is written, and the
+                    // outer catch passes the error on to the caller.
                     if (System.IO.File.Exists(_fileName))//判断文件是否存在
                     {
                         System.IO.File.Delete(_fileName);   //存在则删除
@@ -365,6 +365,7 @@ namespace DalbeTec
                 }
                 catch
                 {
+                    throw;
                 }
             }
             finally
@@ -401,8 +402,8 @@ namespace DalbeTec
                 try
                 {
                     // If creating Excel fails, app stays null and the next line throws
-                    // NullReferenceException. The outer catch then finds app null and does
-                    // nothing.
+                    // NullReferenceException. The outer catch then finds app null and passes
+                    // the exception on.
                     app = new
                     Microsoft.Office.Interop.Excel.ApplicationClass();
                 }
@@ -519,6 +520,7 @@ namespace DalbeTec
                     catch
                     { }
                 }
+                throw;
             }
 
         }
@@ -735,6 +737,7 @@ namespace DalbeTec
                     catch
                     { }
                 }
+                throw;
             }
         }
     }
@@ -749,7 +752,7 @@ namespace DalbeTec
         {
             try  //将DataTable用制表符连接为string保存到本地
             {
-                // Any exception is swallowed. Streams opened before the failure are not closed
+                // Any exception is passed on to the caller. Streams opened before the failure are not closed
                 // here and stay open until they are finalised.
                 FileStream fs = new FileStream(path, System.IO.FileMode.Create);
                 StreamWriter sw = new StreamWriter(fs);
@@ -792,6 +795,7 @@ namespace DalbeTec
             }
             catch
             {
+                throw;
             }
         }
 

@@ -95,6 +95,7 @@ namespace DalbeTec
             }
             catch
             {
+                throw;
             }
         }
 

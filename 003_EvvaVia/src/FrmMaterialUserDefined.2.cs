@@ -53,8 +53,11 @@ namespace EvvaVia
 
                 string dst = Path.Combine(src, StringPool.ReadString(23446));
                 // The archive is extracted before the folder check, so the folder can exist even
-                // when only the archive was present.
-                FileCompression.UnCompression(dst, src);
+                // when only the archive was present. Without an archive the folder check decides.
+                if (File.Exists(dst))
+                {
+                    FileCompression.UnCompression(dst, src);
+                }
 
                 if (Directory.Exists(src) == false)
                 {

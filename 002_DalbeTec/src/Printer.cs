@@ -56,10 +56,10 @@ namespace DalbeTec
                     IntPtr dm = Winspool.Spooler.GetHdevmode(pdm.PrinterSettings, pdm.DefaultPageSettings);
                     // Level 9 sets the per-user default DEVMODE, so the chosen orientation goes to
                     // the driver before printing.
-                    bool setPrinterRel = SetPrinter(intPtr, 9, dm, 0);
+                    SetPrinter(intPtr, 9, dm, 0);
                     // The handle is closed before printing whether or not SetPrinter worked.
                     ClosePrinter(intPtr);
-                    if (setPrinterRel == true) { pdm.Print(); }
+                    pdm.Print();
                 }
             }
             catch (Exception)

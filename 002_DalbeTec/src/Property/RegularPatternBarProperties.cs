@@ -347,9 +347,9 @@ namespace DalbeTec.Property
                     this.Load();
                     this.BuddyFrm.propertyGrid1.Refresh();
                 }
-                // This converts BarArea again with no guard, so a bar size name that parses only
-                // through the table will throw here.
-                double area = System.Math.Sqrt(Convert.ToDouble(this.BarArea) / Math.PI);
+                // The radius comes from the area worked out above, so the table and unit
+                // conversions are kept; a rejected area keeps the stored radius.
+                double area = doubleArea > 0 ? System.Math.Sqrt(doubleArea / Math.PI) : BindingShapeMe.GetBarRadius();
                 BindingShapeMe.SetBarRadius(area);
                 BindingShapeMe.SetWidth(Width);
                 BindingShapeMe.SetHeight(Height);

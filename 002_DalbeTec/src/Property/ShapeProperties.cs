@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using DalbeTec.UI;
 using DalbeTec.Shape;
@@ -121,7 +122,7 @@ namespace DalbeTec.Property
             {
                 // Coordinates are written as a flat x,y,x,y list with no pair separator, e.g. two
                 // points (0,0) and (5,2) give "0,0,5,2".
-                temp += string.Format("{0},{1},", item.X, item.Y);
+                temp += string.Format(CultureInfo.InvariantCulture, "{0},{1},", item.X, item.Y);
             }
             temp = temp.TrimEnd(',');
             output.Add("Vertices", temp);

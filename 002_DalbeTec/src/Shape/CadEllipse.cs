@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.Windows.Forms;
 using DalbeTec.Data;
 namespace DalbeTec.Shape
@@ -364,7 +365,7 @@ namespace DalbeTec.Shape
             double x = center.X - width / 2;
             double y = center.Y + height / 2;
 
-            data.Location = string.Format("{0},{1},{2},{3}", x, y, width, height);
+            data.Location = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", x, y, width, height);
             data.OtherInfo = "";
 
             return data;
@@ -384,18 +385,18 @@ namespace DalbeTec.Shape
 
                 // The stored corner is mapped to screen, and sizes are divided by ZoomScale to get
                 // screen lengths.
-                PointF pt1 = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(eleches[0]), Convert.ToDouble(eleches[1])));
-                float width = Convert.ToSingle(Convert.ToDouble(eleches[2]) / BuddyControl.ZoomScale);
-                float height = Convert.ToSingle(Convert.ToDouble(eleches[3]) / BuddyControl.ZoomScale);
+                PointF pt1 = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(eleches[0], CultureInfo.InvariantCulture), Convert.ToDouble(eleches[1], CultureInfo.InvariantCulture)));
+                float width = Convert.ToSingle(Convert.ToDouble(eleches[2], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
+                float height = Convert.ToSingle(Convert.ToDouble(eleches[3], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
                 Shape = new RectangleF(pt1.X, pt1.Y, width, height);
 
                 // The centre is rebuilt in unit space as the corner plus half the width and minus
                 // half the height, mirroring Serialization.
-                MapPoint centerMap = new MapPoint(Convert.ToDouble(eleches[0]) + Convert.ToDouble(eleches[2]) / 2, Convert.ToDouble(eleches[1]) - Convert.ToDouble(eleches[3]) / 2);
+                MapPoint centerMap = new MapPoint(Convert.ToDouble(eleches[0], CultureInfo.InvariantCulture) + Convert.ToDouble(eleches[2], CultureInfo.InvariantCulture) / 2, Convert.ToDouble(eleches[1], CultureInfo.InvariantCulture) - Convert.ToDouble(eleches[3], CultureInfo.InvariantCulture) / 2);
                 SetCenterPointUnit(centerMap);
 
-                SetWidth(Convert.ToDouble(eleches[2]));
-                SetHeight(Convert.ToDouble(eleches[3]));
+                SetWidth(Convert.ToDouble(eleches[2], CultureInfo.InvariantCulture));
+                SetHeight(Convert.ToDouble(eleches[3], CultureInfo.InvariantCulture));
 
             }
             catch

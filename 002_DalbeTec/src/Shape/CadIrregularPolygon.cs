@@ -4,6 +4,7 @@ namespace DalbeTec.Shape
     using DalbeTec.Data;
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.Drawing;
     using System.Drawing.Drawing2D;
 
@@ -165,7 +166,7 @@ namespace DalbeTec.Shape
             List<MapPoint> mapPoints = this.GetMapPoint();
             foreach (MapPoint point in mapPoints)
             {
-                location += string.Format("{0},{1},", point.X, point.Y);
+                location += string.Format(CultureInfo.InvariantCulture, "{0},{1},", point.X, point.Y);
             }
             serialization.Location = location;
             string otherInfo = "";
@@ -186,7 +187,7 @@ namespace DalbeTec.Shape
                 {
                     counterclockwise = 1;
                 }
-                otherInfo += string.Format("({0},{1},{2},{3},{4},{5},{6},{7})", pair.Key, from.X, from.Y, to.X, to.Y, sweepAngle, large, counterclockwise);
+                otherInfo += string.Format(CultureInfo.InvariantCulture, "({0},{1},{2},{3},{4},{5},{6},{7})", pair.Key, from.X, from.Y, to.X, to.Y, sweepAngle, large, counterclockwise);
             }
             serialization.OtherInfo = otherInfo;
             return serialization;
@@ -209,7 +210,7 @@ namespace DalbeTec.Shape
                 // the end.
                 for (int i = 0; i < (strArray.Length - 1); i += 2)
                 {
-                    collection.Add(base.BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(strArray[i]), Convert.ToDouble(strArray[i + 1]))));
+                    collection.Add(base.BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(strArray[i], CultureInfo.InvariantCulture), Convert.ToDouble(strArray[i + 1], CultureInfo.InvariantCulture))));
                 }
                 this.Shape.Clear();
                 this.Shape.AddRange(collection.ToArray());
@@ -222,9 +223,9 @@ namespace DalbeTec.Shape
                     char[] chArray3 = new char[] { ',' };
                     string[] strArray3 = str.Split(chArray3, StringSplitOptions.RemoveEmptyEntries);
                     ArcWidth2Points points = new ArcWidth2Points();
-                    points.PtFrom = base.BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(strArray3[1]), Convert.ToDouble(strArray3[2])));
-                    points.PtTo = base.BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(strArray3[3]), Convert.ToDouble(strArray3[4])));
-                    points.SweepAngle = Convert.ToDouble(strArray3[5]);
+                    points.PtFrom = base.BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(strArray3[1], CultureInfo.InvariantCulture), Convert.ToDouble(strArray3[2], CultureInfo.InvariantCulture)));
+                    points.PtTo = base.BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(strArray3[3], CultureInfo.InvariantCulture), Convert.ToDouble(strArray3[4], CultureInfo.InvariantCulture)));
+                    points.SweepAngle = Convert.ToDouble(strArray3[5], CultureInfo.InvariantCulture);
                     int num2 = Convert.ToInt32(strArray3[6]);
                     int num3 = Convert.ToInt32(strArray3[7]);
                     // Any flag other than 1 is read as Small or Clockwise.
@@ -357,7 +358,7 @@ namespace DalbeTec.Shape
                 int index = 0;
                 foreach (KeyValuePair<int, ArcWidth2Points> pair in this._ArcIndexs)
                 {
-                    if (index < pair.Key)
+                    if (index <= pair.Key)
                     {
                         collection.AddRange(mapPointWithoutRotate.GetRange(index, (pair.Key - index) + 1).ToArray());
                     }
@@ -374,7 +375,7 @@ namespace DalbeTec.Shape
                 }
                 // The tail is copied only if the last arc is not on the closing side; an arc there
                 // already returns to vertex 0.
-                if (index < (this._Shape.Count - 1))
+                if (index <= (this._Shape.Count - 1))
                 {
                     collection.AddRange(mapPointWithoutRotate.GetRange(index, ((this._Shape.Count - 1) - index) + 1).ToArray());
                 }
@@ -742,7 +743,7 @@ namespace DalbeTec.Shape
                 int index = 0;
                 foreach (KeyValuePair<int, ArcWidth2Points> pair in this._ArcIndexs)
                 {
-                    if (index < pair.Key)
+                    if (index <= pair.Key)
                     {
                         collection.AddRange(this.Shape.GetRange(index, (pair.Key - index) + 1).ToArray());
                     }
@@ -752,7 +753,7 @@ namespace DalbeTec.Shape
                     collection.AddRange(list2);
                     index = pair.Key + 1;
                 }
-                if (index < (this._Shape.Count - 1))
+                if (index <= (this._Shape.Count - 1))
                 {
                     collection.AddRange(this.Shape.GetRange(index, ((this._Shape.Count - 1) - index) + 1).ToArray());
                 }

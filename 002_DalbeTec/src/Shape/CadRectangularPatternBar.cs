@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using DalbeTec.Data;
 
 namespace DalbeTec.Shape
@@ -584,11 +585,11 @@ namespace DalbeTec.Shape
 
             // Stored as left, top, width, height in the unit editor's system, with top being the
             // larger map Y.
-            ss.Location = string.Format("{0},{1},{2},{3}", left, top , width, height);
+            ss.Location = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", left, top , width, height);
             double barSize = GetBarRadius();
             //prestrain,barSize,_TopSideBarNum,_RightSideBarNum,_BottomtSideBarNum,_LeftSideBarNum;
 
-            ss.OtherInfo = string.Format("{0},{1},{2},{3},{4},{5}", Prestrain, barSize, _TopSideBarNum, _RightSideBarNum,
+            ss.OtherInfo = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5}", Prestrain, barSize, _TopSideBarNum, _RightSideBarNum,
                 _BottomtSideBarNum, _LeftSideBarNum);
 
             return ss;
@@ -605,28 +606,28 @@ namespace DalbeTec.Shape
 
                 // Index 2 is the stored width and index 3 the stored height; both are scaled back
                 // to screen size by ZoomScale.
-                PointF pt = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(words[0]), Convert.ToDouble(words[1])));
-                float height = Convert.ToSingle(Convert.ToDouble(words[2]) / BuddyControl.ZoomScale);
-                float width = Convert.ToSingle(Convert.ToDouble(words[3]) / BuddyControl.ZoomScale);
+                PointF pt = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(words[0], CultureInfo.InvariantCulture), Convert.ToDouble(words[1], CultureInfo.InvariantCulture)));
+                float height = Convert.ToSingle(Convert.ToDouble(words[2], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
+                float width = Convert.ToSingle(Convert.ToDouble(words[3], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
                 Shape = new RectangleF(pt.X, pt.Y, height, width);
 
                 //序列化钢筋参数
                 string[] words1 = item.OtherInfo.Trim().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                Prestrain = Convert.ToDouble(words1[0]);
-                BarRadius = Convert.ToSingle(Convert.ToDouble(words1[1]) / BuddyControl.ZoomScale);
+                Prestrain = Convert.ToDouble(words1[0], CultureInfo.InvariantCulture);
+                BarRadius = Convert.ToSingle(Convert.ToDouble(words1[1], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
                 TopSideBarNum = Convert.ToInt32(words1[2]);
                 RightSideBarNum = Convert.ToInt32(words1[3]);
                 BottomtSideBarNum = Convert.ToInt32(words1[4]);
                 LeftSideBarNum = Convert.ToInt32(words1[5]);
 
                 // Centre is left + width/2 and top - height/2, since top is the larger map Y.
-                MapPoint cenMapPt = new MapPoint(Convert.ToDouble(words[0]) + Convert.ToDouble(words[2]) / 2, 
-                    Convert.ToDouble(words[1]) - Convert.ToDouble(words[3]) / 2);
+                MapPoint cenMapPt = new MapPoint(Convert.ToDouble(words[0], CultureInfo.InvariantCulture) + Convert.ToDouble(words[2], CultureInfo.InvariantCulture) / 2, 
+                    Convert.ToDouble(words[1], CultureInfo.InvariantCulture) - Convert.ToDouble(words[3], CultureInfo.InvariantCulture) / 2);
                 this.SetCenterPointUnit(cenMapPt);
-                this.SetWidth(Convert.ToDouble(words[2]));
-                this.SetHeight(Convert.ToDouble(words[3]));
+                this.SetWidth(Convert.ToDouble(words[2], CultureInfo.InvariantCulture));
+                this.SetHeight(Convert.ToDouble(words[3], CultureInfo.InvariantCulture));
 
-                this.SetBarRadius(Convert.ToDouble(words1[1]));
+                this.SetBarRadius(Convert.ToDouble(words1[1], CultureInfo.InvariantCulture));
             }
             catch
             {

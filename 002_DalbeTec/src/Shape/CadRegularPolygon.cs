@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using DalbeTec.Data;
 
@@ -251,7 +252,7 @@ namespace DalbeTec.Shape
             // Location stores the top-left corner in map units, with Y up: center (0,0) and
             // diameter 4 give "-2,2,4,4".
             double x = ptCenter.X - diameter / 2, y = ptCenter.Y + diameter / 2;
-            ss.Location = string.Format("{0},{1},{2},{3}", x, y, diameter, diameter);
+            ss.Location = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", x, y, diameter, diameter);
             // OtherInfo encodes Inscribed as 1 and Circumscribed as 0.
             int inOrCir = 0;
             if (_InscribedOrCircumscribed == InscribedOrCircumscribed.Inscribed)
@@ -273,12 +274,12 @@ namespace DalbeTec.Shape
                 string loc = item.Location.Trim();
                 string[] locs = loc.Split(cs, StringSplitOptions.RemoveEmptyEntries);
 
-                PointF ptNW = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(locs[0]), Convert.ToDouble(locs[1])));
+                PointF ptNW = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(locs[0], CultureInfo.InvariantCulture), Convert.ToDouble(locs[1], CultureInfo.InvariantCulture)));
 
                 // Map lengths divided by ZoomScale give screen pixels, the inverse of
                 // LoadMapPoints.
-                float width = Convert.ToSingle(Convert.ToDouble(locs[2]) / BuddyControl.ZoomScale);
-                float height = Convert.ToSingle(Convert.ToDouble(locs[3]) / BuddyControl.ZoomScale);
+                float width = Convert.ToSingle(Convert.ToDouble(locs[2], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
+                float height = Convert.ToSingle(Convert.ToDouble(locs[3], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
 
                 Shape = new RectangleF(ptNW.X, ptNW.Y, width, height);
 
@@ -296,9 +297,9 @@ namespace DalbeTec.Shape
 
                 // Center is the top-left corner plus half the size, with Y decreasing downward in
                 // map units.
-                MapPoint ptCenter = new MapPoint(Convert.ToDouble(locs[0]) + Convert.ToDouble(locs[2]) / 2, Convert.ToDouble(locs[1]) - Convert.ToDouble(locs[3]) / 2);
+                MapPoint ptCenter = new MapPoint(Convert.ToDouble(locs[0], CultureInfo.InvariantCulture) + Convert.ToDouble(locs[2], CultureInfo.InvariantCulture) / 2, Convert.ToDouble(locs[1], CultureInfo.InvariantCulture) - Convert.ToDouble(locs[3], CultureInfo.InvariantCulture) / 2);
                 SetCenterPointUnit(ptCenter);
-                SetDiameter(Convert.ToDouble(locs[2]));
+                SetDiameter(Convert.ToDouble(locs[2], CultureInfo.InvariantCulture));
             }
             catch
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Drawing;
 using System.Xml.Serialization;
 using System.Windows.Forms;
@@ -167,12 +168,12 @@ namespace DalbeTec.Shape
             ShapeSerialization result = base.Serialization();
             MapPoint mCenterPoint = this.GetCenterPointUnit();
             // Location is written as "x,y" in map units; Deserialization splits on the same comma.
-            result.Location = mCenterPoint.X.ToString() + "," + mCenterPoint.Y.ToString();
+            result.Location = mCenterPoint.X.ToString(CultureInfo.InvariantCulture) + "," + mCenterPoint.Y.ToString(CultureInfo.InvariantCulture);
 
             Double mRadius = this.GetDiameter() / 2;
             // OtherInfo is "prestrain,radius" with the radius in map units; this order must match
             // Deserialization.
-            result.OtherInfo = (this.Prestrain).ToString() + "," + mRadius;
+            result.OtherInfo = (this.Prestrain).ToString(CultureInfo.InvariantCulture) + "," + mRadius.ToString(CultureInfo.InvariantCulture);
             return result;
         }
 
@@ -185,19 +186,19 @@ namespace DalbeTec.Shape
                 // Empty entries are dropped, so the X and Y values must be the first two non-empty
                 // items.
                 String[] mLocationArray = item.Location.Trim().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                PointF mPointF = this.BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(mLocationArray[0]), Convert.ToDouble(mLocationArray[1])));
+                PointF mPointF = this.BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(mLocationArray[0], CultureInfo.InvariantCulture), Convert.ToDouble(mLocationArray[1], CultureInfo.InvariantCulture)));
                 this.Location = mPointF;
                 #endregion
 
                 #region Section
                 String[] mSectionArray = item.OtherInfo.Trim().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                this.Prestrain = Convert.ToDouble(mSectionArray[0]);
+                this.Prestrain = Convert.ToDouble(mSectionArray[0], CultureInfo.InvariantCulture);
                 // The stored radius is in map units and is converted to screen units by ZoomScale;
                 // Location is already set, so the bar stays centred there.
-                this.Radius = Convert.ToSingle((Convert.ToDouble(mSectionArray[1])) / this.BuddyControl.ZoomScale);
-                MapPoint mMapPoint = new MapPoint(Convert.ToDouble(mLocationArray[0]), Convert.ToDouble(mLocationArray[1]));
+                this.Radius = Convert.ToSingle((Convert.ToDouble(mSectionArray[1], CultureInfo.InvariantCulture)) / this.BuddyControl.ZoomScale);
+                MapPoint mMapPoint = new MapPoint(Convert.ToDouble(mLocationArray[0], CultureInfo.InvariantCulture), Convert.ToDouble(mLocationArray[1], CultureInfo.InvariantCulture));
                 this.SetCenterPointUnit(mMapPoint);
-                this.SetDiameter(Convert.ToDouble(mSectionArray[1]) * 2); 
+                this.SetDiameter(Convert.ToDouble(mSectionArray[1], CultureInfo.InvariantCulture) * 2); 
                 #endregion              
             }
             catch

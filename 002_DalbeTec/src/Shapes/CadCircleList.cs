@@ -160,7 +160,7 @@ namespace DalbeTec.Shapes
         }
 
         /// <summary>
-        /// One more than the Index of the last entry in list order; 1 for an empty list.
+        /// One more than the largest Index in the list; 1 for an empty list.
         /// </summary>
         private int GetMaxIndex()
         {
@@ -168,7 +168,15 @@ namespace DalbeTec.Shapes
             {
                 return 1;
             }
-            return _Shapes[_Shapes.Count - 1].Index + 1;
+            var max = 0;
+            foreach (var s in _Shapes)
+            {
+                if (s.Index > max)
+                {
+                    max = s.Index;
+                }
+            }
+            return max + 1;
         }
 
 

@@ -42,8 +42,8 @@ namespace DalbeTec.Shapes
                 this.CadShapeList.Add(shape);
 
             shape.BuddyControl = this.BuddyControl;
-            // The index is one more than the last shape's index, not the highest one, so after
-            // reordering or removal an index can repeat.
+            // The index is one more than the highest index in the list, so it does not repeat
+            // after reordering or removal.
             shape.Index =  GetMaxIndex();
 
             int index = shape.Index;
@@ -94,7 +94,13 @@ namespace DalbeTec.Shapes
             // Numbering starts at 1 for an empty list.
             if (_Shapes.Count < 1)
                 return 1;
-            return _Shapes[_Shapes.Count - 1].Index + 1;
+            int max = 0;
+            foreach (Shape.CadCircularPatternBar item in _Shapes)
+            {
+                if (item.Index > max)
+                    max = item.Index;
+            }
+            return max + 1;
         }
 
         #region IEnumerable 成员

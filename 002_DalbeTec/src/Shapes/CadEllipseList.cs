@@ -59,8 +59,7 @@ namespace DalbeTec.Shapes
             }
 
             shape.BuddyControl = BuddyControl;
-            // Index is one more than the last element's, not the largest; after BringToFront or
-            // removals names can repeat.
+            // Index is one more than the largest index in the collection.
             shape.Index = GetMaxIndex();
 
             int sid = shape.Index;
@@ -136,9 +135,16 @@ namespace DalbeTec.Shapes
                 return 1;
             }
 
-            // Relies on the last list element; reordering with SendToBack changes which index the
-            // next shape gets.
-            return _Shapes[_Shapes.Count - 1].Index + 1;
+            // Scans all elements so list order does not affect which index the next shape gets.
+            int max = 0;
+            foreach (CadEllipse s in _Shapes)
+            {
+                if (s.Index > max)
+                {
+                    max = s.Index;
+                }
+            }
+            return max + 1;
         }
 
 

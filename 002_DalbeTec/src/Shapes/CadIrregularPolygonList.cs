@@ -56,8 +56,7 @@ namespace DalbeTec.Shapes
             if (CadShapeList != null)
                 CadShapeList.Add(shape);
             shape.BuddyControl = BuddyControl;
-            // Index is the last-listed polygon's Index plus one, so it follows list order rather
-            // than the largest Index in use.
+            // Index is the largest Index in use plus one, so it does not depend on list order.
             shape.Index = this.GetMaxIndex();
             int index = shape.Index;
             // An Index below 10 gets a leading zero: with the default prefix, 3 gives "ip03" and
@@ -116,7 +115,7 @@ namespace DalbeTec.Shapes
             if (_Shapes.Count < 1)
                 return 1;
             else
-                return _Shapes[_Shapes.Count - 1].Index + 1;
+                return _Shapes.Max(s => s.Index) + 1;
         }
 
         public IEnumerator GetEnumerator()

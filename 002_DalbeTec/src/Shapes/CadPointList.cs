@@ -55,7 +55,7 @@ namespace DalbeTec.Shapes
             if (CadShapeList != null)
                 CadShapeList.Add(shape);
             shape.BuddyControl = BuddyControl;
-            // Next Index is the last point's Index plus one, or 1 when the list is empty.
+            // Next Index is the highest existing Index plus one, or 1 when the list is empty.
             shape.Index = this.GetMaxIndex();
             int index = shape.Index;
             // Indexes under 10 are zero-padded: with prefix "pt", 7 becomes "pt07" and 15 becomes
@@ -115,7 +115,7 @@ namespace DalbeTec.Shapes
             if (_Shapes.Count < 1)
                 return 1;
             else
-                return _Shapes[_Shapes.Count - 1].Index + 1;
+                return _Shapes.Max(s => s.Index) + 1;
         }
 
         public IEnumerator GetEnumerator()

@@ -42,8 +42,7 @@ namespace DalbeTec.Shapes
             // The control must be set before indexing because assigning it builds the map
             // coordinates.
             shape.BuddyControl = BuddyControl;// 会自动生成地图坐标
-            // Index is one above the last shape's index, not the highest index; reordering can
-            // produce duplicates.
+            // Index is one above the highest index among the shapes.
             shape.Index = GetMaxIndex();
             int index = shape.Index;
             string dig = "";
@@ -100,7 +99,15 @@ namespace DalbeTec.Shapes
             {
                 return 1;
             }
-            return _Shapes[_Shapes.Count - 1].Index + 1;
+            int max = 0;
+            foreach (var item in _Shapes)
+            {
+                if (item.Index > max)
+                {
+                    max = item.Index;
+                }
+            }
+            return max + 1;
         }
         public System.Collections.IEnumerator GetEnumerator()
         {

@@ -80,9 +80,7 @@ namespace DalbeTec.Shapes
             }
             
             shape.BuddyControl = BuddyControl;
-            // Numbering continues from the last bar in list order, not the largest Index. With
-            // bars 1, 2, 3, after SendToBack/BringToFront reorders them, the next number may
-            // duplicate an existing one.
+            // Numbering continues from the largest Index in the list, whatever the list order.
             shape.Index = GetMaxIndex();
             int index = shape.Index;
             string number = "";
@@ -165,7 +163,15 @@ namespace DalbeTec.Shapes
             {
                 return 1;
             }
-            return _Shapes[_Shapes.Count - 1].Index + 1;
+            int max = 0;
+            foreach (CadSingleBar s in _Shapes)
+            {
+                if (s.Index > max)
+                {
+                    max = s.Index;
+                }
+            }
+            return max + 1;
         }
 
         /// <summary>
@@ -223,8 +229,8 @@ namespace DalbeTec.Shapes
         /// <param name="shape">The shape.</param>
         public void BringToFront(CadSingleBar shape)
         {
-            // Moves the bar to position 0. Reordering changes which bar is last, and that in turn
-            // changes the next index handed out by Add.
+            // Moves the bar to position 0. Reordering does not change the next index handed out
+            // by Add.
             if (this.Contains(shape))
             {
                 this._Shapes.Remove(shape);

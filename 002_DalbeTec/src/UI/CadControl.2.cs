@@ -340,8 +340,14 @@ namespace DalbeTec.UI {
             if (IsShapesContains(ptsShape2, ptsShape1)) {
                 return false;
             }
-            // Only consecutive point pairs form edges here. The segment from the last point back
-            // to the first is tested only if ToPoints repeats the first point at the end.
+            // Only consecutive point pairs form edges here. The first point is appended to each
+            // list so the segment from the last point back to the first is also tested.
+            if (ptsShape1.Count > 0) {
+                ptsShape1.Add(ptsShape1[0]);
+            }
+            if (ptsShape2.Count > 0) {
+                ptsShape2.Add(ptsShape2[0]);
+            }
             for (int i = 0; i < ptsShape1.Count - 1; i++) {
                 for (int j = 0; j < ptsShape2.Count - 1; j++) {
                     bool isInters = CadShape.LineSegmentsIntersects(ptsShape1[i], ptsShape1[i + 1], ptsShape2[j], ptsShape2[j + 1]);
@@ -470,16 +476,17 @@ namespace DalbeTec.UI {
         }
 
         public void Save(string filePath) {
+            string folderPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            bool isFullView = false;
             try {
                 // Shapes are serialized at full view, and the view is restored after the file is
-                // written. If an exception is thrown, GoBackFromFullView is not reached.
+                // written or when saving fails.
                 Go2FullView();
+                isFullView = true;
                 FileInfo fileInfo = new FileInfo(filePath);
                 string fullNamePath = fileInfo.FullName;
-                // The scratch folder is the file path without its extension. Example: C:\p\a.sec
-                // gives the folder C:\p\a and the zip C:\p\a.zip. A folder with that name next to
-                // the file is deleted.
-                string folderPath = fullNamePath.Substring(0, fullNamePath.Length - fileInfo.Extension.Length);
+                // The scratch folder and its zip get a new random name in the temp folder, so no
+                // folder next to the file is touched.
                 string zipPath = folderPath + ".zip";
                 List<ShapeSerialization> serialization = Serialization();
                 DataTable dtable = DataBridge.ToDataTable(serialization);
@@ -523,16 +530,22 @@ namespace DalbeTec.UI {
                 }
                 File.Move(zipPath, fullNamePath);
                 GoBackFromFullView();
+                isFullView = false;
                 // The scratch folder, the zip and the material scratch files are removed both on
-                // success and on failure. Save gives the caller no sign of failure.
-                ClearData(filePath);
+                // success and on failure. A failure is passed on to the caller.
+                ClearData(folderPath);
             }
             catch {
-                ClearData(filePath);
+                if (isFullView) {
+                    GoBackFromFullView();
+                }
+                ClearData(folderPath);
+                throw;
             }
         }
 
         public void Open(string filePath) {
+            string folderPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             try {
                 // The control is reset before anything is read. A failed or missing file therefore
                 // leaves an empty new project, not the previous one.
@@ -544,7 +557,6 @@ namespace DalbeTec.UI {
                     return;
                 }
                 string fullNamePath = fileInfo.FullName;
-                string folderPath = fullNamePath.Substring(0, fullNamePath.Length - fileInfo.Extension.Length);
                 string zipPath = folderPath + ".zip";
                 if (File.Exists(zipPath)) {
                     File.Delete(zipPath);
@@ -572,7 +584,7 @@ namespace DalbeTec.UI {
                     q();
                 }
                 // The scratch files are deleted here, after both tables are already in memory.
-                ClearData(filePath);
+                ClearData(folderPath);
 
                 ConfigFile config = new ConfigFile(dtblConfig);
                 ReadConfig(config);
@@ -584,7 +596,7 @@ namespace DalbeTec.UI {
                 // This is set only when the whole load succeeds.
                 this.IsDateLoaded = true;
             } catch {
-                ClearData(filePath);
+                ClearData(folderPath);
             }
         }
 
@@ -598,10 +610,7 @@ namespace DalbeTec.UI {
             remove { r -= value; }
         }
 
-        private void ClearData(string filePath) {
-            FileInfo fileInfo = new FileInfo(filePath);
-            string fullNamePath = fileInfo.FullName;
-            string folderPath = fullNamePath.Substring(0, fullNamePath.Length - fileInfo.Extension.Length);
+        private void ClearData(string folderPath) {
             string zipPath = folderPath + ".zip";
             if (File.Exists(zipPath)) {
                 File.Delete(zipPath);

@@ -73,10 +73,14 @@ namespace DalbeTec.UI
         /// </summary>
         public void AddView()
         {
-            // When the last step was a Redo, the tail snapshot equals the canvas as it is now, so
-            // it is dropped before a fresh snapshot of the same state is added.
-            if (IsFromRedo && !IsFromUndo && ShapesCopys.Count > 0)
-                ShapesCopys.RemoveAt(ShapesCopys.Count - 1);
+            // After an Undo or Redo, the snapshot on show equals the canvas as it is now, so it and
+            // every later snapshot are dropped before a fresh snapshot of the same state is added.
+            if (IsFromRedo || IsFromUndo)
+            {
+                int shown = IsFromRedo ? UndoIndex - 1 : UndoIndex;
+                if (shown >= 0 && shown < ShapesCopys.Count)
+                    ShapesCopys.RemoveRange(shown, ShapesCopys.Count - shown);
+            }
             // The history is capped: with more than 10 snapshots the oldest is dropped before
             // adding, so at most 11 are kept and the earliest edits can no longer be undone.
             if (ShapesCopys.Count > 10)

@@ -458,10 +458,10 @@ namespace DalbeTec.UI
         private PointF FindSnapPoint(PointF location)
         {
             PointF pt = PointF.Empty;
-            if (_SnapObject == ESnapObject.Grid || _SnapObject == ESnapObject.ShapesAndGrid)
+            if ((_SnapObject == ESnapObject.Grid || _SnapObject == ESnapObject.ShapesAndGrid) && GridPoints.Count > 1)
             {
-                // Reads GridPoints[0] and [1] unguarded, so the grid must already hold at least
-                // two points here. With NumY above zero those two points share a column and are
+                // Reads GridPoints[0] and [1], so grid snapping runs only when the grid holds at
+                // least two points. With NumY above zero those two points share a column and are
                 // one Y step apart.
                 double distTmp = GetPointsDist(GridPoints[0].Shape, GridPoints[1].Shape);
 

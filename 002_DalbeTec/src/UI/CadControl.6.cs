@@ -333,8 +333,8 @@ namespace DalbeTec.UI
                             // The first point is the centre and the second point sets the
                             // half-axes. For example, centre (100,50) and cursor (130,70) give
                             // radii 30 and 20, so the bounds are (70,30,60,40).
-                            num10 = Math.Min(this.ShapeTmp[0].X, this.ShapeTmp[1].X);
-                            float num11 = Math.Min(this.ShapeTmp[0].Y, this.ShapeTmp[1].Y);
+                            num10 = this.ShapeTmp[0].X;
+                            float num11 = this.ShapeTmp[0].Y;
                             float num13 = Math.Abs((float) (this.ShapeTmp[0].X - this.ShapeTmp[1].X));
                             num14 = Math.Abs((float) (this.ShapeTmp[0].Y - this.ShapeTmp[1].Y));
                             num15 = num10 - num13;

@@ -169,7 +169,11 @@ namespace DalbeTec.UI
                 }
                 this.Cursor = Cursors.Default;
             }
-            catch { this.Cursor = Cursors.Default; }
+            catch (Exception ex)
+            {
+                this.Cursor = Cursors.Default;
+                MessageBox.Show(ex.Message, "Export data to Excel", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
         #region PaintEvents
         protected override void OnPaint(PaintEventArgs e)

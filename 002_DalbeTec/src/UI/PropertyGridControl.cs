@@ -128,7 +128,7 @@ namespace DalbeTec.UI
 
         /// <summary>
         /// Setting a shape rebuilds the property object and resets the stepping scroll bars; while
-        /// the panel is hidden the value is ignored entirely, so Reload is needed after showing it.
+        /// the panel is hidden only the shape is stored, so Reload is needed after showing it.
         /// </summary>
         public CadShape Shape
         {
@@ -141,8 +141,8 @@ namespace DalbeTec.UI
                 //如果对话框处于隐藏状态则返回
                 if (!this.Visible)
                 {
-                    // _Shape keeps its previous value here, so a shape assigned while hidden is
-                    // lost.
+                    // The shape is stored so that Reload can build its properties once shown.
+                    _Shape = value;
                     return;
                 }
 

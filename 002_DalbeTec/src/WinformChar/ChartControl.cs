@@ -272,9 +272,13 @@ namespace DalbeTec.WinformChar
                 }
 
                 // Plot area inside the four margins; if the control is smaller than the margins
-                // the width or height goes negative, which the later scaling does not guard
-                // against.
+                // the width or height goes negative. Nothing is drawn without a positive width and
+                // height.
                 Rectangle regionRect = new Rectangle(_ChartRegionLeft, _ChartRegionTop, (this.Width - _ChartRegionLeft - _ChartRegionRight), (this.Height - _ChartRegionTop - _ChartRegionBottom));
+                if (regionRect.Width <= 0 || regionRect.Height <= 0)
+                {
+                    return;
+                }
 
                 #region 一、边框矩形等位置计算
                 //1. 原点坐标计算
@@ -307,7 +311,7 @@ namespace DalbeTec.WinformChar
 
                 //2. 坐标刻度标题位置矩形计算
                 float AsideHead = 0;
-                float AsideRongYu = 0;
+                float AsideRongYu = this.Height - 10;
 
                 #region 坐标刻度标题位置
                 //横坐标标题
@@ -317,7 +321,7 @@ namespace DalbeTec.WinformChar
                     SizeF szAxisXTitle = e.Graphics.MeasureString(_AxisXTitle, _AxisTitleFontX);
                     e.Graphics.DrawString(_AxisXTitle, _AxisTitleFontX, Brushes.Black, regionRect.Left + regionRect.Width / 2 - szAxisXTitle.Width / 2, this.Height - szAxisXTitle.Height - 5);
                     // Lowest allowed bottom edge of the grid frame, kept above the X title; stays
-                    // 0 when there is no X title.
+                    // 10 px above the control bottom when there is no X title.
                     AsideRongYu = this.Height - szAxisXTitle.Height-10;
                 }
 
@@ -720,9 +724,9 @@ namespace DalbeTec.WinformChar
                         float y = Convert.ToSingle(regionRect.Bottom - (cd.Y - minY) * regionRect.Height / (indexA - minY));
                         line.Add(new PointF(x, y));
                     }
-                    // TitleLinePen is shared with the legend; with no main title the curve takes
-                    // whatever colour the legend last set.
-                    if (_MainChartTitle != null)
+                    // TitleLinePen is shared with the legend; with no main title or no title colour
+                    // the curve takes whatever colour the legend last set.
+                    if (_MainChartTitle != null && _MainChartTitle.Color != Color.Empty)
                     {
                         TitleLinePen.Color = _MainChartTitle.Color;
                     }

@@ -19,7 +19,9 @@ namespace DalbeTec.WinformChar
             double value = Math.Abs(num);
             int num2 = 0;
             // Normalises the magnitude into [1,10) while counting the exponent; 0.0123 gives 1.23
-            // and -2. Zero stays 0 with exponent 0. NaN and infinity never end this loop.
+            // and -2. Zero stays 0 with exponent 0. Infinity is returned as its own text before this loop.
+            if (double.IsInfinity(num))
+                return num.ToString();
             while (value >= 10 || value < 1 && value != 0)
             {
                 if (value >= 10)
@@ -50,6 +52,8 @@ namespace DalbeTec.WinformChar
             // Same as KXJSF but without padding to a fixed number of digits.
             double value = Math.Abs(num);
             int num2 = 0;
+            if (double.IsInfinity(num))
+                return num.ToString();
             while (value >= 10 || value < 1 && value != 0)
             {
                 if (value >= 10)

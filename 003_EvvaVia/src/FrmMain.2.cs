@@ -54,10 +54,9 @@ namespace EvvaVia
             idealizedCurveForm = new FrmIdealizedCurve();
             projectInfoForm = new FrmProjectInfo();
             printer = new Printer();
-            // The path is relative to the process working directory, so starting the program from
-            // another folder changes which file is loaded, and the constructor throws if that file
-            // is missing.
-            canvasBitmap = new Bitmap(System.Environment.CurrentDirectory + StringPool.ReadString(21189));
+            // The path is relative to the folder that holds the executable, and the constructor
+            // throws if that file is missing.
+            canvasBitmap = new Bitmap(System.Windows.Forms.Application.StartupPath + StringPool.ReadString(21189));
             moveShapesForm = new FrmMoveShapes();
             gridSettingsForm = new FrmGridSettings();
             snapSettingsForm = new FrmSnapSettings();

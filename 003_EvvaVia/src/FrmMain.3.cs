@@ -148,9 +148,10 @@ namespace EvvaVia
 				}
 				this.Cursor = Cursors.Default;
 			}
-			catch
+			catch (Exception ex)
 			{
 				this.Cursor = Cursors.Default;
+				MessageBox.Show(ex.Message, DalbeTec.UI.CurveRef.Tip.Val, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 		}
         /// <summary>

@@ -178,6 +178,7 @@ namespace EvvaVia
                 }
                 _isFirstFullSave = false;
                 _isFirstTips = false;
+                _isOperative = true;
                 _originalMaterials.Clear();
                 // Copies, not references: the modify handler changes list items in place, and
                 // shared objects would change the snapshot too.

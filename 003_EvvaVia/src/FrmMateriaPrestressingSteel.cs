@@ -867,7 +867,7 @@ namespace EvvaVia
             // Each item is therefore selected in turn before its table is taken.
             if (lstMaterialNames.Items.Count > 0)
             {
-                lstMaterialNames.SelectedIndex = 0;
+                lstMaterialNames.SelectedIndex = -1;
             }
             List<DalbeTec.ReportMaterialData> listReportData = new List<DalbeTec.ReportMaterialData>();
             for (int index = 0; index < lstMaterialNames.Items.Count; index++)
@@ -952,7 +952,7 @@ namespace EvvaVia
         //取消时恢复打开窗体前的钢筋数据
         private void RestoreMaterials()
         {
-            // True from construction and after Cancel, false after OK. When true, closing discards
+            // True from construction, on each showing and after Cancel, false after OK. When true, closing discards
             // every add, rename and delete by rebuilding the list from the snapshot taken when the
             // form was shown.
             if (_FlagIndiff)
@@ -986,6 +986,7 @@ namespace EvvaVia
                 // state at this moment.
                 necessaryModified = false;
                 materialModified = false;
+                _FlagIndiff = true;
                 oldMaterials.Clear();
                 foreach (DalbeTec.Material.MaterialPrestressingSteel material in materials)
                 {

@@ -29,8 +29,11 @@ namespace EvvaVia
         {
             // Each material's table is read from dataGrid only after changing SelectedIndex, so
             // the grid must be refilled by the selection change before it is read. An empty list
-            // makes index 0 invalid here.
-            materialListBox.SelectedIndex = 0;
+            // has no index 0, so it is set only when items exist.
+            if (materialListBox.Items.Count > 0)
+            {
+                materialListBox.SelectedIndex = 0;
+            }
             List<DalbeTec.ReportMaterialData> list = new List<DalbeTec.ReportMaterialData>();
             for (int i = 0; i < materialListBox.Items.Count; i++)
             {
@@ -73,7 +76,7 @@ namespace EvvaVia
 
         /// <summary>
         /// Any failure, including a dialog or Excel error, is caught so that the wait cursor is
-        /// always reset, but no message is shown.
+        /// always reset, and its message is shown to the user.
         /// </summary>
         protected override void ExportData(Object sender, System.EventArgs e)
         {
@@ -110,9 +113,10 @@ namespace EvvaVia
                 }
                 this.Cursor = Cursors.Default;
             }
-            catch
+            catch (Exception ex)
             {
                 this.Cursor = Cursors.Default;
+                MessageBox.Show(ex.Message);
             }
         }
 

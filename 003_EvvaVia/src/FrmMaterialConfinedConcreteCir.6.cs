@@ -262,6 +262,7 @@ namespace EvvaVia
 
                 IsModified = Convert.ToBoolean(0);
                 hasExtraOption = Convert.ToBoolean(1);
+                isEnabledFromSettings = Convert.ToBoolean(1);
                 // The snapshot is taken on every show, so cancelling returns to the list as it was
                 // when this show began.
                 originalMaterials.Clear();

@@ -84,9 +84,10 @@ namespace EvvaVia
                 }
                 this.Cursor = Cursors.Default;
             }
-            catch
+            catch (Exception ex)
             {
                 this.Cursor = Cursors.Default;
+                MessageBox.Show(ex.Message);
             }
         }
 

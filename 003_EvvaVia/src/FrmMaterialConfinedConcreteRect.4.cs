@@ -107,7 +107,8 @@ namespace EvvaVia
                 // itself comes from the column read from 7944.
                 foreach (DataRow row in dt.Rows)
                 {
-                    if (row[EmbeddedDataReader.ReadInt(7940)] != DBNull.Value)
+                    if (row[EmbeddedDataReader.ReadInt(7940)] != DBNull.Value
+                        && !string.IsNullOrWhiteSpace(Convert.ToString(row[EmbeddedDataReader.ReadInt(7944)])))
                     {
                         restrain.Add(double.Parse(Convert.ToString(row[EmbeddedDataReader.ReadInt(7944)])));
                     }

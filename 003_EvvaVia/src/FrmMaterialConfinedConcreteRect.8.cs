@@ -134,9 +134,10 @@ namespace EvvaVia
 				}
 				this.Cursor = Cursors.Default;
 			}
-			catch
+			catch (Exception ex)
 			{
 				this.Cursor = Cursors.Default;
+				MessageBox.Show(this, ex.Message);
 			}
 		}
 

@@ -122,11 +122,12 @@ namespace EvvaVia
                 }
             }
 
-            // This runs after ApplyGradeValues, so the parse fails if that call blanked the boxes.
-            if (sGrade == StringPool.ReadString(321))
+            // This runs after ApplyGradeValues, so the parse fails and no conversion is made if
+            // that call blanked the boxes.
+            double dFirst;
+            double dHeight;
+            if (sGrade == StringPool.ReadString(321) && double.TryParse(firstPropertyBox.Text, out dFirst) && double.TryParse(heightTextBox.Text, out dHeight))
             {
-                double dFirst = double.Parse(firstPropertyBox.Text);
-                double dHeight = double.Parse(heightTextBox.Text);
                 UnitConvert cUnitConvert = new UnitConvert(UnitKey((UnitSystemWidthNexuiz)EmbeddedDataReader.ReadInt(312)), UnitKey(unitSystem));
                 firstPropertyBox.Text = cUnitConvert.Stress(dFirst).ToString();
                 heightTextBox.Text = cUnitConvert.Stress(dHeight).ToString();

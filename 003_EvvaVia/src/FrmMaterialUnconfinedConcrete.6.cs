@@ -38,7 +38,8 @@ namespace EvvaVia
         {
             var nodt = new DataTable();
             var id = nodt.Columns.Add("坐标点ID");
-            var id1 = nodt.Columns.Add("坐标点ID");
+            var id1 = nodt.Columns.Add();
+            id1.Caption = "坐标点ID";
             // The header row goes in as data, not column names, because both columns carry the
             // same caption; the second cell labels the second column.
             var newrow = nodt.NewRow();

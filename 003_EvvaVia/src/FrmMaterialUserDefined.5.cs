@@ -66,10 +66,13 @@ namespace EvvaVia
         }
         public System.Collections.Generic.List<DalbeTec.ReportMaterialData> GetReportData()
         {
-            // Selecting index 0 throws when the list box is empty, so this needs at least one
-            // material; the loop then selects each item in turn, presumably so the selection
+            // Index 0 is selected only when the list box has items, so an empty list box gives
+            // an empty list; the loop then selects each item in turn, presumably so the selection
             // handler loads that item's table into the grid.
-            this.materialListBox.SelectedIndex = 0;
+            if (this.materialListBox.Items.Count > 0)
+            {
+                this.materialListBox.SelectedIndex = 0;
+            }
             System.Collections.Generic.List<DalbeTec.ReportMaterialData> list = new System.Collections.Generic.List<DalbeTec.ReportMaterialData>();
             for (int i = 0; i < this.materialListBox.Items.Count; i++)
             {

@@ -191,14 +191,13 @@ namespace EvvaVia
 			// reads them. This needs a FrmMain owner, which SetFileToForm checks before calling
 			// here.
 			this.SetReportTitle();
-			int num = 0;
+			int num = -1;
 			foreach (DataRow dataRow in tbl.Rows)
 			{
 				num += 1;
-				// Row n (counting from 1) takes label reportTitleStr[n], so index 0 is never used
-				// as a row label. The loop stops once n reaches the list's last index, so with
-				// nine labels at most eight rows are copied and any further source rows are
-				// dropped. An empty label list copies no rows.
+				// Row n (counting from 0) takes label reportTitleStr[n]. The loop stops once n
+				// passes the list's last index, so with nine labels at most nine rows are copied
+				// and any further source rows are dropped. An empty label list copies no rows.
 				if (num > this.reportTitleStr.Count - 1)
 				{
 					break;

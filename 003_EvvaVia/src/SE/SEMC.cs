@@ -54,7 +54,7 @@ namespace SE
             // In the example, 1.5 - 4.8 = -3.3.
             getFirstDoubleCurvature = getFirstDoubleCurvature - 4.8;
             string getMainNumber;
-            getMainNumber = getFirstDoubleCurvature.ToString();
+            getMainNumber = getFirstDoubleCurvature.ToString("F5");
             string getLowerLetter;
             // The last five characters are the exponent part, "E+000", which is appended to the
             // adjusted mantissa and parsed back, giving -3.3.

@@ -28,11 +28,11 @@ namespace EvvaVia
         public List<DalbeTec.ReportMaterialData> GetReportData()
         {
             // Each material's table is read from dataGrid only after changing SelectedIndex, so
-            // the grid must be refilled by the selection change before it is read. An empty list
-            // has no index 0, so it is set only when items exist.
+            // the grid must be refilled by the selection change before it is read. The selection is
+            // cleared first, so selecting index 0 refills the grid after a preview too.
             if (materialListBox.Items.Count > 0)
             {
-                materialListBox.SelectedIndex = 0;
+                materialListBox.SelectedIndex = -1;
             }
             List<DalbeTec.ReportMaterialData> list = new List<DalbeTec.ReportMaterialData>();
             for (int i = 0; i < materialListBox.Items.Count; i++)

@@ -10,10 +10,11 @@ namespace EvvaVia
     {
         public List<ReportMaterialData> GetReportData()
         {
-            // On an empty list no index is set and an empty list is returned.
+            // The selection is cleared first, so selecting index 0 refills the grid after a
+            // preview too. An empty list gives an empty list.
             if (materialList.Items.Count > 0)
             {
-                materialList.SelectedIndex = 0;
+                materialList.SelectedIndex = -1;
             }
             var mdatas = new List<ReportMaterialData>();
             for (var i = 0; i < materialList.Items.Count; i++)

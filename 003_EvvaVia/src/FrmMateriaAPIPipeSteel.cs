@@ -729,9 +729,10 @@ namespace EvvaVia
                 }
                 Cursor = Cursors.Default;
             }
-            catch
+            catch (Exception ex)
             {
                 Cursor = Cursors.Default;
+                MessageBox.Show(ex.Message);
             }
 
         }

@@ -1044,13 +1044,14 @@ namespace EvvaVia
                         excelOperation.ToExcelMultiSheets(listDatas, tableNames.ToArray());
                     }
                 }
-                // The cursor is reset on both the normal and the exception path. Export errors are
-                // swallowed without a message.
+                // The cursor is reset on both the normal and the exception path. Export errors show
+                // their message.
                 Cursor = Cursors.Default;
             }
-            catch
+            catch (Exception ex)
             {
                 Cursor = Cursors.Default;
+                MessageBox.Show(ex.Message);
             }
         }
         //获取所有钢筋名称

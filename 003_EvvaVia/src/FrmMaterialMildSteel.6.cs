@@ -208,9 +208,10 @@ namespace EvvaVia
                 }
                 Cursor = Cursors.Default;
             }
-            catch
+            catch (Exception ex)
             {
                 Cursor = Cursors.Default;
+                MessageBox.Show(ex.Message);
             }
         }
         public override List<string> GetMaterialNames()

@@ -63,8 +63,8 @@ namespace EvvaVia
         {
             try
             {
-                // The form stays disabled while the dialog and export run; any exception is
-                // swallowed and only re-enables it.
+                // The form stays disabled while the dialog and export run; any exception
+                // re-enables it and shows its message.
                 Enabled = false;
                 saveFileDialog1.Filter = "Excel 2003 文件(*.xls)|*.xls";
                 if (saveFileDialog1.ShowDialog() == DialogResult.OK)
@@ -94,9 +94,10 @@ namespace EvvaVia
                 }
                 Enabled = true;
             }
-            catch
+            catch (Exception ex)
             {
                 Enabled = true;
+                MessageBox.Show(ex.Message);
             }
         }
 

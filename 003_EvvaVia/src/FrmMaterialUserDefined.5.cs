@@ -145,13 +145,14 @@ namespace EvvaVia
                         excelOperation.ToExcelMultiSheets(tables, sheetNames.ToArray());
                     }
                 }
-                // The cursor is reset on both the normal and the failing path; a failure is
-                // otherwise silent.
+                // The cursor is reset on both the normal and the failing path; a failure also
+                // shows its message.
                 this.Cursor = System.Windows.Forms.Cursors.Default;
             }
-            catch
+            catch (System.Exception ex)
             {
                 this.Cursor = System.Windows.Forms.Cursors.Default;
+                System.Windows.Forms.MessageBox.Show(ex.Message);
             }
         }
         public override System.Collections.Generic.List<string> GetMaterialNames()

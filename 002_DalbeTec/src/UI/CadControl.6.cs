@@ -459,10 +459,10 @@ namespace DalbeTec.UI
                         e.Graphics.FillPolygon(this.CoordinateAxisPen.Brush, new PointF[] { new PointF(num10 + this.CoordinateAxisLength + 1f, num12), new PointF(num10 + this.CoordinateAxisLength - this.AxisArrowSize.Width, num12 - this.AxisArrowSize.Height), new PointF(num10 + this.CoordinateAxisLength - this.AxisArrowSize.Width, num12 + this.AxisArrowSize.Height) });
                         e.Graphics.FillPolygon(this.CoordinateAxisPen.Brush, new PointF[] { new PointF(num10, (num12 - this.CoordinateAxisLength) - 1f), new PointF(num10 - this.AxisArrowSize.Height, (num12 - this.CoordinateAxisLength) + this.AxisArrowSize.Width), new PointF(num10 + this.AxisArrowSize.Height, (num12 - this.CoordinateAxisLength) + this.AxisArrowSize.Width) });
                     }
-                    if (this._IsShowGrid)
+                    if (this._IsShowGrid && this.GridPoints.Count > 1)
                     {
                         // The spacing between the first two grid points sets the dot size, so
-                        // GridPoints needs at least two entries here. Spacing under 10 pixels
+                        // the grid is drawn only with at least two points. Spacing under 10 pixels
                         // halves the radius to 0.5 so that dense grids stay readable.
                         double pointsDist = GetPointsDist(this.GridPoints[0].Shape, this.GridPoints[1].Shape);
                         float r = 1f;

@@ -157,11 +157,11 @@ namespace DalbeTec.UI
                         if (ShapeTmp.Count > 1)
                         {
                             var shape = new CadEllipse();
-                            // The smaller X and Y of the two clicks become the center, and the
-                            // differences become the semi-axes. For example, (10,10) and (16,14)
-                            // give a=6, b=4 and the rectangle (4,6,12,8).
-                            var cx = Math.Min(ShapeTmp[0].X, ShapeTmp[1].X);
-                            var cy = Math.Min(ShapeTmp[0].Y, ShapeTmp[1].Y);
+                            // The first click is the center, as in the preview, and the differences
+                            // become the semi-axes. For example, (10,10) and (16,14) give a=6, b=4
+                            // and the rectangle (4,6,12,8).
+                            var cx = ShapeTmp[0].X;
+                            var cy = ShapeTmp[0].Y;
                             var a = Math.Abs(ShapeTmp[0].X - ShapeTmp[1].X);
                             var b = Math.Abs(ShapeTmp[0].Y - ShapeTmp[1].Y);
                             var rect = new RectangleF(cx - a, cy - b, a * 2, b * 2);

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Collections;
+using System.Linq;
 using DalbeTec.Data;
 using DalbeTec.Shape;
 using DalbeTec.UI;
@@ -36,8 +37,7 @@ namespace DalbeTec.Shapes
                 CadShapeList.Add(shape);
             }
             shape.BuddyControl = BuddyControl;
-            // Index is one more than the last bar's index, starting at 1, so it can repeat after
-            // reordering.
+            // Index is one more than the largest bar index, starting at 1.
             shape.Index = GetMaxIndex();
             int index = shape.Index;
             string indexStr = "";
@@ -89,7 +89,7 @@ namespace DalbeTec.Shapes
         private int GetMaxIndex()
         {
             if (_Shapes.Count < 1) { return 1; }
-            return _Shapes[_Shapes.Count - 1].Index + 1;
+            return _Shapes.Max(s => s.Index) + 1;
         }
 
         #region IEnumerable 成员

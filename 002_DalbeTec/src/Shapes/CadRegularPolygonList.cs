@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
+using System.Linq;
 using DalbeTec.UI;
 
 namespace DalbeTec.Shapes
@@ -94,7 +95,7 @@ namespace DalbeTec.Shapes
             // Numbering starts at 1 for an empty list.
             if (_Shapes.Count < 1)
                 return 1;
-            return _Shapes[_Shapes.Count - 1].Index + 1;
+            return _Shapes.Max(s => s.Index) + 1;
         }
 
         #region IEnumerable 成员

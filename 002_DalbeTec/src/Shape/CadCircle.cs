@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using DalbeTec.Data;
 using DalbeTec.UI;
 
@@ -254,7 +255,7 @@ namespace DalbeTec.Shape
             // "8,22,4,4".
             var left = pt.X - dia / 2;
             var bottom = pt.Y + dia / 2;
-            item.Location = string.Format("{0},{1},{2},{3}", left, bottom, dia, dia);
+            item.Location = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", left, bottom, dia, dia);
             item.OtherInfo = "";
             return item;
         }
@@ -272,18 +273,18 @@ namespace DalbeTec.Shape
                 // Blank fields are dropped, so ",," does not shift the indexes.
                 var pts = Location.Split(new[] { ',' },StringSplitOptions.RemoveEmptyEntries);
                 // The map point (left, bottom) becomes the screen rectangle's top-left corner.
-                var pt = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(pts[0]), Convert.ToDouble(pts[1])));
+                var pt = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(pts[0], CultureInfo.InvariantCulture), Convert.ToDouble(pts[1], CultureInfo.InvariantCulture)));
                 // Map size divided by ZoomScale gives screen size: 88 at scale 2 becomes 44.
-                var width = Convert.ToSingle(Convert.ToDouble(pts[2]) / BuddyControl.ZoomScale);
-                var height = Convert.ToSingle(Convert.ToDouble(pts[3]) / BuddyControl.ZoomScale);
+                var width = Convert.ToSingle(Convert.ToDouble(pts[2], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
+                var height = Convert.ToSingle(Convert.ToDouble(pts[3], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
                 Shape = new RectangleF((float)pt.X, (float)pt.Y, width, height);
 
                 // Reverses Serialization: the centre is (left + w/2, bottom − h/2).
-                var pt2 = new MapPoint(Convert.ToDouble(pts[0]) + Convert.ToDouble(pts[2]) / 2, Convert.ToDouble(pts[1]) - Convert.ToDouble(pts[3]) / 2);
+                var pt2 = new MapPoint(Convert.ToDouble(pts[0], CultureInfo.InvariantCulture) + Convert.ToDouble(pts[2], CultureInfo.InvariantCulture) / 2, Convert.ToDouble(pts[1], CultureInfo.InvariantCulture) - Convert.ToDouble(pts[3], CultureInfo.InvariantCulture) / 2);
                 SetCenterPointUnit(pt2);
 
                 // The diameter comes from the width field only.
-                SetDiameter(Convert.ToDouble(pts[2]));
+                SetDiameter(Convert.ToDouble(pts[2], CultureInfo.InvariantCulture));
             }
             catch
             {

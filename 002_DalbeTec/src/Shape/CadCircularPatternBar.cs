@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 
 namespace DalbeTec.Shape
 {
@@ -389,11 +390,11 @@ namespace DalbeTec.Shape
             // diameter.
             double x1 = center.X - _diameter / 2;
             double y1 = center.Y + _diameter / 2;
-            result.Location = string.Format("{0},{1},{2},{3}", x1, y1, _diameter, _diameter);
+            result.Location = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", x1, y1, _diameter, _diameter);
             double _barRadius = GetBarRadius();
             // OtherInfo order is bar count, bar radius, prestrain; Deserialization reads it in the
             // same order.
-            result.OtherInfo = string.Format("{0},{1},{2}", EdgeNumber, _barRadius, Prestrain);
+            result.OtherInfo = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", EdgeNumber, _barRadius, Prestrain);
             return result;
         }
         public override void Deserialization(DalbeTec.Data.ShapeSerialization item)
@@ -403,21 +404,21 @@ namespace DalbeTec.Shape
             {
                 // Location holds x, y, width, height in map units, with y being the top edge.
                 string[] values1 = item.Location.Trim().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                PointF pt = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(values1[0]), Convert.ToDouble(values1[1])));
-                float width = Convert.ToSingle(Convert.ToDouble(values1[2]) / BuddyControl.ZoomScale);
-                float height = Convert.ToSingle(Convert.ToDouble(values1[3]) / BuddyControl.ZoomScale);
+                PointF pt = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(values1[0], CultureInfo.InvariantCulture), Convert.ToDouble(values1[1], CultureInfo.InvariantCulture)));
+                float width = Convert.ToSingle(Convert.ToDouble(values1[2], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
+                float height = Convert.ToSingle(Convert.ToDouble(values1[3], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
                 this.Shape = new RectangleF(pt.X, pt.Y, width, height);
 
                 string[] values2 = item.OtherInfo.Trim().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                 EdgeNumber = Convert.ToInt32(values2[0]);
                 // Radius is stored in map units, so it is divided by zoom to get screen pixels.
-                this.BarRadius = Convert.ToSingle(Convert.ToDouble(values2[1]) / BuddyControl.ZoomScale);
-                this.Prestrain = Convert.ToDouble(values2[2]);
+                this.BarRadius = Convert.ToSingle(Convert.ToDouble(values2[1], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
+                this.Prestrain = Convert.ToDouble(values2[2], CultureInfo.InvariantCulture);
                 // 设置编辑时需要用到的属性!
-                MapPoint mCenter = new MapPoint(Convert.ToDouble(values1[0]) + Convert.ToDouble(values1[2]) / 2, Convert.ToDouble(values1[1]) - Convert.ToDouble(values1[3]) / 2);
+                MapPoint mCenter = new MapPoint(Convert.ToDouble(values1[0], CultureInfo.InvariantCulture) + Convert.ToDouble(values1[2], CultureInfo.InvariantCulture) / 2, Convert.ToDouble(values1[1], CultureInfo.InvariantCulture) - Convert.ToDouble(values1[3], CultureInfo.InvariantCulture) / 2);
                 this.SetCenterPointUnit(mCenter);
-                this.SetDiameter(Convert.ToDouble(values1[2]));
-                this.SetBarRadius(Convert.ToDouble(values2[1]));
+                this.SetDiameter(Convert.ToDouble(values1[2], CultureInfo.InvariantCulture));
+                this.SetBarRadius(Convert.ToDouble(values2[1], CultureInfo.InvariantCulture));
             }
             catch
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using DalbeTec.Data;
 using System.Collections.Generic;
 
@@ -136,7 +137,7 @@ namespace DalbeTec.Shape
 
             // Saved in map coordinates, so BuddyControl must be set.
             var mapPoint = BuddyControl.FromScreenPoint2MapPoint(Shape);
-            serialization.Location = string.Format("{0},{1}", mapPoint.X, mapPoint.Y);//所有图层都有自己的位置
+            serialization.Location = string.Format(CultureInfo.InvariantCulture, "{0},{1}", mapPoint.X, mapPoint.Y);//所有图层都有自己的位置
             serialization.OtherInfo = "";
 
             return serialization;
@@ -152,9 +153,9 @@ namespace DalbeTec.Shape
                 string[] pstrs = { };
                 // Location is "x,y" in map units, converted back to screen for Shape.
                 pstrs = item.Location.Trim().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                var pt = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(pstrs[0]), Convert.ToDouble(pstrs[1])));
+                var pt = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(pstrs[0], CultureInfo.InvariantCulture), Convert.ToDouble(pstrs[1], CultureInfo.InvariantCulture)));
                 Shape = pt;
-                this.SetCenterPointUnit(new MapPoint(Convert.ToDouble(pstrs[0]), Convert.ToDouble(pstrs[1])));
+                this.SetCenterPointUnit(new MapPoint(Convert.ToDouble(pstrs[0], CultureInfo.InvariantCulture), Convert.ToDouble(pstrs[1], CultureInfo.InvariantCulture)));
             }
             catch
             { }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using DalbeTec.Data;
 
 namespace DalbeTec.Shape
@@ -222,7 +223,7 @@ namespace DalbeTec.Shape
             double x = centerPoint.X - width / 2;
             double y = centerPoint.Y + height / 2;
 
-            ss.Location = string.Format("{0},{1},{2},{3}", x, y, width, height);
+            ss.Location = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", x, y, width, height);
             ss.OtherInfo = "";
 
             return ss;
@@ -243,21 +244,21 @@ namespace DalbeTec.Shape
                     ','
                 }, StringSplitOptions.RemoveEmptyEntries);
 
-                PointF leftTopPoint = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(splVal[0]), Convert.ToDouble(splVal[1])));
+                PointF leftTopPoint = BuddyControl.FromMapPoint2ScreenPoint(new MapPoint(Convert.ToDouble(splVal[0], CultureInfo.InvariantCulture), Convert.ToDouble(splVal[1], CultureInfo.InvariantCulture)));
                 // Dividing a unit length by the zoom scale gives screen pixels, the reverse of
                 // LoadMapPoints.
-                float width = Convert.ToSingle(Convert.ToDouble(splVal[2]) / BuddyControl.ZoomScale);
-                float height = Convert.ToSingle(Convert.ToDouble(splVal[3]) / BuddyControl.ZoomScale);
+                float width = Convert.ToSingle(Convert.ToDouble(splVal[2], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
+                float height = Convert.ToSingle(Convert.ToDouble(splVal[3], CultureInfo.InvariantCulture) / BuddyControl.ZoomScale);
 
                 this.Shape = new RectangleF(leftTopPoint.X, leftTopPoint.Y, width, height);
 
                 // The center is the top-left corner plus half the width and minus half the height,
                 // because map Y grows upward.
-                MapPoint center = new MapPoint(Convert.ToDouble(splVal[0]) + Convert.ToDouble(splVal[2]) / 2, Convert.ToDouble(splVal[1]) - Convert.ToDouble(splVal[3]) / 2);
+                MapPoint center = new MapPoint(Convert.ToDouble(splVal[0], CultureInfo.InvariantCulture) + Convert.ToDouble(splVal[2], CultureInfo.InvariantCulture) / 2, Convert.ToDouble(splVal[1], CultureInfo.InvariantCulture) - Convert.ToDouble(splVal[3], CultureInfo.InvariantCulture) / 2);
 
                 SetCenterPointUnit(center);
-                SetWidth(Convert.ToDouble(splVal[2]));
-                SetHeight(Convert.ToDouble(splVal[3]));
+                SetWidth(Convert.ToDouble(splVal[2], CultureInfo.InvariantCulture));
+                SetHeight(Convert.ToDouble(splVal[3], CultureInfo.InvariantCulture));
             }
             catch
             {

@@ -121,6 +121,15 @@ namespace DalbeTec.Tests
             Assert.Equal(8, cad.GetAllShapes().Count);
             cad.Redo();
             Assert.Equal(9, cad.GetAllShapes().Count);
+            // An edit after two undos starts a new history: undoing it and once more goes back
+            // along that history, not into the undone shapes.
+            cad.Undo();
+            cad.Undo();
+            cad.Draw(ShapeType.Point, 70, 70);
+            cad.Undo();
+            Assert.Equal(7, cad.GetAllShapes().Count);
+            cad.Undo();
+            Assert.Equal(6, cad.GetAllShapes().Count);
         }
 
         [Fact]
@@ -300,6 +309,8 @@ namespace DalbeTec.Tests
                 cad.GridSettings.SpacingX = 5;
                 MapPoint bar = cad.FromScreenPoint2MapPoint(cad.CadSingleBarList[0].Location);
                 string file = Path.Combine(dir, "a.sec");
+                // A folder named like the file stays as it is.
+                Directory.CreateDirectory(Path.Combine(dir, "a"));
                 cad.Save(file);
                 Assert.True(File.Exists(file));
 
@@ -316,7 +327,7 @@ namespace DalbeTec.Tests
                     Assert.Equal(bar.X, back.X, 3);
                     Assert.Equal(bar.Y, back.Y, 3);
                     Assert.Equal(5, opened.GridSettings.SpacingX);
-                    Assert.Equal(new[] { "a.sec" }, Directory.GetFileSystemEntries(dir).Select(Path.GetFileName));
+                    Assert.Equal(new[] { "a", "a.sec" }, Directory.GetFileSystemEntries(dir).Select(Path.GetFileName).OrderBy(n => n));
                 }
             }
             finally

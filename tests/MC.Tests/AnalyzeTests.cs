@@ -66,6 +66,9 @@ namespace MC.Tests
             Assert.Equal("0", na.Key);
             Assert.InRange(na.Value, 0.0, 24.0);
             Assert.InRange(mc.DetermineP(na.Value, 0.002, 100), -0.001, 0.001);
+            // A clip listed before the main shape is still taken off the main shape's inertia.
+            Section hole = new Section("Hole", materials[0], new UPolygon(new List<TPoint> { new TPoint(4, 10), new TPoint(8, 10), new TPoint(8, 14), new TPoint(4, 14) }), false, true, new List<string>());
+            Assert.Equal(12 * Math.Pow(24, 3) / 12 - Math.Pow(4, 4) / 12, new MCSection(new List<Section> { hole, section }, bars).MomentOfInertia, 3);
         }
 
         [Fact]

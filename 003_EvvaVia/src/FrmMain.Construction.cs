@@ -130,10 +130,10 @@ namespace EvvaVia
             ApplicationInitializer.cbcbad38a8329ece676443f2ac2416c9b(this, null);
             // Each flag read from embedded data is passed along with its menu item; which menus
             // are affected depends only on those stored values.
-            InstanceHolder073.c0221f4f6f96732c5b5b63655666f4b19(menuHelpTopics, EmbeddedDataReader.ReadInt(13996) != 0);
-            InstanceHolder073.c0221f4f6f96732c5b5b63655666f4b19(menuItemEdit, EmbeddedDataReader.ReadInt(14000) != 0);
+            InstanceHolder073.c0221f4f6f96732c5b5b63655666f4b19(menuIdealizedCurve, EmbeddedDataReader.ReadInt(13996) != 0);
+            InstanceHolder073.c0221f4f6f96732c5b5b63655666f4b19(menuShowReport, EmbeddedDataReader.ReadInt(14000) != 0);
             InstanceHolder073.c0221f4f6f96732c5b5b63655666f4b19(menuExcel, EmbeddedDataReader.ReadInt(14004) != 0);
-            InstanceHolder073.c0221f4f6f96732c5b5b63655666f4b19(menuAbout, EmbeddedDataReader.ReadInt(14008) != 0);
+            InstanceHolder073.c0221f4f6f96732c5b5b63655666f4b19(menuExportShapes, EmbeddedDataReader.ReadInt(14008) != 0);
         }
         /// <summary>
         /// Static, so it is read from the string pool once per type, not once per window.

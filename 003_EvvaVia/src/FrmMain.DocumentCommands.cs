@@ -139,7 +139,7 @@ namespace EvvaVia
         /// Always asks for a target path and saves the drawing there, then makes that path the
         /// current file.
         /// </summary>
-        private void ImportDocument()
+        private void SaveDocumentAs()
         {
             try
             {
@@ -222,7 +222,7 @@ namespace EvvaVia
             }
             cadControl2.CurrentTool = CurrentTool.FreedomTool;
         }
-        private void RotateView()
+        private void RotateSelection()
         {
             if (documentTabs.SelectedIndex == 0)
             {
@@ -231,7 +231,7 @@ namespace EvvaVia
             }
             cadControl2.MoveRotation(cadControl2.FromScreenPoint2MapPoint(cadControl2.GetSelectedShapesCenter()), 90);
         }
-        private void MirrorView()
+        private void MirrorSelection()
         {
             if (documentTabs.SelectedIndex == 0)
             {
@@ -282,14 +282,14 @@ namespace EvvaVia
         /// <summary>
         /// Opens the move dialog in copy mode.
         /// </summary>
-        private void EnableAutoSnap()
+        private void CopyShapes()
         {
             ShowMoveShapes(true);
         }
         /// <summary>
         /// Opens the move dialog in move mode.
         /// </summary>
-        private void DisableAutoSnap()
+        private void MoveShapes()
         {
             ShowMoveShapes(false);
         }
@@ -320,12 +320,12 @@ namespace EvvaVia
         /// Each drawing mode sets the Draw tool first and then the shape type that tool will
         /// create.
         /// </summary>
-        private void DrawLineMode()
+        private void DrawPointMode()
         {
             cadControl1.CurrentTool = CurrentTool.DrawTool;
             cadControl1.DrawType = ShapeType.Point;
         }
-        private void DrawArcMode()
+        private void DrawEllipseMode()
         {
             cadControl1.CurrentTool = CurrentTool.DrawTool;
             cadControl1.DrawType = ShapeType.Ellipse;
@@ -340,27 +340,27 @@ namespace EvvaVia
             cadControl1.CurrentTool = CurrentTool.DrawTool;
             cadControl1.DrawType = ShapeType.Rectangle;
         }
-        private void DrawPolylineMode()
+        private void DrawIrregularPolygonMode()
         {
             cadControl1.CurrentTool = CurrentTool.DrawTool;
             cadControl1.DrawType = ShapeType.IrregularPolygon;
         }
-        private void DrawTextMode()
+        private void DrawRegularPolygonMode()
         {
             cadControl1.CurrentTool = CurrentTool.DrawTool;
             cadControl1.DrawType = ShapeType.RegularPolygon;
         }
-        private void DrawDimensionMode()
+        private void DrawBarMode()
         {
             cadControl1.CurrentTool = CurrentTool.DrawTool;
             cadControl1.DrawType = ShapeType.Bar;
         }
-        private void DrawHatchMode()
+        private void DrawCircularBarPatternMode()
         {
             cadControl1.CurrentTool = CurrentTool.DrawTool;
             cadControl1.DrawType = ShapeType.CircularPatternBarGroup;
         }
-        private void DrawBlockMode()
+        private void DrawRectangularBarPatternMode()
         {
             cadControl1.CurrentTool = CurrentTool.DrawTool;
             cadControl1.DrawType = ShapeType.RectangularPatternBarGroup;
@@ -377,9 +377,9 @@ namespace EvvaVia
         {
             SaveDocument();
         }
-        private void OnImportClicked(object sender, EventArgs e)
+        private void OnSaveAsClicked(object sender, EventArgs e)
         {
-            ImportDocument();
+            SaveDocumentAs();
         }
     }
 

@@ -70,7 +70,7 @@ namespace EvvaVia
             // tracking.
             try
             {
-                if (Token68.Invoke(menuAdvanced))
+                if (Token68.Invoke(menuResultHints))
                 {
                     // Hints are shown only after an analysis has produced output; ClearModel sets
                     // McOutput back to null, which turns them off again.

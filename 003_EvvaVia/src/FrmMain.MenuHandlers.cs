@@ -11,7 +11,7 @@ namespace EvvaVia {
     /// </summary>
     public partial class FrmMain : Form {
         
-        private void OnNewMenuClick(object sender, EventArgs e) {
+        private void OnPrintMenuClick(object sender, EventArgs e) {
             this.PrintReport();
         }
         
@@ -25,73 +25,73 @@ namespace EvvaVia {
             SingletonHolder082.Run();
         }
         
-        private void OnPrintClick(object sender, EventArgs e) {
+        private void OnZoomAllClick(object sender, EventArgs e) {
             this.ZoomExtents();
         }
         
-        private void OnExportClick(object sender, EventArgs e) {
+        private void OnPanClick(object sender, EventArgs e) {
             this.PanView();
         }
         
-        private void OnImportClick(object sender, EventArgs e) {
-            this.RotateView();
+        private void OnRotateClick(object sender, EventArgs e) {
+            this.RotateSelection();
         }
         
-        private void OnUndoClick(object sender, EventArgs e) {
-            this.MirrorView();
+        private void OnMirrorClick(object sender, EventArgs e) {
+            this.MirrorSelection();
         }
         
-        private void OnRedoClick(object sender, EventArgs e) {
+        private void OnSelectToolClick(object sender, EventArgs e) {
             this.SelectFirstTool();
         }
         
-        private void OnCopyClick(object sender, EventArgs e) {
+        private void OnPanToolClick(object sender, EventArgs e) {
             this.SelectSecondTool();
         }
         
-        private void OnPasteClick(object sender, EventArgs e) {
+        private void OnFullViewClick(object sender, EventArgs e) {
             this.ResetView();
         }
         
-        private void OnDeleteClick(object sender, EventArgs e) {
+        private void OnRegenerateClick(object sender, EventArgs e) {
             this.RegenerateDrawing();
         }
         
-        private void OnSelectAllClick(object sender, EventArgs e) {
+        private void OnRedrawClick(object sender, EventArgs e) {
             this.RebuildDrawing();
         }
         
-        private void OnZoomInClick(object sender, EventArgs e) {
+        private void OnRedoClick(object sender, EventArgs e) {
             this.Redo();
         }
         
-        private void OnZoomOutClick(object sender, EventArgs e) {
-            this.DisableAutoSnap();
+        private void OnMoveShapesClick(object sender, EventArgs e) {
+            this.MoveShapes();
         }
         
-        private void OnFitViewClick(object sender, EventArgs e) {
-            this.EnableAutoSnap();
+        private void OnCopyShapesClick(object sender, EventArgs e) {
+            this.CopyShapes();
         }
         
         private void OnGridToggleChanged(object sender, EventArgs e) {
-            // The grid toggle and the wireframe toggle call the same routine; only the configured
+            // The grid menu toggle and the grid button call the same routine; only the configured
             // setting read here decides the flag passed to the drawing control.
             Marker115.Invoke(this.cadControl1, A.AppSettings.ReadInt(13872) != 0);
         }
         
-        private void OnRefreshViewClick(object sender, EventArgs e) {
+        private void OnRefreshClick(object sender, EventArgs e) {
             InstanceHolder085.Invoke(this.cadControl1);
         }
         
-        private void OnRotateClick(object sender, EventArgs e) {
+        private void OnUndoClick(object sender, EventArgs e) {
             this.Undo();
         }
         
-        private void OnPanClick(object sender, EventArgs e) {
+        private void OnCanvasFullViewClick(object sender, EventArgs e) {
             Marker085.Invoke(this.cadControl1);
         }
         
-        private void OnZoomWindowClick(object sender, EventArgs e) {
+        private void OnCanvasZoomAllClick(object sender, EventArgs e) {
             InstanceHolder030.Invoke(this.cadControl1);
         }
         
@@ -123,7 +123,7 @@ namespace EvvaVia {
             this.idealizedCurveForm.ShowDialog();
         }
         
-        private void OnSaveAllClick(object sender, EventArgs e) {
+        private void OnRefreshViewsClick(object sender, EventArgs e) {
             this.RefreshViews();
         }
         
@@ -144,7 +144,7 @@ namespace EvvaVia {
         /// <summary>
         /// Export the data to a file.
         /// </summary>
-        private void OnOpenProjectClick(object sender, EventArgs e) {
+        private void OnExportResultsClick(object sender, EventArgs e) {
             // Export is refused outright when the number of column names exceeds the configured
             // limit; the warning is shown and the handler returns before any dialog opens.
             if ((this.columnNames.Count > A.AppSettings.ReadInt(13876))) {
@@ -176,11 +176,11 @@ namespace EvvaVia {
             }
         }
         
-        private void OnToolModeClick(object sender, EventArgs e) {
-            this.ApplyDefaultTool();
+        private void OnRunAnalysisClick(object sender, EventArgs e) {
+            this.ShowAnalyzeForm();
         }
         
-        private void ApplyDefaultTool() {
+        private void ShowAnalyzeForm() {
             // The drawing control is switched to the configured tool before the analysis dialog
             // opens, so the dialog is shown with that tool already active.
             this.cadControl1.CurrentTool = (DalbeTec.CurrentTool)A.AppSettings.ReadInt(13908);
@@ -243,156 +243,156 @@ namespace EvvaVia {
             this.userDefinedForm.ShowDialog();
         }
         
-        private void OnAnalyzeClick(object sender, EventArgs e) {
-            this.DrawPolylineMode();
+        private void OnDrawIrregularPolygonButtonClick(object sender, EventArgs e) {
+            this.DrawIrregularPolygonMode();
         }
         
-        private void OnLoadCurrentClick(object sender, EventArgs e) {
+        private void OnDrawRectangleButtonClick(object sender, EventArgs e) {
             this.DrawRectangleMode();
         }
         
-        private void OnStepBackClick(object sender, EventArgs e) {
-            this.DrawLineMode();
+        private void OnDrawPointButtonClick(object sender, EventArgs e) {
+            this.DrawPointMode();
         }
         
-        private void OnStepForwardClick(object sender, EventArgs e) {
+        private void OnDrawCircleButtonClick(object sender, EventArgs e) {
             this.DrawCircleMode();
         }
         
-        private void OnShowResultsClick(object sender, EventArgs e) {
-            this.DrawTextMode();
+        private void OnDrawRegularPolygonButtonClick(object sender, EventArgs e) {
+            this.DrawRegularPolygonMode();
         }
         
-        private void OnCheckClick(object sender, EventArgs e) {
-            this.DrawArcMode();
+        private void OnDrawEllipseButtonClick(object sender, EventArgs e) {
+            this.DrawEllipseMode();
         }
         
-        private void OnCalculateClick(object sender, EventArgs e) {
-            this.DrawDimensionMode();
+        private void OnDrawBarButtonClick(object sender, EventArgs e) {
+            this.DrawBarMode();
         }
         
-        private void OnExportResultsClick(object sender, EventArgs e) {
-            this.DrawHatchMode();
+        private void OnDrawCircularBarPatternButtonClick(object sender, EventArgs e) {
+            this.DrawCircularBarPatternMode();
         }
         
-        private void OnCloseProjectClick(object sender, EventArgs e) {
-            this.DrawBlockMode();
+        private void OnDrawRectangularBarPatternButtonClick(object sender, EventArgs e) {
+            this.DrawRectangularBarPatternMode();
         }
         
-        private void OnResetViewClick(object sender, EventArgs e) {
+        private void OnNewButtonClick(object sender, EventArgs e) {
             // The views are refreshed after a new document is created so that the displays match
             // the empty document.
             this.NewDocument();
             this.RefreshViews();
         }
         
-        private void OnClearSelectionClick(object sender, EventArgs e) {
+        private void OnOpenButtonClick(object sender, EventArgs e) {
             // The views are refreshed after opening so that the displays show the loaded document.
             this.OpenDocument();
             this.RefreshViews();
         }
         
-        private void OnHelpClick(object sender, EventArgs e) {
+        private void OnSaveButtonClick(object sender, EventArgs e) {
             this.SaveDocument();
         }
         
-        private void OnPanMenuClick(object sender, EventArgs e) {
+        private void OnPrintButtonClick(object sender, EventArgs e) {
             this.PrintReport();
         }
         
-        private void OnSaveViewClick(object sender, EventArgs e) {
+        private void OnPanToolButtonClick(object sender, EventArgs e) {
             this.SelectSecondTool();
         }
         
-        private void OnLoadViewClick(object sender, EventArgs e) {
+        private void OnFullViewButtonClick(object sender, EventArgs e) {
             this.ResetView();
         }
         
-        private void OnMoveToolClick(object sender, EventArgs e) {
+        private void OnRedoButtonClick(object sender, EventArgs e) {
             this.Redo();
         }
         
-        private void OnZoomFitClick(object sender, EventArgs e) {
+        private void OnRegenerateButtonClick(object sender, EventArgs e) {
             this.RegenerateDrawing();
         }
         
-        private void OnDrawToolClick(object sender, EventArgs e) {
+        private void OnRedrawButtonClick(object sender, EventArgs e) {
             this.RebuildDrawing();
         }
         
-        private void OnWireframeToggleChanged(object sender, EventArgs e) {
+        private void OnGridButtonToggleChanged(object sender, EventArgs e) {
             // Same routine as the grid toggle, with its flag taken from a separate setting.
             Marker115.Invoke(this.cadControl1, A.AppSettings.ReadInt(13912) != 0);
         }
         
-        private void OnSelectToolClick(object sender, EventArgs e) {
+        private void OnRefreshButtonClick(object sender, EventArgs e) {
             InstanceHolder085.Invoke(this.cadControl1);
         }
         
-        private void OnShowToolbarClick(object sender, EventArgs e) {
-            this.ApplyDefaultTool();
+        private void OnRunAnalysisButtonClick(object sender, EventArgs e) {
+            this.ShowAnalyzeForm();
         }
         
-        private void OnLayerClick(object sender, EventArgs e) {
+        private void OnZoomAllButtonClick(object sender, EventArgs e) {
             this.ZoomExtents();
         }
         
-        private void OnStyleClick(object sender, EventArgs e) {
+        private void OnPanButtonClick(object sender, EventArgs e) {
             this.PanView();
         }
         
-        private void OnLineStyleClick(object sender, EventArgs e) {
-            this.RotateView();
+        private void OnRotateButtonClick(object sender, EventArgs e) {
+            this.RotateSelection();
         }
         
-        private void OnPatternClick(object sender, EventArgs e) {
-            this.MirrorView();
+        private void OnMirrorButtonClick(object sender, EventArgs e) {
+            this.MirrorSelection();
         }
         
-        private void OnMaterialOptionsClick(object sender, EventArgs e) {
+        private void OnSelectToolButtonClick(object sender, EventArgs e) {
             this.SelectFirstTool();
         }
         
-        private void OnBeamClick(object sender, EventArgs e) {
-            this.DrawPolylineMode();
+        private void OnDrawIrregularPolygonClick(object sender, EventArgs e) {
+            this.DrawIrregularPolygonMode();
         }
         
-        private void OnColumnClick(object sender, EventArgs e) {
+        private void OnDrawRectangleClick(object sender, EventArgs e) {
             this.DrawRectangleMode();
         }
         
-        private void OnWallClick(object sender, EventArgs e) {
-            this.DrawLineMode();
+        private void OnDrawPointClick(object sender, EventArgs e) {
+            this.DrawPointMode();
         }
         
-        private void OnSlabClick(object sender, EventArgs e) {
+        private void OnDrawCircleClick(object sender, EventArgs e) {
             this.DrawCircleMode();
         }
         
-        private void OnFootingClick(object sender, EventArgs e) {
-            this.DrawTextMode();
+        private void OnDrawRegularPolygonClick(object sender, EventArgs e) {
+            this.DrawRegularPolygonMode();
         }
         
-        private void OnRebarClick(object sender, EventArgs e) {
-            this.DrawArcMode();
+        private void OnDrawEllipseClick(object sender, EventArgs e) {
+            this.DrawEllipseMode();
         }
         
-        private void OnSectionClick(object sender, EventArgs e) {
-            this.DrawDimensionMode();
+        private void OnDrawBarClick(object sender, EventArgs e) {
+            this.DrawBarMode();
         }
         
-        private void OnDetailClick(object sender, EventArgs e) {
-            this.DrawHatchMode();
+        private void OnDrawCircularBarPatternClick(object sender, EventArgs e) {
+            this.DrawCircularBarPatternMode();
         }
         
-        private void OnImportDataClick(object sender, EventArgs e) {
-            this.DrawBlockMode();
+        private void OnDrawRectangularBarPatternClick(object sender, EventArgs e) {
+            this.DrawRectangularBarPatternMode();
         }
         
         /// <summary>
         /// Save file.
         /// </summary>
-        private void OnSaveResultClick(object sender, EventArgs e) {
+        private void OnExportShapesClick(object sender, EventArgs e) {
             try {
                 // The same save dialog instance and filter text are shared with the export
                 // handler, so the last chosen file name stays in the dialog between the two

@@ -35,17 +35,17 @@ namespace EvvaVia
                 mainOutput = value;
                 if (mainOutput != null)
                 {
-                    menuHelpTopics.Enabled = true;
-                    menuItemEdit.Enabled = true;
+                    menuIdealizedCurve.Enabled = true;
+                    menuShowReport.Enabled = true;
                     menuExcel.Enabled = true;
-                    menuAbout.Enabled = true;
+                    menuExportShapes.Enabled = true;
                 }
                 else
                 {
-                    menuHelpTopics.Enabled = false;
-                    menuItemEdit.Enabled = false;
+                    menuIdealizedCurve.Enabled = false;
+                    menuShowReport.Enabled = false;
                     menuExcel.Enabled = false;
-                    menuAbout.Enabled = false;
+                    menuExportShapes.Enabled = false;
                 }
             }
         }

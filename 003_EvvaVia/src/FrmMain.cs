@@ -31,15 +31,15 @@ namespace EvvaVia
         private System.Windows.Forms.ToolStripMenuItem menuEdit;
         private System.Windows.Forms.ToolStripMenuItem menuView;
         private System.Windows.Forms.ToolStripMenuItem menuDraw;
-        private System.Windows.Forms.ToolStripMenuItem menuModify;
-        private System.Windows.Forms.ToolStripMenuItem menuDimension;
+        private System.Windows.Forms.ToolStripMenuItem menuAnalyze;
+        private System.Windows.Forms.ToolStripMenuItem menuMaterialDialogs;
         private System.Windows.Forms.ToolStripMenuItem menuTools;
-        private System.Windows.Forms.ToolStripMenuItem menuWindow;
+        private System.Windows.Forms.ToolStripMenuItem menuPanTool;
         private System.Windows.Forms.ToolStripMenuItem menuHelp;
-        private System.Windows.Forms.ToolStripMenuItem menuSettings;
+        private System.Windows.Forms.ToolStripMenuItem menuRefreshViews;
         private System.Windows.Forms.ToolStripMenuItem menuExport;
-        private System.Windows.Forms.ToolStripMenuItem menuImport;
-        private System.Windows.Forms.ToolStripMenuItem menuRecent;
+        private System.Windows.Forms.ToolStripMenuItem menuCircularBarPattern;
+        private System.Windows.Forms.ToolStripMenuItem menuRectangularBarPattern;
         private System.Windows.Forms.ToolStripSeparator separatorFileTop;
         private System.Windows.Forms.ToolStripSeparator separatorFileBottom;
         private System.Windows.Forms.ToolStripSeparator separatorEdit;
@@ -49,34 +49,34 @@ namespace EvvaVia
         private System.Windows.Forms.ToolStripMenuItem menuSaveAs;
         private System.Windows.Forms.ToolStripMenuItem menuPrint;
         private System.Windows.Forms.ToolStripSeparator separatorPrint;
-        private System.Windows.Forms.ToolStripMenuItem menuPrintPreview;
+        private System.Windows.Forms.ToolStripMenuItem menuCanvasFullView;
         private System.Windows.Forms.ToolStripSeparator separatorPreview;
         private System.Windows.Forms.ToolStripMenuItem menuUndo;
         private System.Windows.Forms.ToolStripMenuItem menuRedo;
         private System.Windows.Forms.ToolStripSeparator separatorRedo;
-        private System.Windows.Forms.ToolStripMenuItem menuCopy;
-        private System.Windows.Forms.ToolStripMenuItem menuPaste;
-        private System.Windows.Forms.ToolStripMenuItem menuCut;
-        private System.Windows.Forms.ToolStripMenuItem menuDelete;
-        private System.Windows.Forms.ToolStripMenuItem menuSelectAll;
-        private System.Windows.Forms.ToolStripMenuItem menuZoomIn;
-        private System.Windows.Forms.ToolStripMenuItem menuZoomOut;
-        private System.Windows.Forms.ToolStripMenuItem menuZoomFit;
+        private System.Windows.Forms.ToolStripMenuItem menuCopyShapes;
+        private System.Windows.Forms.ToolStripMenuItem menuSelectTool;
+        private System.Windows.Forms.ToolStripMenuItem menuMoveShapes;
+        private System.Windows.Forms.ToolStripMenuItem menuRegenerate;
+        private System.Windows.Forms.ToolStripMenuItem menuRedraw;
+        private System.Windows.Forms.ToolStripMenuItem menuPan;
+        private System.Windows.Forms.ToolStripMenuItem menuFullView;
+        private System.Windows.Forms.ToolStripMenuItem menuZoomAll;
         private System.Windows.Forms.ToolStripMenuItem menuGrid;
-        private System.Windows.Forms.ToolStripMenuItem menuSnap;
-        private System.Windows.Forms.ToolStripMenuItem menuLayers;
-        private System.Windows.Forms.ToolStripMenuItem menuProperties;
-        private System.Windows.Forms.ToolStripMenuItem menuUnits;
-        private System.Windows.Forms.ToolStripMenuItem menuScale;
+        private System.Windows.Forms.ToolStripMenuItem menuSnapSettings;
+        private System.Windows.Forms.ToolStripMenuItem menuRefresh;
+        private System.Windows.Forms.ToolStripMenuItem menuKeepColors;
+        private System.Windows.Forms.ToolStripMenuItem menuGridSettings;
+        private System.Windows.Forms.ToolStripMenuItem menuCanvasZoomAll;
         private System.Windows.Forms.ToolStripMenuItem menuRotate;
         private System.Windows.Forms.ToolStripMenuItem menuMirror;
-        private System.Windows.Forms.ToolStripMenuItem menuAlign;
-        private System.Windows.Forms.ToolStripMenuItem menuGroup;
-        private System.Windows.Forms.ToolStripMenuItem menuUngroup;
-        private System.Windows.Forms.ToolStripMenuItem menuText;
-        private System.Windows.Forms.ToolStripMenuItem menuLabel;
-        private System.Windows.Forms.ToolStripMenuItem menuHatch;
-        private System.Windows.Forms.ToolStripMenuItem menuBlock;
+        private System.Windows.Forms.ToolStripMenuItem menuRegularPolygon;
+        private System.Windows.Forms.ToolStripMenuItem menuIrregularPolygon;
+        private System.Windows.Forms.ToolStripMenuItem menuBar;
+        private System.Windows.Forms.ToolStripMenuItem menuPoint;
+        private System.Windows.Forms.ToolStripMenuItem menuCircle;
+        private System.Windows.Forms.ToolStripMenuItem menuRectangle;
+        private System.Windows.Forms.ToolStripMenuItem menuEllipse;
         private System.Windows.Forms.ToolStripSeparator separatorBlockFirst;
         private System.Windows.Forms.ToolStripSeparator separatorBlockSecond;
         private System.Windows.Forms.ToolStripSeparator separatorBlockThird;
@@ -91,21 +91,21 @@ namespace EvvaVia
         private System.Windows.Forms.ToolStripMenuItem menuResults;
         private System.Windows.Forms.ToolStripMenuItem menuReport;
         private System.Windows.Forms.ToolStripMenuItem menuCheck;
-        private System.Windows.Forms.ToolStripMenuItem menuRun;
-        private System.Windows.Forms.ToolStripMenuItem menuStop;
-        private System.Windows.Forms.ToolStripMenuItem menuCalculate;
-        private System.Windows.Forms.ToolStripMenuItem menuCompare;
-        private System.Windows.Forms.ToolStripMenuItem menuOptimize;
-        private System.Windows.Forms.ToolStripMenuItem menuGraph;
-        private System.Windows.Forms.ToolStripMenuItem menuTable;
-        private System.Windows.Forms.ToolStripMenuItem menuItemEdit;
+        private System.Windows.Forms.ToolStripMenuItem menuUnconfinedConcrete;
+        private System.Windows.Forms.ToolStripMenuItem menuConfinedCircular;
+        private System.Windows.Forms.ToolStripMenuItem menuConfinedRectangular;
+        private System.Windows.Forms.ToolStripMenuItem menuMildSteel;
+        private System.Windows.Forms.ToolStripMenuItem menuPrestressingSteel;
+        private System.Windows.Forms.ToolStripMenuItem menuBilinearSteel;
+        private System.Windows.Forms.ToolStripMenuItem menuPipeSteel;
+        private System.Windows.Forms.ToolStripMenuItem menuShowReport;
         private System.Windows.Forms.ToolStripMenuItem menuExcel;
-        private System.Windows.Forms.ToolStripMenuItem menuHelpTopics;
+        private System.Windows.Forms.ToolStripMenuItem menuIdealizedCurve;
+        private System.Windows.Forms.ToolStripMenuItem menuExportShapes;
         private System.Windows.Forms.ToolStripMenuItem menuAbout;
-        private System.Windows.Forms.ToolStripMenuItem menuCheckUpdates;
         private System.Windows.Forms.ToolStripMenuItem menuLicense;
-        private System.Windows.Forms.ToolStripMenuItem menuSupport;
-        private System.Windows.Forms.ToolStripMenuItem menuTutorial;
+        private System.Windows.Forms.ToolStripMenuItem menuContact;
+        private System.Windows.Forms.ToolStripMenuItem menuUserGuide;
         private System.Windows.Forms.ToolStripSeparator separatorHelpOne;
         private System.Windows.Forms.ToolStripSeparator separatorHelpTwo;
         private System.Windows.Forms.ToolStripSeparator separatorHelpThree;
@@ -124,26 +124,26 @@ namespace EvvaVia
         private System.Windows.Forms.ToolStripButton buttonPrint;
         private System.Windows.Forms.ToolStripButton buttonUndo;
         private System.Windows.Forms.ToolStripButton buttonRedo;
-        private System.Windows.Forms.ToolStripButton buttonCopy;
-        private System.Windows.Forms.ToolStripButton buttonPaste;
-        private System.Windows.Forms.ToolStripButton buttonZoomIn;
-        private System.Windows.Forms.ToolStripButton buttonZoomOut;
-        private System.Windows.Forms.ToolStripButton buttonZoomFit;
+        private System.Windows.Forms.ToolStripButton buttonPanTool;
+        private System.Windows.Forms.ToolStripButton buttonFullView;
+        private System.Windows.Forms.ToolStripButton buttonPan;
+        private System.Windows.Forms.ToolStripButton buttonRefresh;
+        private System.Windows.Forms.ToolStripButton buttonZoomAll;
         private System.Windows.Forms.ToolStripButton buttonSelect;
         private System.Windows.Forms.ToolStrip toolStripDraw;
-        private System.Windows.Forms.ToolStripButton buttonLine;
+        private System.Windows.Forms.ToolStripButton buttonPoint;
         private System.Windows.Forms.ToolStripButton buttonRectangle;
         private System.Windows.Forms.ToolStripButton buttonCircle;
-        private System.Windows.Forms.ToolStripButton buttonPolyline;
-        private System.Windows.Forms.ToolStripButton buttonText;
-        private System.Windows.Forms.ToolStripButton buttonDimension;
-        private System.Windows.Forms.ToolStripButton buttonHatch;
-        private System.Windows.Forms.ToolStripButton buttonMove;
+        private System.Windows.Forms.ToolStripButton buttonIrregularPolygon;
+        private System.Windows.Forms.ToolStripButton buttonRegularPolygon;
+        private System.Windows.Forms.ToolStripButton buttonBar;
+        private System.Windows.Forms.ToolStripButton buttonEllipse;
+        private System.Windows.Forms.ToolStripButton buttonAnalyze;
         private System.Windows.Forms.ToolStripButton buttonRotate;
         private System.Windows.Forms.ToolStripButton buttonMirror;
-        private System.Windows.Forms.ToolStripButton buttonTrim;
-        private System.Windows.Forms.ToolStripButton buttonExtend;
-        private System.Windows.Forms.ToolStripButton buttonErase;
+        private System.Windows.Forms.ToolStripButton buttonGrid;
+        private System.Windows.Forms.ToolStripButton buttonRedraw;
+        private System.Windows.Forms.ToolStripButton buttonRegenerate;
         private System.Windows.Forms.Panel panelToolbar;
         private System.Windows.Forms.TabControl documentTabs;
         private System.Windows.Forms.TabPage tabPageModel;
@@ -182,13 +182,13 @@ namespace EvvaVia
         private ZedGraph.ZedGraphControl chartStress;
         private ZedGraph.ZedGraphControl chartControl;
         private System.Windows.Forms.SplitContainer splitContainerMain;
-        private System.Windows.Forms.ToolStripMenuItem menuAdvanced;
+        private System.Windows.Forms.ToolStripMenuItem menuResultHints;
         private System.Windows.Forms.ToolStripMenuItem menuProject;
         private System.Windows.Forms.ToolStripSeparator separatorAdvancedOne;
         private System.Windows.Forms.ToolStripSeparator separatorAdvancedTwo;
         private System.Windows.Forms.ToolStripSeparator separatorAdvancedThree;
-        private System.Windows.Forms.ToolStripMenuItem menuExportPdf;
-        private System.Windows.Forms.ToolStripMenuItem menuExportImage;
+        private System.Windows.Forms.ToolStripMenuItem menuUserDefined;
+        private System.Windows.Forms.ToolStripMenuItem menuRunAnalysis;
         private System.Windows.Forms.ToolStripSeparator separatorExport;
         /// <summary>
         /// This second canvas control is public as well. Keep it distinct from cadControl2 when
@@ -385,134 +385,134 @@ namespace EvvaVia
                 SetupItem(menuNewProject, "&New", OnNewClicked),
                 SetupItem(menuOpenProject, "&Open...", OnOpenClicked),
                 SetupItem(menuSaveProject, "&Save", OnSaveClicked),
-                SetupItem(menuSaveAs, "Save &As...", OnImportClicked),
+                SetupItem(menuSaveAs, "Save &As...", OnSaveAsClicked),
                 separatorFileTop,
                 SetupItem(menuProject, "Project &Information...", OnProjectInfoClick),
                 SetupItem(menuExport, "&Export", null),
                 separatorPrint,
-                SetupItem(menuPrint, "&Print", OnNewMenuClick) });
+                SetupItem(menuPrint, "&Print", OnPrintMenuClick) });
             menuExport.DropDownItems.AddRange(new ToolStripItem[] {
-                SetupItem(menuExcel, "Results to &Excel...", OnOpenProjectClick),
-                SetupItem(menuAbout, "Selected &Shapes...", OnSaveResultClick) });
+                SetupItem(menuExcel, "Results to &Excel...", OnExportResultsClick),
+                SetupItem(menuExportShapes, "Selected &Shapes...", OnExportShapesClick) });
 
             SetupItem(menuEdit, "&Edit", null);
             menuEdit.DropDownItems.AddRange(new ToolStripItem[] {
-                SetupItem(menuUndo, "&Undo", OnRotateClick),
-                SetupItem(menuRedo, "&Redo", OnZoomInClick),
+                SetupItem(menuUndo, "&Undo", OnUndoClick),
+                SetupItem(menuRedo, "&Redo", OnRedoClick),
                 separatorRedo,
-                SetupItem(menuCut, "&Move Shapes...", OnZoomOutClick),
-                SetupItem(menuCopy, "&Copy Shapes...", OnFitViewClick),
+                SetupItem(menuMoveShapes, "&Move Shapes...", OnMoveShapesClick),
+                SetupItem(menuCopyShapes, "&Copy Shapes...", OnCopyShapesClick),
                 separatorEdit,
-                SetupItem(menuRotate, "R&otate 90°", OnImportClick),
-                SetupItem(menuMirror, "M&irror", OnUndoClick) });
+                SetupItem(menuRotate, "R&otate 90°", OnRotateClick),
+                SetupItem(menuMirror, "M&irror", OnMirrorClick) });
 
             SetupItem(menuView, "&View", null);
             menuView.DropDownItems.AddRange(new ToolStripItem[] {
-                SetupItem(menuZoomFit, "Zoom &All", OnPrintClick),
-                SetupItem(menuZoomOut, "&Full View", OnPasteClick),
-                SetupItem(menuZoomIn, "&Pan", OnExportClick),
-                SetupItem(menuPrintPreview, "Full View (Canvas)", OnPanClick),
-                SetupItem(menuScale, "Zoom All (Canvas)", OnZoomWindowClick),
+                SetupItem(menuZoomAll, "Zoom &All", OnZoomAllClick),
+                SetupItem(menuFullView, "&Full View", OnFullViewClick),
+                SetupItem(menuPan, "&Pan", OnPanClick),
+                SetupItem(menuCanvasFullView, "Full View (Canvas)", OnCanvasFullViewClick),
+                SetupItem(menuCanvasZoomAll, "Zoom All (Canvas)", OnCanvasZoomAllClick),
                 separatorPreview,
-                SetupItem(menuLayers, "Re&fresh", OnRefreshViewClick),
-                SetupItem(menuSettings, "Refresh &Views", OnSaveAllClick),
-                SetupItem(menuDelete, "Re&generate", OnDeleteClick),
-                SetupItem(menuSelectAll, "Re&draw", OnSelectAllClick),
+                SetupItem(menuRefresh, "Re&fresh", OnRefreshClick),
+                SetupItem(menuRefreshViews, "Refresh &Views", OnRefreshViewsClick),
+                SetupItem(menuRegenerate, "Re&generate", OnRegenerateClick),
+                SetupItem(menuRedraw, "Re&draw", OnRedrawClick),
                 separatorAdvancedOne,
                 SetupItem(menuGrid, "Show &Grid", OnGridToggleChanged),
-                SetupItem(menuAdvanced, "Result &Hints", null),
-                SetupItem(menuProperties, "&Keep Colors", OnCadFlagToggled) });
-            menuAdvanced.CheckOnClick = true;
-            menuAdvanced.CheckedChanged += new EventHandler(OnHintToggleChanged);
+                SetupItem(menuResultHints, "Result &Hints", null),
+                SetupItem(menuKeepColors, "&Keep Colors", OnCadFlagToggled) });
+            menuResultHints.CheckOnClick = true;
+            menuResultHints.CheckedChanged += new EventHandler(OnHintToggleChanged);
 
             SetupItem(menuDraw, "&Draw", null);
             menuDraw.DropDownItems.AddRange(new ToolStripItem[] {
-                SetupItem(menuText, "&Point", OnWallClick),
-                SetupItem(menuLabel, "&Circle", OnSlabClick),
-                SetupItem(menuHatch, "&Rectangle", OnColumnClick),
-                SetupItem(menuBlock, "&Ellipse", OnRebarClick),
-                SetupItem(menuAlign, "Re&gular Polygon", OnFootingClick),
-                SetupItem(menuGroup, "&Irregular Polygon", OnBeamClick),
+                SetupItem(menuPoint, "&Point", OnDrawPointClick),
+                SetupItem(menuCircle, "&Circle", OnDrawCircleClick),
+                SetupItem(menuRectangle, "&Rectangle", OnDrawRectangleClick),
+                SetupItem(menuEllipse, "&Ellipse", OnDrawEllipseClick),
+                SetupItem(menuRegularPolygon, "Re&gular Polygon", OnDrawRegularPolygonClick),
+                SetupItem(menuIrregularPolygon, "&Irregular Polygon", OnDrawIrregularPolygonClick),
                 separatorBlockFirst,
-                SetupItem(menuUngroup, "&Bar", OnSectionClick),
-                SetupItem(menuImport, "Circular Bar &Pattern", OnDetailClick),
-                SetupItem(menuRecent, "Rectangular Bar P&attern", OnImportDataClick) });
+                SetupItem(menuBar, "&Bar", OnDrawBarClick),
+                SetupItem(menuCircularBarPattern, "Circular Bar &Pattern", OnDrawCircularBarPatternClick),
+                SetupItem(menuRectangularBarPattern, "Rectangular Bar P&attern", OnDrawRectangularBarPatternClick) });
 
-            SetupItem(menuDimension, "&Materials", null);
-            menuDimension.DropDownItems.AddRange(new ToolStripItem[] {
-                SetupItem(menuRun, "&Unconfined Concrete...", OnUnconfinedConcreteClick),
-                SetupItem(menuStop, "Confined Concrete (&Circular)...", OnConfinedCircularClick),
-                SetupItem(menuCalculate, "Confined Concrete (&Rectangular)...", OnConfinedRectangularClick),
+            SetupItem(menuMaterialDialogs, "&Materials", null);
+            menuMaterialDialogs.DropDownItems.AddRange(new ToolStripItem[] {
+                SetupItem(menuUnconfinedConcrete, "&Unconfined Concrete...", OnUnconfinedConcreteClick),
+                SetupItem(menuConfinedCircular, "Confined Concrete (&Circular)...", OnConfinedCircularClick),
+                SetupItem(menuConfinedRectangular, "Confined Concrete (&Rectangular)...", OnConfinedRectangularClick),
                 separatorBlockSecond,
-                SetupItem(menuCompare, "&Mild Steel...", OnMildSteelClick),
-                SetupItem(menuOptimize, "&Prestressing Steel...", OnPrestressingSteelClick),
-                SetupItem(menuGraph, "&Bilinear Steel...", OnBilinearSteelClick),
-                SetupItem(menuTable, "&API Pipe Steel...", OnPipeSteelClick),
+                SetupItem(menuMildSteel, "&Mild Steel...", OnMildSteelClick),
+                SetupItem(menuPrestressingSteel, "&Prestressing Steel...", OnPrestressingSteelClick),
+                SetupItem(menuBilinearSteel, "&Bilinear Steel...", OnBilinearSteelClick),
+                SetupItem(menuPipeSteel, "&API Pipe Steel...", OnPipeSteelClick),
                 separatorBlockThird,
-                SetupItem(menuExportPdf, "User &Defined...", OnUserDefinedClick) });
+                SetupItem(menuUserDefined, "User &Defined...", OnUserDefinedClick) });
 
-            SetupItem(menuModify, "&Analysis", null);
-            menuModify.DropDownItems.AddRange(new ToolStripItem[] {
-                SetupItem(menuExportImage, "&Run Analysis...", OnToolModeClick),
+            SetupItem(menuAnalyze, "&Analysis", null);
+            menuAnalyze.DropDownItems.AddRange(new ToolStripItem[] {
+                SetupItem(menuRunAnalysis, "&Run Analysis...", OnRunAnalysisClick),
                 separatorExport,
-                SetupItem(menuHelpTopics, "&Idealized Curve...", OnIdealizedCurveClick),
-                SetupItem(menuItemEdit, "Re&port...", OnReportClick) });
+                SetupItem(menuIdealizedCurve, "&Idealized Curve...", OnIdealizedCurveClick),
+                SetupItem(menuShowReport, "Re&port...", OnReportClick) });
 
             SetupItem(menuTools, "&Tools", null);
             menuTools.DropDownItems.AddRange(new ToolStripItem[] {
-                SetupItem(menuPaste, "&Select", OnRedoClick),
-                SetupItem(menuWindow, "&Pan", OnCopyClick),
+                SetupItem(menuSelectTool, "&Select", OnSelectToolClick),
+                SetupItem(menuPanTool, "&Pan", OnPanToolClick),
                 separatorAdvancedTwo,
-                SetupItem(menuUnits, "&Grid Settings...", OnGridSettingsClick),
-                SetupItem(menuSnap, "S&nap Settings...", OnSnapSettingsClick) });
+                SetupItem(menuGridSettings, "&Grid Settings...", OnGridSettingsClick),
+                SetupItem(menuSnapSettings, "S&nap Settings...", OnSnapSettingsClick) });
 
             SetupItem(menuHelp, "&Help", null);
             menuHelp.DropDownItems.AddRange(new ToolStripItem[] {
-                SetupItem(menuTutorial, "&User Guide", OpenUserGuide),
-                SetupItem(menuSupport, "&Contact", OpenDocumentFile),
+                SetupItem(menuUserGuide, "&User Guide", OpenUserGuide),
+                SetupItem(menuContact, "&Contact", OpenDocumentFile),
                 separatorHelpOne,
-                SetupItem(menuCheckUpdates, "&About", ShowAboutDialog) });
+                SetupItem(menuAbout, "&About", ShowAboutDialog) });
 
-            this.mainMenuStrip.Items.AddRange(new ToolStripItem[] { menuFile, menuEdit, menuView, menuDraw, menuDimension, menuModify, menuTools, menuHelp });
+            this.mainMenuStrip.Items.AddRange(new ToolStripItem[] { menuFile, menuEdit, menuView, menuDraw, menuMaterialDialogs, menuAnalyze, menuTools, menuHelp });
 
             // Toolbars.
             this.toolStripMain = new System.Windows.Forms.ToolStrip();
             this.toolStripMain.Items.AddRange(new ToolStripItem[] {
-                SetupItem(buttonNew, "New", OnResetViewClick),
-                SetupItem(buttonOpen, "Open", OnClearSelectionClick),
-                SetupItem(buttonSave, "Save", OnHelpClick),
-                SetupItem(buttonPrint, "Print", OnPanMenuClick),
+                SetupItem(buttonNew, "New", OnNewButtonClick),
+                SetupItem(buttonOpen, "Open", OnOpenButtonClick),
+                SetupItem(buttonSave, "Save", OnSaveButtonClick),
+                SetupItem(buttonPrint, "Print", OnPrintButtonClick),
                 separatorChartOne,
-                SetupItem(buttonUndo, "Undo", OnRotateClick),
-                SetupItem(buttonRedo, "Redo", OnMoveToolClick),
+                SetupItem(buttonUndo, "Undo", OnUndoClick),
+                SetupItem(buttonRedo, "Redo", OnRedoButtonClick),
                 separatorChartTwo,
-                SetupItem(buttonSelect, "Select", OnMaterialOptionsClick),
-                SetupItem(buttonZoomIn, "Pan", OnStyleClick),
-                SetupItem(buttonCopy, "Pan", OnSaveViewClick),
-                SetupItem(buttonZoomFit, "Zoom All", OnLayerClick),
-                SetupItem(buttonPaste, "Full View", OnLoadViewClick),
-                SetupItem(buttonZoomOut, "Refresh", OnSelectToolClick),
+                SetupItem(buttonSelect, "Select", OnSelectToolButtonClick),
+                SetupItem(buttonPan, "Pan", OnPanButtonClick),
+                SetupItem(buttonPanTool, "Pan", OnPanToolButtonClick),
+                SetupItem(buttonZoomAll, "Zoom All", OnZoomAllButtonClick),
+                SetupItem(buttonFullView, "Full View", OnFullViewButtonClick),
+                SetupItem(buttonRefresh, "Refresh", OnRefreshButtonClick),
                 separatorChartThree,
-                SetupItem(buttonErase, "Regenerate", OnZoomFitClick),
-                SetupItem(buttonExtend, "Redraw", OnDrawToolClick),
-                SetupItem(buttonTrim, "Grid", OnWireframeToggleChanged),
+                SetupItem(buttonRegenerate, "Regenerate", OnRegenerateButtonClick),
+                SetupItem(buttonRedraw, "Redraw", OnRedrawButtonClick),
+                SetupItem(buttonGrid, "Grid", OnGridButtonToggleChanged),
                 separatorChartFour,
-                SetupItem(buttonMove, "Analyze", OnShowToolbarClick) });
+                SetupItem(buttonAnalyze, "Analyze", OnRunAnalysisButtonClick) });
             this.toolStripDraw = new System.Windows.Forms.ToolStrip();
             this.toolStripDraw.Items.AddRange(new ToolStripItem[] {
-                SetupItem(buttonLine, "Point", OnStepBackClick),
-                SetupItem(buttonCircle, "Circle", OnStepForwardClick),
-                SetupItem(buttonRectangle, "Rectangle", OnLoadCurrentClick),
-                SetupItem(buttonText, "Regular Polygon", OnShowResultsClick),
-                SetupItem(buttonPolyline, "Irregular Polygon", OnAnalyzeClick),
-                SetupItem(buttonHatch, "Ellipse", OnCheckClick),
+                SetupItem(buttonPoint, "Point", OnDrawPointButtonClick),
+                SetupItem(buttonCircle, "Circle", OnDrawCircleButtonClick),
+                SetupItem(buttonRectangle, "Rectangle", OnDrawRectangleButtonClick),
+                SetupItem(buttonRegularPolygon, "Regular Polygon", OnDrawRegularPolygonButtonClick),
+                SetupItem(buttonIrregularPolygon, "Irregular Polygon", OnDrawIrregularPolygonButtonClick),
+                SetupItem(buttonEllipse, "Ellipse", OnDrawEllipseButtonClick),
                 separatorChartFive,
-                SetupItem(buttonDimension, "Bar", OnCalculateClick),
-                SetupItem(new ToolStripButton(), "Circular Bar Pattern", OnExportResultsClick),
-                SetupItem(new ToolStripButton(), "Rectangular Bar Pattern", OnCloseProjectClick),
+                SetupItem(buttonBar, "Bar", OnDrawBarButtonClick),
+                SetupItem(new ToolStripButton(), "Circular Bar Pattern", OnDrawCircularBarPatternButtonClick),
+                SetupItem(new ToolStripButton(), "Rectangular Bar Pattern", OnDrawRectangularBarPatternButtonClick),
                 separatorChartSix,
-                SetupItem(buttonRotate, "Rotate 90°", OnLineStyleClick),
-                SetupItem(buttonMirror, "Mirror", OnPatternClick) });
+                SetupItem(buttonRotate, "Rotate 90°", OnRotateButtonClick),
+                SetupItem(buttonMirror, "Mirror", OnMirrorButtonClick) });
             this.panelToolbar = new System.Windows.Forms.Panel();
             this.panelToolbar.Dock = DockStyle.Top;
             this.panelToolbar.Height = this.toolStripMain.Height + this.toolStripDraw.Height;

@@ -173,7 +173,7 @@ namespace EvvaVia
         {
             // Clearing this flag before closing stops OnClosing from restoring the backup, so the
             // applied list survives.
-            isEnabledFromSettings = Convert.ToBoolean(0);
+            restoreOnClose = Convert.ToBoolean(0);
             // With no changes, the dialog closes without updating the parent.
             if (!IsModified)
             {
@@ -210,7 +210,7 @@ namespace EvvaVia
         private void OnMaterialsReset(object sender, EventArgs e)
         {
             // Setting the flag makes OnClosing restore the backup taken when the dialog was shown.
-            isEnabledFromSettings = Convert.ToBoolean(1);
+            restoreOnClose = Convert.ToBoolean(1);
             Close();
         }
 
@@ -219,7 +219,7 @@ namespace EvvaVia
         /// </summary>
         private void RestoreOriginalMaterials()
         {
-            if (isEnabledFromSettings)
+            if (restoreOnClose)
             {
                 // Clones are added so that later edits do not alter the backup, which must stay
                 // reusable.
@@ -262,7 +262,7 @@ namespace EvvaVia
 
                 IsModified = Convert.ToBoolean(0);
                 hasExtraOption = Convert.ToBoolean(1);
-                isEnabledFromSettings = Convert.ToBoolean(1);
+                restoreOnClose = Convert.ToBoolean(1);
                 // The snapshot is taken on every show, so cancelling returns to the list as it was
                 // when this show began.
                 originalMaterials.Clear();

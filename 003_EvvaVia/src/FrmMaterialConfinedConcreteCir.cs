@@ -73,7 +73,7 @@ namespace EvvaVia
         /// <summary>
         /// Any nonzero embedded integer enables the option.
         /// </summary>
-        private bool isEnabledFromSettings = EmbeddedDataReader.ReadInt(20440) != 0;
+        private bool restoreOnClose = EmbeddedDataReader.ReadInt(20440) != 0;
 
         private System.ComponentModel.IContainer components;
         private SplitContainer mainSplitContainer;

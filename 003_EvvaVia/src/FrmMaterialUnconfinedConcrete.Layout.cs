@@ -128,7 +128,7 @@ namespace EvvaVia
             this.materialList.Name = StringPool.ReadString( 1796 );
             this.materialList.Size = new System.Drawing.Size( EmbeddedDataReader.ReadInt( 4364 ), EmbeddedDataReader.ReadInt( 4368 ) );
             this.materialList.TabIndex = EmbeddedDataReader.ReadInt( 4372 );
-            this.materialList.SelectedIndexChanged += new System.EventHandler( this.OnGotFocus );
+            this.materialList.SelectedIndexChanged += new System.EventHandler( this.ShowSelectedMaterial );
             // 
             // buttonRemove
             // 
@@ -138,7 +138,7 @@ namespace EvvaVia
             this.buttonRemove.TabIndex = EmbeddedDataReader.ReadInt( 4392 );
             this.buttonRemove.Text = StringPool.ReadString( 1838 );
             this.buttonRemove.UseVisualStyleBackColor = EmbeddedDataReader.ReadInt( 4396 ) != 0;
-            this.buttonRemove.Click += new System.EventHandler( this.OnSelectedIndexChanged );
+            this.buttonRemove.Click += new System.EventHandler( this.OnRemoveClick );
             // 
             // labelMaterialList
             // 

@@ -219,7 +219,7 @@ namespace EvvaVia
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void OnSelectedIndexChanged(object sender, EventArgs e)
+        private void OnRemoveClick(object sender, EventArgs e)
         {
             if (materialList.SelectedItem == null)
             {
@@ -251,7 +251,7 @@ namespace EvvaVia
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void OnGotFocus(object sender, EventArgs e)
+        private void ShowSelectedMaterial(object sender, EventArgs e)
         {
             if (materialList.SelectedItem == null)
             {

@@ -24,7 +24,7 @@ namespace EvvaVia {
             this.dataGrid = new System.Windows.Forms.DataGridView();
             this.moveUpButton = new System.Windows.Forms.Button();
             this.moveDownButton = new System.Windows.Forms.Button();
-            this.deleteButton = new System.Windows.Forms.Button();
+            this.plotButton = new System.Windows.Forms.Button();
             this.nameLabel = new System.Windows.Forms.Label();
             this.nameTextBox = new System.Windows.Forms.TextBox();
             this.typeLabel = new System.Windows.Forms.Label();
@@ -160,7 +160,7 @@ namespace EvvaVia {
             this.detailsGroupBox.Controls.Add(this.dataGrid);
             this.detailsGroupBox.Controls.Add(this.moveUpButton);
             this.detailsGroupBox.Controls.Add(this.moveDownButton);
-            this.detailsGroupBox.Controls.Add(this.deleteButton);
+            this.detailsGroupBox.Controls.Add(this.plotButton);
             this.detailsGroupBox.Controls.Add(this.nameLabel);
             this.detailsGroupBox.Controls.Add(this.nameTextBox);
             this.detailsGroupBox.Controls.Add(this.typeLabel);
@@ -219,15 +219,15 @@ namespace EvvaVia {
             this.moveDownButton.UseVisualStyleBackColor = EmbeddedDataReader.ReadInt(21812) != 0;
             this.moveDownButton.Click += new System.EventHandler(this.OnImportClick);
             // 
-            // deleteButton
+            // plotButton
             // 
-            this.deleteButton.Location = new System.Drawing.Point(EmbeddedDataReader.ReadInt(21816), EmbeddedDataReader.ReadInt(21820));
-            this.deleteButton.Name = StringPool.ReadString(2371);
-            this.deleteButton.Size = new System.Drawing.Size(EmbeddedDataReader.ReadInt(21824), EmbeddedDataReader.ReadInt(21828));
-            this.deleteButton.TabIndex = EmbeddedDataReader.ReadInt(21832);
-            this.deleteButton.Text = StringPool.ReadString(2386);
-            this.deleteButton.UseVisualStyleBackColor = EmbeddedDataReader.ReadInt(21836) != 0;
-            this.deleteButton.Click += new System.EventHandler(this.HandleLoadEvent);
+            this.plotButton.Location = new System.Drawing.Point(EmbeddedDataReader.ReadInt(21816), EmbeddedDataReader.ReadInt(21820));
+            this.plotButton.Name = StringPool.ReadString(2371);
+            this.plotButton.Size = new System.Drawing.Size(EmbeddedDataReader.ReadInt(21824), EmbeddedDataReader.ReadInt(21828));
+            this.plotButton.TabIndex = EmbeddedDataReader.ReadInt(21832);
+            this.plotButton.Text = StringPool.ReadString(2386);
+            this.plotButton.UseVisualStyleBackColor = EmbeddedDataReader.ReadInt(21836) != 0;
+            this.plotButton.Click += new System.EventHandler(this.OnPlotClick);
             // 
             // nameLabel
             // 

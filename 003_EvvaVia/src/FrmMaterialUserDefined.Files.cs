@@ -201,12 +201,12 @@ namespace EvvaVia
             DataTable2Txt.Save(dataTable, src);
         }
 
-        private void HandleLoadEvent(object sender, EventArgs e)
+        private void OnPlotClick(object sender, EventArgs e)
         {
-            this.ApplyEditsToMaterial();
+            this.PlotEditedTable();
         }
 
-        private void ApplyEditsToMaterial()
+        private void PlotEditedTable()
         {
             try
             {

@@ -41,7 +41,7 @@ namespace EvvaVia
         private Label groupLabel;
         private Button addButton;
         private GroupBox detailsGroupBox;
-        private Button deleteButton;
+        private Button plotButton;
         private Label nameLabel;
         private TextBox nameTextBox;
         private Label typeLabel;

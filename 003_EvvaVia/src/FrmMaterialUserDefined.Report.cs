@@ -66,12 +66,12 @@ namespace EvvaVia
         }
         public System.Collections.Generic.List<DalbeTec.ReportMaterialData> GetReportData()
         {
-            // Index 0 is selected only when the list box has items, so an empty list box gives
-            // an empty list; the loop then selects each item in turn, presumably so the selection
-            // handler loads that item's table into the grid.
+            // The selection is cleared first, so an empty list box gives an empty list; the loop
+            // then selects each item in turn, so the selection handler loads that item's table
+            // into the grid, also in place of a plotted one.
             if (this.materialListBox.Items.Count > 0)
             {
-                this.materialListBox.SelectedIndex = 0;
+                this.materialListBox.SelectedIndex = -1;
             }
             System.Collections.Generic.List<DalbeTec.ReportMaterialData> list = new System.Collections.Generic.List<DalbeTec.ReportMaterialData>();
             for (int i = 0; i < this.materialListBox.Items.Count; i++)

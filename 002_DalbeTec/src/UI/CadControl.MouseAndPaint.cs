@@ -303,8 +303,8 @@ namespace DalbeTec.UI
                         {
                             float x = Math.Min(this.ShapeTmp[0].X, this.ShapeTmp[1].X);
                             width = Math.Min(this.ShapeTmp[0].Y, this.ShapeTmp[1].Y);
-                            num4 = Math.Abs((float) (this.ShapeTmp[0].X - this.ShapeTmp[1].X));
-                            num5 = Math.Abs((float) (this.ShapeTmp[0].Y - this.ShapeTmp[1].Y));
+                            num4 = Math.Abs((this.ShapeTmp[0].X - this.ShapeTmp[1].X));
+                            num5 = Math.Abs((this.ShapeTmp[0].Y - this.ShapeTmp[1].Y));
                             rectangle = new RectangleF(x, width, num4, num5);
                             e.Graphics.FillRectangle(this.TmpBrush, rectangle.Left, rectangle.Top, rectangle.Width, rectangle.Height);
                             e.Graphics.DrawRectangle(Pens.Red, rectangle.Left, rectangle.Top, rectangle.Width, rectangle.Height);
@@ -316,8 +316,8 @@ namespace DalbeTec.UI
                         {
                             num6 = Math.Min(this.ShapeTmp[0].X, this.ShapeTmp[1].X);
                             num7 = Math.Min(this.ShapeTmp[0].Y, this.ShapeTmp[1].Y);
-                            num8 = Math.Abs((float) (this.ShapeTmp[0].X - this.ShapeTmp[1].X));
-                            float height = Math.Abs((float) (this.ShapeTmp[0].Y - this.ShapeTmp[1].Y));
+                            num8 = Math.Abs((this.ShapeTmp[0].X - this.ShapeTmp[1].X));
+                            float height = Math.Abs((this.ShapeTmp[0].Y - this.ShapeTmp[1].Y));
                             RectangleF rect = new RectangleF(num6, num7, num8, height);
                             e.Graphics.DrawRectangle(this.ExtentPen, rect.Left, rect.Top, rect.Width, rect.Height);
                             // TempRegularBar is rebuilt on every paint from the current two
@@ -335,8 +335,8 @@ namespace DalbeTec.UI
                             // radii 30 and 20, so the bounds are (70,30,60,40).
                             num10 = this.ShapeTmp[0].X;
                             float num11 = this.ShapeTmp[0].Y;
-                            float num13 = Math.Abs((float) (this.ShapeTmp[0].X - this.ShapeTmp[1].X));
-                            num14 = Math.Abs((float) (this.ShapeTmp[0].Y - this.ShapeTmp[1].Y));
+                            float num13 = Math.Abs((this.ShapeTmp[0].X - this.ShapeTmp[1].X));
+                            num14 = Math.Abs((this.ShapeTmp[0].Y - this.ShapeTmp[1].Y));
                             num15 = num10 - num13;
                             float num16 = num11 - num14;
                             rectangle2 = new RectangleF(num15, num16, 2f * num13, 2f * num14);
@@ -344,8 +344,8 @@ namespace DalbeTec.UI
                             e.Graphics.FillEllipse(this.TmpBrush, rectangle2.Left, rectangle2.Top, rectangle2.Width, rectangle2.Height);
                             e.Graphics.DrawEllipse(Pens.Red, rectangle2.Left, rectangle2.Top, rectangle2.Width, rectangle2.Height);
                             // These two lines draw a 10-pixel cross that marks the centre.
-                            e.Graphics.DrawLine(Pens.Red, (float) (num10 - 5f), (float) num11, (float) (num10 + 5f), (float) num11);
-                            e.Graphics.DrawLine(Pens.Red, (float) num10, (float) (num11 - 5f), (float) num10, (float) (num11 + 5f));
+                            e.Graphics.DrawLine(Pens.Red, (num10 - 5f), num11, (num10 + 5f), num11);
+                            e.Graphics.DrawLine(Pens.Red, num10, (num11 - 5f), num10, (num11 + 5f));
                         }
                     }
                     else if (this._DrawType == ShapeType.Circle)
@@ -354,18 +354,18 @@ namespace DalbeTec.UI
                         {
                             float num17 = this.ShapeTmp[0].X;
                             float num18 = this.ShapeTmp[0].Y;
-                            float num19 = Math.Abs((float) (this.ShapeTmp[0].X - this.ShapeTmp[1].X));
-                            float num20 = Math.Abs((float) (this.ShapeTmp[0].Y - this.ShapeTmp[1].Y));
+                            float num19 = Math.Abs((this.ShapeTmp[0].X - this.ShapeTmp[1].X));
+                            float num20 = Math.Abs((this.ShapeTmp[0].Y - this.ShapeTmp[1].Y));
                             // The radius is the straight-line distance from the centre to the
                             // cursor. For example, an offset of (3,4) gives r = 5, so the bounds
                             // are 10x10 around the centre.
-                            float num21 = Convert.ToSingle(Math.Sqrt((double) ((num19 * num19) + (num20 * num20))));
+                            float num21 = Convert.ToSingle(Math.Sqrt(((num19 * num19) + (num20 * num20))));
                             rectangle2 = new RectangleF(num17 - num21, num18 - num21, 2f * num21, 2f * num21);
                             e.Graphics.DrawRectangle(this.ExtentPen, rectangle2.Left, rectangle2.Top, rectangle2.Width, rectangle2.Height);
                             e.Graphics.FillEllipse(this.TmpBrush, rectangle2.Left, rectangle2.Top, rectangle2.Width, rectangle2.Height);
                             e.Graphics.DrawEllipse(Pens.Red, rectangle2.Left, rectangle2.Top, rectangle2.Width, rectangle2.Height);
-                            e.Graphics.DrawLine(Pens.Red, (float) (num17 - 5f), (float) num18, (float) (num17 + 5f), (float) num18);
-                            e.Graphics.DrawLine(Pens.Red, (float) num17, (float) (num18 - 5f), (float) num17, (float) (num18 + 5f));
+                            e.Graphics.DrawLine(Pens.Red, (num17 - 5f), num18, (num17 + 5f), num18);
+                            e.Graphics.DrawLine(Pens.Red, num17, (num18 - 5f), num17, (num18 + 5f));
                         }
                     }
                     else if (this._DrawType == ShapeType.RegularPolygon)
@@ -374,14 +374,14 @@ namespace DalbeTec.UI
                         {
                             float num22 = this.ShapeTmp[0].X;
                             float num23 = this.ShapeTmp[0].Y;
-                            float num24 = Math.Abs((float) (this.ShapeTmp[0].X - this.ShapeTmp[1].X));
-                            float num25 = Math.Abs((float) (this.ShapeTmp[0].Y - this.ShapeTmp[1].Y));
-                            float num26 = Convert.ToSingle(Math.Sqrt((double) ((num24 * num24) + (num25 * num25))));
+                            float num24 = Math.Abs((this.ShapeTmp[0].X - this.ShapeTmp[1].X));
+                            float num25 = Math.Abs((this.ShapeTmp[0].Y - this.ShapeTmp[1].Y));
+                            float num26 = Convert.ToSingle(Math.Sqrt(((num24 * num24) + (num25 * num25))));
                             rectangle2 = new RectangleF(num22 - num26, num23 - num26, 2f * num26, 2f * num26);
                             e.Graphics.DrawRectangle(this.ExtentPen, rectangle2.Left, rectangle2.Top, rectangle2.Width, rectangle2.Height);
                             e.Graphics.DrawEllipse(this.ExtentPen, rectangle2.Left, rectangle2.Top, rectangle2.Width, rectangle2.Height);
-                            e.Graphics.DrawLine(Pens.Red, (float) (num22 - 5f), (float) num23, (float) (num22 + 5f), (float) num23);
-                            e.Graphics.DrawLine(Pens.Red, (float) num22, (float) (num23 - 5f), (float) num22, (float) (num23 + 5f));
+                            e.Graphics.DrawLine(Pens.Red, (num22 - 5f), num23, (num22 + 5f), num23);
+                            e.Graphics.DrawLine(Pens.Red, num22, (num23 - 5f), num22, (num23 + 5f));
                             PointF center = new PointF(num22, num23);
                             // The polygon preview always has 5 vertices on the circle through the
                             // cursor.
@@ -396,14 +396,14 @@ namespace DalbeTec.UI
                         {
                             float x = this.ShapeTmp[0].X;
                             float y = this.ShapeTmp[0].Y;
-                            float offsetX = Math.Abs((float) (this.ShapeTmp[0].X - this.ShapeTmp[1].X));
-                            float offsetY = Math.Abs((float) (this.ShapeTmp[0].Y - this.ShapeTmp[1].Y));
-                            float r = Convert.ToSingle(Math.Sqrt((double) ((offsetX * offsetX) + (offsetY * offsetY))));
+                            float offsetX = Math.Abs((this.ShapeTmp[0].X - this.ShapeTmp[1].X));
+                            float offsetY = Math.Abs((this.ShapeTmp[0].Y - this.ShapeTmp[1].Y));
+                            float r = Convert.ToSingle(Math.Sqrt(((offsetX * offsetX) + (offsetY * offsetY))));
                             rectangle2 = new RectangleF(x - r, y - r, 2f * r, 2f * r);
                             e.Graphics.DrawRectangle(this.ExtentPen, rectangle2.Left, rectangle2.Top, rectangle2.Width, rectangle2.Height);
                             e.Graphics.DrawEllipse(this.ExtentPen, rectangle2.Left, rectangle2.Top, rectangle2.Width, rectangle2.Height);
-                            e.Graphics.DrawLine(Pens.Red, (float) (x - 5f), (float) y, (float) (x + 5f), (float) y);
-                            e.Graphics.DrawLine(Pens.Red, (float) x, (float) (y - 5f), (float) x, (float) (y + 5f));
+                            e.Graphics.DrawLine(Pens.Red, (x - 5f), y, (x + 5f), y);
+                            e.Graphics.DrawLine(Pens.Red, x, (y - 5f), x, (y + 5f));
                             PointF pointf2 = new PointF(x, y);
                             // The circular bar preview always shows 8 bars on the circle.
                             List<PointF> list2 = CadCircularPatternBar.GetVertices(pointf2, r, 8);
@@ -447,12 +447,12 @@ namespace DalbeTec.UI
                             str2 = "2";
                         }
                         num14 = 3.5f;
-                        e.Graphics.FillEllipse(Brushes.Gray, (float) (num10 - num14), (float) (num12 - num14), (float) (2f * num14), (float) (2f * num14));
+                        e.Graphics.FillEllipse(Brushes.Gray, (num10 - num14), (num12 - num14), (2f * num14), (2f * num14));
                         e.Graphics.DrawLine(this.CoordinateAxisPen, num10, num12, num10 + this.CoordinateAxisLength, num12);
                         // The Y axis is drawn toward smaller screen Y, so it points up on screen.
                         e.Graphics.DrawLine(this.CoordinateAxisPen, num10, num12 + 1f, num10, num12 - this.CoordinateAxisLength);
-                        e.Graphics.DrawString(str, this.Font, Brushes.Black, (float) ((num10 + this.CoordinateAxisLength) - num14), (float) (num12 + num14));
-                        e.Graphics.DrawString(str2, this.Font, Brushes.Black, (float) (num10 + (2f * num14)), (float) (num12 - this.CoordinateAxisLength));
+                        e.Graphics.DrawString(str, this.Font, Brushes.Black, ((num10 + this.CoordinateAxisLength) - num14), (num12 + num14));
+                        e.Graphics.DrawString(str2, this.Font, Brushes.Black, (num10 + (2f * num14)), (num12 - this.CoordinateAxisLength));
                         // These are the arrowheads. The X arrow tip sits 1 pixel past the axis
                         // end. The Y arrow uses AxisArrowSize with width and height swapped,
                         // because that axis is vertical.
@@ -481,7 +481,7 @@ namespace DalbeTec.UI
                     {
                         // The snap marker is a square of side 2 × SnapThreshold centred on the
                         // snap point.
-                        e.Graphics.DrawRectangle(Pens.Red, (float) (this._SnapPoint.X - this._SnapThreshold), (float) (this._SnapPoint.Y - this._SnapThreshold), (float) (this._SnapThreshold * 2f), (float) (this._SnapThreshold * 2f));
+                        e.Graphics.DrawRectangle(Pens.Red, (this._SnapPoint.X - this._SnapThreshold), (this._SnapPoint.Y - this._SnapThreshold), (this._SnapThreshold * 2f), (this._SnapThreshold * 2f));
                     }
                     if (this._IsShowAxisLine && ((this._LineY != null) && (this._LineY.Shape != PointF.Empty)))
                     {
@@ -490,7 +490,7 @@ namespace DalbeTec.UI
                         // height.
                         if ((num12 >= 0f) && (num12 <= base.Height))
                         {
-                            e.Graphics.DrawLine(this.ExtentPen, 0f, num12, (float) base.Width, num12);
+                            e.Graphics.DrawLine(this.ExtentPen, 0f, num12, base.Width, num12);
                         }
                     }
                     // Zooming to all shapes happens on the first paint after data loads. The flag

@@ -204,9 +204,9 @@ namespace DalbeTec.UI
                 this.Extent = new RectangleF(0f, 0f, (float) base.Width, (float) base.Height);
                 // Integer division drops the half pixel: a width of 301 puts the origin at x =
                 // 150.
-                this.OriginPoint.Shape = new PointF((float) (base.Width / 2), (float) (base.Height / 2));
+                this.OriginPoint.Shape = new PointF(base.Width / 2, base.Height / 2);
                 // 20 px in from the left edge and 20 px up from the bottom.
-                this.OriginPointLocation = new PointF(20f, (float) (base.Height - 20));
+                this.OriginPointLocation = new PointF(20f, base.Height - 20);
                 this.UnitChangedMethod();
                 this.InitGrid();
                 // The grid is added to the container only once, so a repeated load does not

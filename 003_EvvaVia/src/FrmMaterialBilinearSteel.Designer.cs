@@ -36,11 +36,11 @@ namespace EvvaVia
 		private System.Windows.Forms.SplitContainer mainSplit;
 		private System.Windows.Forms.SplitContainer listSplit;
 		private System.Windows.Forms.GroupBox materialGroup;
-		private System.Windows.Forms.Button editButton;
-		private System.Windows.Forms.ListBox materialListBox;
 		private System.Windows.Forms.Button deleteButton;
+		private System.Windows.Forms.ListBox materialListBox;
+		private System.Windows.Forms.Button updateButton;
 		private System.Windows.Forms.Label typeLabel;
-		private System.Windows.Forms.Button importButton;
+		private System.Windows.Forms.Button addButton;
 		private System.Windows.Forms.GroupBox parametersGroup;
 		private System.Windows.Forms.TextBox hardeningTextBox;
 		private System.Windows.Forms.TextBox hardeningBox;
@@ -56,8 +56,8 @@ namespace EvvaVia
 		private System.Windows.Forms.Label stressLabel;
 		private System.Windows.Forms.SplitContainer resultSplit;
 		private System.Windows.Forms.DataGridView dataGrid;
-		private System.Windows.Forms.Button exportButton;
-		private System.Windows.Forms.Button closeButton;
+		private System.Windows.Forms.Button cancelButton;
+		private System.Windows.Forms.Button okButton;
 		private ZedGraph.ZedGraphControl curveGraph;
 
 		public FrmMaterialBilinearSteel()
@@ -71,7 +71,7 @@ namespace EvvaVia
 		    base.OnLoad(e);
 		}
 
-		private void RefreshMaterialTypes(object sender, EventArgs e)
+		private void OnOkClick(object sender, EventArgs e)
 		{
             saveChanges = EmbeddedDataReader.ReadInt(16688) != 0;
 			if (!isDirty)
@@ -95,7 +95,7 @@ namespace EvvaVia
 			}
 		}
 
-		private void OnSaveFlagChanged(object sender, EventArgs e)
+		private void OnCancelClick(object sender, EventArgs e)
 		{
             saveChanges = EmbeddedDataReader.ReadInt(16696) != 0;
 			Close();

@@ -13,11 +13,11 @@ namespace EvvaVia
             this.mainSplit = new System.Windows.Forms.SplitContainer();
             this.listSplit = new System.Windows.Forms.SplitContainer();
             this.materialGroup = new System.Windows.Forms.GroupBox();
-            this.editButton = new System.Windows.Forms.Button();
-            this.materialListBox = new System.Windows.Forms.ListBox();
             this.deleteButton = new System.Windows.Forms.Button();
+            this.materialListBox = new System.Windows.Forms.ListBox();
+            this.updateButton = new System.Windows.Forms.Button();
             this.typeLabel = new System.Windows.Forms.Label();
-            this.importButton = new System.Windows.Forms.Button();
+            this.addButton = new System.Windows.Forms.Button();
             this.parametersGroup = new System.Windows.Forms.GroupBox();
             this.hardeningTextBox = new System.Windows.Forms.TextBox();
             this.hardeningBox = new System.Windows.Forms.TextBox();
@@ -34,8 +34,8 @@ namespace EvvaVia
             this.resultSplit = new System.Windows.Forms.SplitContainer();
             this.dataGrid = new System.Windows.Forms.DataGridView();
             this.curveGraph = new ZedGraph.ZedGraphControl();
-            this.exportButton = new System.Windows.Forms.Button();
-            this.closeButton = new System.Windows.Forms.Button();
+            this.cancelButton = new System.Windows.Forms.Button();
+            this.okButton = new System.Windows.Forms.Button();
             this.mainSplit.Panel1.SuspendLayout();
             this.mainSplit.Panel2.SuspendLayout();
             this.mainSplit.SuspendLayout();
@@ -65,8 +65,8 @@ namespace EvvaVia
             // 
             // mainSplit.Panel2
             // 
-            this.mainSplit.Panel2.Controls.Add(this.exportButton);
-            this.mainSplit.Panel2.Controls.Add(this.closeButton);
+            this.mainSplit.Panel2.Controls.Add(this.cancelButton);
+            this.mainSplit.Panel2.Controls.Add(this.okButton);
             this.mainSplit.Size = new System.Drawing.Size(EmbeddedDataReader.ReadInt(17140), EmbeddedDataReader.ReadInt(17144));
             this.mainSplit.SplitterDistance = EmbeddedDataReader.ReadInt(17148);
             this.mainSplit.SplitterWidth = EmbeddedDataReader.ReadInt(17152);
@@ -98,26 +98,26 @@ namespace EvvaVia
             // 
             // materialGroup
             // 
-            this.materialGroup.Controls.Add(this.editButton);
-            this.materialGroup.Controls.Add(this.materialListBox);
             this.materialGroup.Controls.Add(this.deleteButton);
+            this.materialGroup.Controls.Add(this.materialListBox);
+            this.materialGroup.Controls.Add(this.updateButton);
             this.materialGroup.Controls.Add(this.typeLabel);
-            this.materialGroup.Controls.Add(this.importButton);
+            this.materialGroup.Controls.Add(this.addButton);
             this.materialGroup.Location = new System.Drawing.Point(EmbeddedDataReader.ReadInt(17220), EmbeddedDataReader.ReadInt(17224));
             this.materialGroup.Name = StringPool.ReadString(1745);
             this.materialGroup.Size = new System.Drawing.Size(EmbeddedDataReader.ReadInt(17228), EmbeddedDataReader.ReadInt(17232));
             this.materialGroup.TabIndex = EmbeddedDataReader.ReadInt(17236);
             this.materialGroup.TabStop = EmbeddedDataReader.ReadInt(17240) != 0;
             // 
-            // editButton
+            // deleteButton
             // 
-            this.editButton.Location = new System.Drawing.Point(EmbeddedDataReader.ReadInt(17244), EmbeddedDataReader.ReadInt(17248));
-            this.editButton.Name = StringPool.ReadString(1764);
-            this.editButton.Size = new System.Drawing.Size(EmbeddedDataReader.ReadInt(17252), EmbeddedDataReader.ReadInt(17256));
-            this.editButton.TabIndex = EmbeddedDataReader.ReadInt(17260);
-            this.editButton.Text = StringPool.ReadString(1783);
-            this.editButton.UseVisualStyleBackColor = EmbeddedDataReader.ReadInt(17264) != 0;
-            this.editButton.Click += new System.EventHandler(this.DeleteMaterial);
+            this.deleteButton.Location = new System.Drawing.Point(EmbeddedDataReader.ReadInt(17244), EmbeddedDataReader.ReadInt(17248));
+            this.deleteButton.Name = StringPool.ReadString(1764);
+            this.deleteButton.Size = new System.Drawing.Size(EmbeddedDataReader.ReadInt(17252), EmbeddedDataReader.ReadInt(17256));
+            this.deleteButton.TabIndex = EmbeddedDataReader.ReadInt(17260);
+            this.deleteButton.Text = StringPool.ReadString(1783);
+            this.deleteButton.UseVisualStyleBackColor = EmbeddedDataReader.ReadInt(17264) != 0;
+            this.deleteButton.Click += new System.EventHandler(this.DeleteMaterial);
             // 
             // materialListBox
             // 
@@ -130,15 +130,15 @@ namespace EvvaVia
             this.materialListBox.TabIndex = EmbeddedDataReader.ReadInt(17308);
             this.materialListBox.SelectedIndexChanged += new System.EventHandler(this.HandleLoad);
             // 
-            // deleteButton
+            // updateButton
             // 
-            this.deleteButton.Location = new System.Drawing.Point(EmbeddedDataReader.ReadInt(17312), EmbeddedDataReader.ReadInt(17316));
-            this.deleteButton.Name = StringPool.ReadString(1819);
-            this.deleteButton.Size = new System.Drawing.Size(EmbeddedDataReader.ReadInt(17320), EmbeddedDataReader.ReadInt(17324));
-            this.deleteButton.TabIndex = EmbeddedDataReader.ReadInt(17328);
-            this.deleteButton.Text = StringPool.ReadString(1838);
-            this.deleteButton.UseVisualStyleBackColor = EmbeddedDataReader.ReadInt(17332) != 0;
-            this.deleteButton.Click += new System.EventHandler(this.UpdateMaterial);
+            this.updateButton.Location = new System.Drawing.Point(EmbeddedDataReader.ReadInt(17312), EmbeddedDataReader.ReadInt(17316));
+            this.updateButton.Name = StringPool.ReadString(1819);
+            this.updateButton.Size = new System.Drawing.Size(EmbeddedDataReader.ReadInt(17320), EmbeddedDataReader.ReadInt(17324));
+            this.updateButton.TabIndex = EmbeddedDataReader.ReadInt(17328);
+            this.updateButton.Text = StringPool.ReadString(1838);
+            this.updateButton.UseVisualStyleBackColor = EmbeddedDataReader.ReadInt(17332) != 0;
+            this.updateButton.Click += new System.EventHandler(this.UpdateMaterial);
             // 
             // typeLabel
             // 
@@ -150,15 +150,15 @@ namespace EvvaVia
             this.typeLabel.TabIndex = EmbeddedDataReader.ReadInt(17372);
             this.typeLabel.Text = StringPool.ReadString(1864);
             // 
-            // importButton
+            // addButton
             // 
-            this.importButton.Location = new System.Drawing.Point(EmbeddedDataReader.ReadInt(17376), EmbeddedDataReader.ReadInt(17380));
-            this.importButton.Name = StringPool.ReadString(1903);
-            this.importButton.Size = new System.Drawing.Size(EmbeddedDataReader.ReadInt(17384), EmbeddedDataReader.ReadInt(17388));
-            this.importButton.TabIndex = EmbeddedDataReader.ReadInt(17392);
-            this.importButton.Text = StringPool.ReadString(1916);
-            this.importButton.UseVisualStyleBackColor = EmbeddedDataReader.ReadInt(17396) != 0;
-            this.importButton.Click += new System.EventHandler(this.AddMaterial);
+            this.addButton.Location = new System.Drawing.Point(EmbeddedDataReader.ReadInt(17376), EmbeddedDataReader.ReadInt(17380));
+            this.addButton.Name = StringPool.ReadString(1903);
+            this.addButton.Size = new System.Drawing.Size(EmbeddedDataReader.ReadInt(17384), EmbeddedDataReader.ReadInt(17388));
+            this.addButton.TabIndex = EmbeddedDataReader.ReadInt(17392);
+            this.addButton.Text = StringPool.ReadString(1916);
+            this.addButton.UseVisualStyleBackColor = EmbeddedDataReader.ReadInt(17396) != 0;
+            this.addButton.Click += new System.EventHandler(this.AddMaterial);
             // 
             // parametersGroup
             // 
@@ -354,27 +354,27 @@ namespace EvvaVia
             this.curveGraph.Size = new System.Drawing.Size(EmbeddedDataReader.ReadInt(17972), EmbeddedDataReader.ReadInt(17976));
             this.curveGraph.TabIndex = EmbeddedDataReader.ReadInt(17980);
             // 
-            // exportButton
+            // cancelButton
             // 
-            this.exportButton.Anchor = ((System.Windows.Forms.AnchorStyles)(EmbeddedDataReader.ReadInt(17984)));
-            this.exportButton.Location = new System.Drawing.Point(EmbeddedDataReader.ReadInt(17988), EmbeddedDataReader.ReadInt(17992));
-            this.exportButton.Name = StringPool.ReadString(2714);
-            this.exportButton.Size = new System.Drawing.Size(EmbeddedDataReader.ReadInt(17996), EmbeddedDataReader.ReadInt(18000));
-            this.exportButton.TabIndex = EmbeddedDataReader.ReadInt(18004);
-            this.exportButton.Text = StringPool.ReadString(2725);
-            this.exportButton.UseVisualStyleBackColor = EmbeddedDataReader.ReadInt(18008) != 0;
-            this.exportButton.Click += new System.EventHandler(this.OnSaveFlagChanged);
+            this.cancelButton.Anchor = ((System.Windows.Forms.AnchorStyles)(EmbeddedDataReader.ReadInt(17984)));
+            this.cancelButton.Location = new System.Drawing.Point(EmbeddedDataReader.ReadInt(17988), EmbeddedDataReader.ReadInt(17992));
+            this.cancelButton.Name = StringPool.ReadString(2714);
+            this.cancelButton.Size = new System.Drawing.Size(EmbeddedDataReader.ReadInt(17996), EmbeddedDataReader.ReadInt(18000));
+            this.cancelButton.TabIndex = EmbeddedDataReader.ReadInt(18004);
+            this.cancelButton.Text = StringPool.ReadString(2725);
+            this.cancelButton.UseVisualStyleBackColor = EmbeddedDataReader.ReadInt(18008) != 0;
+            this.cancelButton.Click += new System.EventHandler(this.OnCancelClick);
             // 
-            // closeButton
+            // okButton
             // 
-            this.closeButton.Anchor = ((System.Windows.Forms.AnchorStyles)(EmbeddedDataReader.ReadInt(18012)));
-            this.closeButton.Location = new System.Drawing.Point(EmbeddedDataReader.ReadInt(18016), EmbeddedDataReader.ReadInt(18020));
-            this.closeButton.Name = StringPool.ReadString(2738);
-            this.closeButton.Size = new System.Drawing.Size(EmbeddedDataReader.ReadInt(18024), EmbeddedDataReader.ReadInt(18028));
-            this.closeButton.TabIndex = EmbeddedDataReader.ReadInt(18032);
-            this.closeButton.Text = StringPool.ReadString(2749);
-            this.closeButton.UseVisualStyleBackColor = EmbeddedDataReader.ReadInt(18036) != 0;
-            this.closeButton.Click += new System.EventHandler(this.RefreshMaterialTypes);
+            this.okButton.Anchor = ((System.Windows.Forms.AnchorStyles)(EmbeddedDataReader.ReadInt(18012)));
+            this.okButton.Location = new System.Drawing.Point(EmbeddedDataReader.ReadInt(18016), EmbeddedDataReader.ReadInt(18020));
+            this.okButton.Name = StringPool.ReadString(2738);
+            this.okButton.Size = new System.Drawing.Size(EmbeddedDataReader.ReadInt(18024), EmbeddedDataReader.ReadInt(18028));
+            this.okButton.TabIndex = EmbeddedDataReader.ReadInt(18032);
+            this.okButton.Text = StringPool.ReadString(2749);
+            this.okButton.UseVisualStyleBackColor = EmbeddedDataReader.ReadInt(18036) != 0;
+            this.okButton.Click += new System.EventHandler(this.OnOkClick);
             // 
             // FrmMaterialBilinearSteel
             // 

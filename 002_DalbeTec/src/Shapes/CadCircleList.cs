@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using DalbeTec.Data;
 using DalbeTec.Shape;
 using DalbeTec.UI;
@@ -168,15 +169,7 @@ namespace DalbeTec.Shapes
             {
                 return 1;
             }
-            var max = 0;
-            foreach (var s in _Shapes)
-            {
-                if (s.Index > max)
-                {
-                    max = s.Index;
-                }
-            }
-            return max + 1;
+            return _Shapes.Max(s => s.Index) + 1;
         }
 
 

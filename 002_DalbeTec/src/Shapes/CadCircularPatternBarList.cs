@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Collections;
 using DalbeTec.UI;
 
@@ -94,13 +95,7 @@ namespace DalbeTec.Shapes
             // Numbering starts at 1 for an empty list.
             if (_Shapes.Count < 1)
                 return 1;
-            int max = 0;
-            foreach (Shape.CadCircularPatternBar item in _Shapes)
-            {
-                if (item.Index > max)
-                    max = item.Index;
-            }
-            return max + 1;
+            return _Shapes.Max(s => s.Index) + 1;
         }
 
         #region IEnumerable 成员

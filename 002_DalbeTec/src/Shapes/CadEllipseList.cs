@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Collections;
 using DalbeTec.UI;
 using DalbeTec.Shape;
@@ -135,16 +136,7 @@ namespace DalbeTec.Shapes
                 return 1;
             }
 
-            // Scans all elements so list order does not affect which index the next shape gets.
-            int max = 0;
-            foreach (CadEllipse s in _Shapes)
-            {
-                if (s.Index > max)
-                {
-                    max = s.Index;
-                }
-            }
-            return max + 1;
+            return _Shapes.Max(s => s.Index) + 1;
         }
 
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using DalbeTec.UI;
 
 namespace DalbeTec.Shapes
@@ -99,15 +100,7 @@ namespace DalbeTec.Shapes
             {
                 return 1;
             }
-            int max = 0;
-            foreach (var item in _Shapes)
-            {
-                if (item.Index > max)
-                {
-                    max = item.Index;
-                }
-            }
-            return max + 1;
+            return _Shapes.Max(s => s.Index) + 1;
         }
         public System.Collections.IEnumerator GetEnumerator()
         {

@@ -2,6 +2,7 @@ using DalbeTec.Data;
 using DalbeTec.Shape;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace DalbeTec.Shapes
 {
@@ -163,15 +164,7 @@ namespace DalbeTec.Shapes
             {
                 return 1;
             }
-            int max = 0;
-            foreach (CadSingleBar s in _Shapes)
-            {
-                if (s.Index > max)
-                {
-                    max = s.Index;
-                }
-            }
-            return max + 1;
+            return _Shapes.Max(s => s.Index) + 1;
         }
 
         /// <summary>

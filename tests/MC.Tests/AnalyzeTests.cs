@@ -69,6 +69,9 @@ namespace MC.Tests
             // A clip listed before the main shape is still taken off the main shape's inertia.
             Section hole = new Section("Hole", materials[0], new UPolygon(new List<TPoint> { new TPoint(4, 10), new TPoint(8, 10), new TPoint(8, 14), new TPoint(4, 14) }), false, true, new List<string>());
             Assert.Equal(12 * Math.Pow(24, 3) / 12 - Math.Pow(4, 4) / 12, new MCSection(new List<Section> { hole, section }, bars).MomentOfInertia, 3);
+            // The strain limits hold for the bar's total strain: prestrain -0.05 plus a section
+            // strain of -0.05 is past the steel's -0.09.
+            Assert.True(new Bar("P", 0.79, -0.05, 0, 0, materials[1]).ExceedStrainLimit(10, 0.05, 20, true));
         }
 
         [Fact]
@@ -103,6 +106,12 @@ namespace MC.Tests
             Assert.Equal(60.0, materials[5].StrainToStress(0.0115), 6);
             Assert.Equal(90.0, materials[5].StrainToStress(0.09), 6);
             Assert.Equal(-0.09, materials[5].minStrain);
+            // The strand curves of the prestressing dialog rise in strain past their elastic part.
+            foreach (double type in new[] { 0.1, 1.0 })
+            {
+                List<double> strains = InputGeneration.PreSteel(type, 0.05).Select(p => p.Key).ToList();
+                Assert.True(strains.Zip(strains.Skip(1), (a, b) => b > a).All(up => up), type.ToString());
+            }
         }
 
         [Fact]

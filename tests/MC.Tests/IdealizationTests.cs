@@ -33,6 +33,12 @@ namespace MC.Tests
             // The 2012 plateau is the moment at a top strain of 0.004.
             SectionOutput at004 = Curve.secOutput.First(s => s.topStrain >= 0.004 - 1e-9);
             Assert.Equal(at004.moment, motems[2].y, 0);
+            // Every segment past yield counts: a plateau of 10 over curvatures 1 to 3 gives 2 x 5
+            // above a trial moment of 5, less the 1.25 triangle under the elastic line.
+            MCOutput flat = new MCOutput();
+            foreach (double x in new[] { 1.0, 2, 3 })
+                flat.secOutput.Add(new SectionOutput { curvature = x, moment = 10 });
+            Assert.Equal(8.75, Idealization.CurveArea(flat, new TPoint(0, 0), new TPoint(1, 10), 5), 9);
         }
 
         [Fact]

@@ -122,8 +122,8 @@ namespace MC
 
         public bool ExceedStrainLimit(double naAxis, double topStrain, double top, bool traditional)
         {
-            // Unlike Force, this strain leaves out prestrain.
-            double totalStrain = Utility.Strain(naAxis, 0, top, topStrain, this.ycoord);
+            // As in Force, prestrain is added, since the limits are on the bar's total strain.
+            double totalStrain = Utility.Strain(naAxis, 0, top, topStrain, this.ycoord) + this.prestrain;
             // Traditional mode checks only the lower limit; otherwise both limits are checked.
             if (traditional)
             {

@@ -94,7 +94,7 @@ namespace MC
             // balance.
             double curvatureAtMoment = Methods.Linterpolate(start.y, start.x, yield.y, yield.x, moment);
             double areaB = 0.5 * Math.Abs(yield.x - curvatureAtMoment) * (yield.y - moment);
-            for (int i = 0; i < points - 2; i++)
+            for (int i = 0; i < points - 1; i++)
             {
                 double areaSegment = 0.0;
 

@@ -465,11 +465,12 @@ namespace MC
                     stress = j * strain;
                     curvePoints.Add(new KeyValuePair<double, double>(stress, 210.0 * stress));
                 }
-                // i runs -4, -2, ..., 42 (24 points), starting below the last elastic strain and
-                // stopping at 42/44 of the way to ustrain, so ustrain itself is not produced.
-                for (int i = -4; i <= 42; i += 2)
+                // i runs 2, 4, ..., 42 (21 points), starting past the last elastic strain (20 *
+                // strain) and stopping at 42/44 of the way to ustrain, so ustrain itself is not
+                // produced.
+                for (int i = 2; i <= 42; i += 2)
                 {
-                    stress = strain + i * (ustrain - strain) / 44.0;
+                    stress = 20 * strain + i * (ustrain - 20 * strain) / 44.0;
                     // Guards the division in the else branch, where the strain itself is the
                     // denominator.
                     if (stress == 0.0)
@@ -488,9 +489,9 @@ namespace MC
                     stress = j * strain;
                     curvePoints.Add(new KeyValuePair<double, double>(stress, 280.0 * stress));
                 }
-                for (int i = -4; i <= 42; i += 2)
+                for (int i = 2; i <= 42; i += 2)
                 {
-                    stress = strain + i * (ustrain - strain) / 44.0;
+                    stress = 20 * strain + i * (ustrain - 20 * strain) / 44.0;
                     if (stress == 0.0)
                     {
                         throw (new Exception("Error Denominator can't equal  " + "0.0" + "  in InputGeneration.ConfinedConcCircular"));

@@ -200,6 +200,16 @@ namespace DalbeTec.Tests
             var corners = cad.CadRectangleList[0].ToPoints().Select(p => cad.FromScreenPoint2MapPoint(p)).ToList();
             Assert.Equal(new[] { -22.5, -21.5 }, new[] { corners.Min(p => p.X), corners.Max(p => p.X) }.Select(v => Math.Round(v, 3)));
             Assert.Equal(new[] { -5.4, -1.4 }, new[] { corners.Min(p => p.Y), corners.Max(p => p.Y) }.Select(v => Math.Round(v, 3)));
+            // A shape whose map centre is not cached yet reads it before it turns or mirrors, so
+            // the centre is moved once, to where the shape is drawn.
+            CadShape r = cad.CadRectangleList[0];
+            Func<MapPoint, double[]> xy = p => new[] { Math.Round(p.X, 3), Math.Round(p.Y, 3) };
+            r.InitMaps();
+            r.Rotate(new MapPoint(0, 0), 90);
+            Assert.Equal(xy(center(r)), xy(r.GetCenterPointUnit()));
+            r.InitMaps();
+            r.DoMirror(new MapPoint(0, 0), new MapPoint(1, 1));
+            Assert.Equal(xy(center(r)), xy(r.GetCenterPointUnit()));
         }
 
         [Fact]
@@ -260,6 +270,9 @@ namespace DalbeTec.Tests
             Assert.Equal("Concrete", rect.MaterialType);
             Assert.Equal("C30", rect.MaterialName);
             Assert.Equal(10, cad.FromScreenPoint2MapPoint(rect.GetCenterPoint()).X, 4);
+            // The vertex enum is zero-based, the property one-based: Vertex1 is corner 1.
+            ((DalbeTec.Property.RectangleProperties)props).RectVertex = RectVertex.Vertex1;
+            Assert.Equal(1, ((DalbeTec.Property.RectangleProperties)props).SelectedVertexIndex);
         }
 
         [Fact]

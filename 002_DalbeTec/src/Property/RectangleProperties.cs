@@ -50,16 +50,16 @@ namespace DalbeTec.Property
             switch (value)
             {
                 case RectVertex.Vertex1:
-                    SelectedVertexIndex = 0;
-                    break;
-                case RectVertex.Vertex2:
                     SelectedVertexIndex = 1;
                     break;
-                case RectVertex.Vertex3:
+                case RectVertex.Vertex2:
                     SelectedVertexIndex = 2;
                     break;
-                case RectVertex.Vertex4:
+                case RectVertex.Vertex3:
                     SelectedVertexIndex = 3;
+                    break;
+                case RectVertex.Vertex4:
+                    SelectedVertexIndex = 4;
                     break;
                 default:
                     SelectedVertexIndex = -1;

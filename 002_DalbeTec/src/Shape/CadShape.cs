@@ -223,14 +223,13 @@ namespace DalbeTec.Shape
         /// <param name="mp2"></param>
         public void DoMirror(MapPoint mp1, MapPoint mp2)
         {
-            // Order matters here. The screen geometry is mirrored first, then the map centre is
-            // read. GetCenterPointUnit only rebuilds CenterPointMap from the screen when it is
-            // null, so a cached centre still holds the pre-mirror position and is reflected
-            // separately in map units.
+            // Order matters here. The map centre is read before the screen geometry is mirrored:
+            // GetCenterPointUnit rebuilds CenterPointMap from the screen when it is null, so it
+            // must still see the pre-mirror position, which is reflected separately in map units.
             var pt1 = BuddyControl.FromMapPoint2ScreenPoint(mp1);
             var pt2 = BuddyControl.FromMapPoint2ScreenPoint(mp2);
-            Mirror(pt1, pt2);
             var pt = GetCenterPointUnit();
+            Mirror(pt1, pt2);
             var mpt = GetMirrorMapPoint(pt, mp1, mp2);
             var ossfet = SetCenterPointUnit(mpt);
             AfterMirror(mp1, mp2, ossfet);
@@ -803,13 +802,15 @@ namespace DalbeTec.Shape
             var cenPoint = GetCenterPoint();
             var rotatePoint = ArcRotate.GetRotatePoint(basePoint, cenPoint, angle);
             var offset = new PointF(rotatePoint.X - cenPoint.X, rotatePoint.Y - cenPoint.Y);
+            // The map centre is read before Pan, so a centre rebuilt from the screen is the
+            // unrotated one.
+            var pt = GetCenterPointUnit();
             Pan(offset.X, offset.Y);
             RotateAngle = 0;
 
             // The stored map centre is moved by the opposite sign (-angle) because map Y points
             // up. The offset returned by SetCenterPointUnit is handed to AfterRotate so derived
             // shapes can shift their own map data by the same amount.
-            var pt = GetCenterPointUnit();
             var mt = MArc.GetRotatePoint(mbasePoint, pt, -angle);
             var ossfet = SetCenterPointUnit(mt);
             AfterRotate(mbasePoint, -angle, ossfet);

@@ -18,8 +18,7 @@ namespace EvvaVia
     public partial class FrmMaterialConfinedConcreteRect : FrmMaterialBase
     {
         /// <summary>
-        /// Any exception is swallowed, so a bad row leaves materials holding only the rows read
-        /// before it, and the flags below are still reset.
+        /// Any exception is shown and leaves no materials loaded; the flags below are still reset.
         /// </summary>
         public void Open()
         {
@@ -94,8 +93,12 @@ namespace EvvaVia
                     materialListBox.SelectedIndex = 0;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                // A bad row drops the rows read before it too, so the list and the list box agree,
+                // and the error is shown.
+                materials.Clear();
+                MessageBox.Show(ex.Message, StringPool.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             // Reset after loading so that filling the list does not count as a user edit.
             hasChanges = false;

@@ -86,14 +86,14 @@ namespace EvvaVia
             {
                 values.Add(m.Name);
             }
-            // Only the material list on the main window needs the main window; the later dirty flag
-            // assumes BuddyFrm is set.
+            // The material list and the dirty flag are both on the main window, so both need
+            // BuddyFrm to be set.
             if (BuddyFrm != null)
             {
                 BuddyFrm.RefreshMaterialTypeAndNames(BuddyFrm.MaterialsTypeMS, values);
             }
             Close();
-            if (autoSaveEnabled)
+            if (autoSaveEnabled && BuddyFrm != null)
             {
                 BuddyFrm.IsShapesOrMaterailsChanged = true;
             }

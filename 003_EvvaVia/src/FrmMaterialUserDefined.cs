@@ -183,6 +183,11 @@ namespace EvvaVia
             base.OnVisibleChanged(e);
             if (Visible)
             {
+                // Reset the flags before the unit conversion, which sets them, and arm the
+                // rollback that only Apply disarms.
+                isModified = false;
+                ContinueAdding = false;
+                saveOnClose = true;
                 if (BuddyFrm != null)
                 {
                     // Capture the previous unit system before it is overwritten, because
@@ -190,13 +195,12 @@ namespace EvvaVia
                     UnitSystemWidthNexuiz oldUnitSystem = UnitSystem;
                     UnitSystem = BuddyFrm.Unit;
 
-                    ApplyUnitSystem(oldUnitSystem);
+                    if (oldUnitSystem != UnitSystem)
+                        ApplyUnitSystem(oldUnitSystem);
                 }
 
-                // Reset the flags and take the snapshot after the unit conversion, so that Cancel
-                // restores the converted values and not the values in the old units.
-                isModified = false;
-                ContinueAdding = false;
+                // Take the snapshot after the unit conversion, so that Cancel restores the
+                // converted values and not the values in the old units.
                 sourceMaterials.Clear();
                 foreach (MaterialUserDefined material in materials)
                 {

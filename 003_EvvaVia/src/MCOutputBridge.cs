@@ -86,14 +86,16 @@ namespace EvvaVia
         public static string ValidateNum(double value)
         {
             // Magnitudes above 1e5 are rounded to two decimals and printed with the default
-            // format, e.g. 123456.789 gives "123456.79". Smaller values use "#0.00", so 0.0035
-            // gives "0.00", and strains of that size show as zero. Both branches follow the
-            // current culture's decimal separator.
+            // format, e.g. 123456.789 gives "123456.79". Nonzero magnitudes below 0.01, such as
+            // strains and curvatures, use "0.00E+00", so 0.0035 gives "3.50E-03". Other values use
+            // "#0.00". All branches follow the current culture's decimal separator.
             if (Math.Abs(value) > 1e5)
             {
                 var v = Math.Round(value, 2);
                 return v.ToString();
             }
+            if (value != 0 && Math.Abs(value) < 0.01)
+                return value.ToString("0.00E+00");
             return value.ToString("#0.00");
         }
 

@@ -78,7 +78,7 @@ namespace EvvaVia.Tests
             Assert.Equal("1.00(%)", general.Rows[9][1]);
             Assert.Null(MCOutputBridge.MCOutput2DataTable(null));
 
-            var section = new MC.SectionOutput { moment = 250000.456 };
+            var section = new MC.SectionOutput { moment = 250000.456, curvature = 0.0000123 };
             section.so.Add(new MC.ShapeOutput { shapeName = "s1", materialName = " Concrete ", topStress = 3 });
             section.so.Add(new MC.ShapeOutput { shapeName = "s2", materialName = "steel" });
             section.bo.Add(new MC.BarOutput { barName = "b1", materialName = "ms" });
@@ -86,6 +86,9 @@ namespace EvvaVia.Tests
             DataTable t = MCOutputBridge.Interactive2DataTable(section, new List<string> { "s1", "b1" }, out titles);
             Assert.Equal(new List<int> { 0, 7, 18 }, titles);
             Assert.Equal("250000.46", t.Rows[2][1]);
+            // Curvatures and strains are far below 0.01 and keep their digits; a zero stays 0.00.
+            Assert.Equal("1.23E-05", t.Rows[3][1]);
+            Assert.Equal("0.00", t.Rows[4][1]);
             Assert.Equal("TOP Stress (MPa): ", t.Rows[14][0]);
             Assert.Equal("b1", t.Rows[19][1]);
 

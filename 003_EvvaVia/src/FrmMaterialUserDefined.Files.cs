@@ -92,7 +92,7 @@ namespace EvvaVia
                             // The unit-system name is read as the fifteenth non-null value from
                             // the end of the first column, so that file must hold at least fifteen
                             // such values or the index is negative and the catch below ends
-                            // loading silently.
+                            // loading with an error.
                             string text5 = propertyList[propertyList.Count - 15];
                             if (this.unitSystems.ContainsKey(text5))
                             {
@@ -136,11 +136,15 @@ namespace EvvaVia
                     this.materialListBox.SelectedIndex = 0;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                // A bad file drops the materials read before it too, so the list and the emptied
+                // list box agree, and the error is shown.
+                this.materials.Clear();
+                MessageBox.Show(ex.Message, StringPool.ReadString(420), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             // These flags are set even when loading failed or the folder was missing, because the
-            // empty catch falls through to them.
+            // catch falls through to them.
             this.isModified = true;
             this.ContinueAdding = true;
         }

@@ -31,7 +31,10 @@ namespace EvvaVia.Tests
             var ms = OutputDataBridge.Convert(new MaterialMildSteel("ms", "#6", "A615", 60, 0.00207, 0.09, 90, 0.008));
             var bl = OutputDataBridge.Convert(new MaterialBilinearSteel("bl", 29000, 60, 90, 0.09));
             var api = OutputDataBridge.Convert(new MaterialAPIPipeSteel("api", "AP 5,250 - 9.23", 0.05));
-            var ud = OutputDataBridge.Convert(new MaterialUserDefined("ud", new List<ChartItem> { new ChartItem(-0.01, -60), new ChartItem(0, 0), new ChartItem(0.01, 60) }));
+            var udMaterial = new MaterialUserDefined("ud", new List<ChartItem> { new ChartItem(-0.01, -60), new ChartItem(0, 0), new ChartItem(0.01, 60) });
+            // A copy's points are its own: converting the copy in place leaves the original alone.
+            udMaterial.Copym().Items[2].Stress = 414;
+            var ud = OutputDataBridge.Convert(udMaterial);
             Assert.Equal(new[] { 4, 0.4, 0.005 }, new[] { uc.fc, uc.ft, uc.esp });
             Assert.Equal(new[] { 5, 0.5, 60, 0.09, 0.01, 0.02, 0.9, 10, 18, 3, 1 }, new[] { ccr.fc, ccr.ft, ccr.fyh, ccr.esu, ccr.rox, ccr.roy, ccr.inputCoefficient, ccr.bc, ccr.hc, ccr.s_clr, ccr.As });
             Assert.Equal(new[] { 6, 0.6, 0.2, 4, 61, 0.08, 10, 0.85, 3.5, 2 }, new[] { ccc.fc, ccc.ft, ccc.Asp, ccc.s, ccc.fyh, ccc.esu, ccc.coreDia, ccc.inputCoefficient, ccc.s_clr, ccc.As });

@@ -38,7 +38,13 @@ namespace MC.Tests
             MCOutput flat = new MCOutput();
             foreach (double x in new[] { 1.0, 2, 3 })
                 flat.secOutput.Add(new SectionOutput { curvature = x, moment = 10 });
-            Assert.Equal(8.75, Idealization.CurveArea(flat, new TPoint(0, 0), new TPoint(1, 10), 5), 9);
+            Assert.Equal(8.75, Idealization.CurveArea(flat, new TPoint(0, 0), new TPoint(1, 10), new TPoint(3, 10), 5), 9);
+            // Only the curve up to an earlier ultimate counts: the plateau is that of the curve
+            // cut there.
+            MCOutput cut = new MCOutput();
+            cut.secOutput.AddRange(Curve.secOutput.Take(Curve.secOutput.Count - 10));
+            double ult = cut.secOutput[cut.secOutput.Count - 1].curvature;
+            Assert.Equal(Idealization.IdealizedCurve_AASHTO(cut, ult, -0.00207)[2].y, Idealization.IdealizedCurve_AASHTO(Curve, ult, -0.00207)[2].y, 9);
         }
 
         [Fact]

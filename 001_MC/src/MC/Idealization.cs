@@ -74,17 +74,19 @@ namespace MC
             return -1;
         }
 
-        public static double CurveArea(MCOutput mo, TPoint start, TPoint yield, double moment)
+        public static double CurveArea(MCOutput mo, TPoint start, TPoint yield, TPoint ultimate, double moment)
         {
             List<TPoint> curves = new List<TPoint>();
             foreach (SectionOutput s in mo.secOutput)
             {
-                // Only points at or beyond the yield curvature count toward the post-yield area.
-                if (yield.x <= s.curvature)
+                // Only points from the yield curvature up to the ultimate curvature count toward
+                // the post-yield area; the curve ends at the ultimate point itself.
+                if (yield.x <= s.curvature && s.curvature < ultimate.x)
                 {
                     curves.Add(new TPoint(s.curvature, s.moment));
                 }
             }
+            curves.Add(ultimate);
             int points = curves.Count;
             double area = 0;
 
@@ -377,6 +379,7 @@ namespace MC
 
             TPoint start = new TPoint(EDP[0].curvature, EDP[0].moment);
             TPoint yield = new TPoint(ycurv, ymom);
+            TPoint ultimate = new TPoint(ultCurvature, momentAtLastCurv);
             // The plateau is searched over 100 equal steps between the lowest and highest
             // post-yield moment. For example, moments from 200 to 300 give a step of 1 and 101
             // trial levels, including both ends.
@@ -387,7 +390,7 @@ namespace MC
             // is why the moment chosen below is read from idealizedPoint.x.
             for (int i = 0; i <= maxNumberOfPoints; i++)
             {
-                curvesIdealized.Add(new TPoint(xmin + i * deltaX, Idealization.CurveArea(mo, start, yield, xmin + i * deltaX)));
+                curvesIdealized.Add(new TPoint(xmin + i * deltaX, Idealization.CurveArea(mo, start, yield, ultimate, xmin + i * deltaX)));
             }
             // The trial level whose area balance is closest to zero in magnitude wins. On ties the
             // earliest, lowest moment is kept.

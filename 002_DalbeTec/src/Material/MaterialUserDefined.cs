@@ -32,9 +32,8 @@ namespace DalbeTec.Material
         }
         public MaterialUserDefined Copym()
         {
-            // The new object shares the same Items list, so editing one curve's points edits the
-            // other's.
-            return new MaterialUserDefined(Name, Items);
+            // The points are copied too, so editing one curve's points leaves the other's alone.
+            return new MaterialUserDefined(Name, Items.ConvertAll(c => new ChartItem(c.Strain, c.Stress)));
         }
         public DataTable ToDataTable()
         {

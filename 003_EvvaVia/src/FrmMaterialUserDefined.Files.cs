@@ -115,8 +115,8 @@ namespace EvvaVia
                 UnitConvert convertByUnitSystemInfo = new UnitConvert(UnitKey(defaultUnitSystemInfoForDB), UnitKey(this.UnitSystem));
                 foreach (MaterialUserDefined material in this.materials)
                 {
-                    // This works on a clone, so the converted strain and stress values are not
-                    // written back into the material.
+                    // This works on a clone, and the converted strain and stress values then
+                    // replace the material's points.
                     List<ChartItem> chartItemList = material.Items.ConvertAll(c => new ChartItem(c.Strain, c.Stress));
                     int num2 = chartItemList.Count - 1;
                     for (int j = 0; j <= num2; j += 1)
@@ -124,6 +124,7 @@ namespace EvvaVia
                         chartItemList[j].Strain = Convert.ToDouble(chartItemList[j].Strain);
                         chartItemList[j].Stress = convertByUnitSystemInfo.Stress(Convert.ToDouble(chartItemList[j].Stress));
                     }
+                    material.Items = chartItemList;
                 }
 
                 this.materialListBox.Items.Clear();
